@@ -275,6 +275,15 @@ public partial class MainManager : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// usePhoton hands over the lobby's room list here: room name to its ';' record, whose fields
+	/// 3 and 4 are max players and player count.
+	/// </summary>
+	public void SetGameList(Hashtable _gamelist)
+	{
+		GameList = _gamelist;
+	}
+	
+	/// <summary>
 	/// Action codes: 0 and 2 create a room, 1 joins, 3 draws a disabled button with the countdown,
 	/// and 4 leaves the room. Join and create each start a 10-second check and reset the retry
 	/// counter.
