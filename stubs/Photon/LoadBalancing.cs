@@ -111,6 +111,8 @@ namespace ExitGames.Client.Photon.LoadBalancing
 		private readonly Queue<Action> incoming = new Queue<Action>();
 		private readonly Stopwatch clock = Stopwatch.StartNew();
 		private long nextPing;
+		private double rtt;
+		private double rttVariance;
 
 		public LoadBalancingClient()
 		{
@@ -267,9 +269,11 @@ namespace ExitGames.Client.Photon.LoadBalancing
 
 		private void OnPingAnswer(long sent)
 		{
-			int sample = (int)(clock.ElapsedMilliseconds - sent);
-			RoundTripTimeVariance = (RoundTripTimeVariance * 3 + Math.Abs(sample - RoundTripTime)) / 4;
-			RoundTripTime = (RoundTripTime * 7 + sample) / 8;
+			double sample = clock.ElapsedMilliseconds - sent;
+			rttVariance = (rttVariance * 3 + Math.Abs(sample - rtt)) / 4;
+			rtt = (rtt * 7 + sample) / 8;
+			RoundTripTime = (int)Math.Round(rtt);
+			RoundTripTimeVariance = (int)Math.Round(rttVariance);
 		}
 	}
 }
