@@ -323,7 +323,18 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool m_enabled = true;
+		public bool enabled
+		{
+			get { return m_enabled; }
+			set
+			{
+				if (m_enabled == value) return;
+				m_enabled = value;
+				MonoBehaviour m = this as MonoBehaviour;
+				if (m != null && m.awoken && go != null && go.activeSelf && !go.isPrefab) Engine.CallPublic(m, value ? "OnEnable" : "OnDisable");
+			}
+		}
 	}
 
 	public class YieldInstruction { }
