@@ -140,7 +140,7 @@ public class AIControlLocal : MonoBehaviour
 		// without error.
 		tAI.gameObject.SendMessage("SetHashAI",hashAI, SendMessageOptions.DontRequireReceiver);
 		tAI.gameObject.SendMessage("SetLocalCPU",true, SendMessageOptions.DontRequireReceiver);
-		this.SendMessage("HideSoilder",true, SendMessageOptions.DontRequireReceiver);
+		tAI.gameObject.SendMessage("HideSoilder",true, SendMessageOptions.DontRequireReceiver);
 		nrAI++;
 	}
 }

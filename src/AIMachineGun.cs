@@ -113,6 +113,7 @@ public class AIMachineGun : MonoBehaviour {
 	// Check if need to fire  
 	public void startFire(bool n_fire) {
 		fire = n_fire;
+		fireP = n_fire;
 	}
 
 	public void PlayShootSound() {
@@ -177,7 +178,8 @@ public class AIMachineGun : MonoBehaviour {
 		yield return new WaitForSeconds(reloadTime);
 		// The integer Range excludes the maximum, so each burst has 3 to 8 shots.
 		bulletsLeft = Random.Range(3, 9);
-		fire = true;
+		// Firing resumes only if no stop was asked for during the pause.
+		fire = fireP;
 	}
 
 	public int GetBulletsLeft() {

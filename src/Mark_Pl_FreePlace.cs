@@ -38,11 +38,7 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 	private IEnumerator SearchInProcess(float fp){
 		bool_sip = true;
 		yield return new WaitForSeconds(fp);
-		if(cplfb.freeplace_buildings && cplfp.freeplace_players && cplfaip.freeplace_aiplayers){
-			// Nothing here sets mark_freeplace back to false, so once a free spot is found it
-			// stays found.
-			mark_freeplace = true;
-		}
+		mark_freeplace = cplfb.freeplace_buildings && cplfp.freeplace_players && cplfaip.freeplace_aiplayers;
 		bool_sip = false;
 	}
 }

@@ -98,6 +98,7 @@ public class Player_DamageControl : MonoBehaviour
         if (gp == null) { gp = GameObject.FindWithTag("Parameters").GetComponentInChildren<Game_Parameters>(); }
         if (mm == null) { mm = GameObject.FindWithTag("MainManager").GetComponentInChildren<MainManager>(); }
         if (up == null) { up = GameObject.FindWithTag("UsePhoton").GetComponentInChildren<usePhoton>(); }
+        if (pmc == null) { pmc = mm.pmc; }
 
         if (local) { mm.Set_Blackout(false); }
     }
@@ -291,23 +292,23 @@ public class Player_DamageControl : MonoBehaviour
         {
 
             case 0:
-                _vector3 = new Vector3(mm.value_coord_room_x_min, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_min), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
+                _vector3 = new Vector3(mm.value_coord_room_x_min, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
                 break;
 
             case 1:
-                _vector3 = new Vector3(mm.value_coord_room_x_max, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_min), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
+                _vector3 = new Vector3(mm.value_coord_room_x_max, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
                 break;
 
             case 2:
-                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_min), mm.value_coord_room_z_min);
+                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_min);
                 break;
 
             case 3:
-                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_min), mm.value_coord_room_z_max);
+                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_max);
                 break;
 
             default:
-                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_min), mm.value_coord_room_z_max);
+                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_max);
                 break;
 
         }
@@ -363,7 +364,7 @@ public class Player_DamageControl : MonoBehaviour
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(Screen.height / 24f + Screen.height / 5.3f + Screen.height / 5.3f / 2, Screen.height - adj_mis_height - Screen.height / 5.3f, adj_mis_width, adj_mis_height), mm.infowindow_adj_mis_r);
+                    GUI.DrawTexture(new Rect(Screen.height / 24f + Screen.height / 5.3f + Screen.height / 5.3f / 2, Screen.height - adj_mis_height - Screen.height / 5.3f, adj_mis_width, adj_mis_height), mm.infowindow_adj_mis_e);
                 }
             }
         }

@@ -1431,11 +1431,11 @@ public class StartMission : MonoBehaviour
 		{
 			result = 1;
 		}
-		else if (typeMission == 2 && (mission2_act == 0 || mission2_act == 1 || mission2_act == 2 || (mission2_act == 4 && mission2_act == 5) || mission2_act == 6 || mission2_act == 8))
+		else if (typeMission == 2 && (mission2_act == 0 || mission2_act == 1 || mission2_act == 2 || (mission2_act == 4 || mission2_act == 5) || mission2_act == 6 || mission2_act == 8))
 		{
 			result = 2;
 		}
-		else if (typeMission == 3 && (mission2_act == 0 || mission2_act == 1 || mission2_act == 2 || (mission2_act == 4 && mission2_act == 5) || mission2_act == 6 || mission2_act == 8))
+		else if (typeMission == 3 && (mission2_act == 0 || mission2_act == 1 || mission2_act == 2 || (mission2_act == 4 || mission2_act == 5) || mission2_act == 6 || mission2_act == 8))
 		{
 			result = 3;
 		}
