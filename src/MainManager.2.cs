@@ -301,6 +301,12 @@ public partial class MainManager : MonoBehaviour
 	{
 	}
 
+	// Index of a bonus prefab in gp.prefab_bonus_model_ht, picked at random.
+	public int SelectBonusType()
+	{
+		return UnityEngine.Random.Range(0, gp.prefab_bonus_model_ht.Count);
+	}
+
 
     // Log the target FPS.
     IEnumerator SetTimeOutTemp()
@@ -348,6 +354,28 @@ public partial class MainManager : MonoBehaviour
 				}
 			ii--;
 		}
+	}
+
+	// Add a join (1) or leave (2) notification for the nick; it is taken out after
+	// gp.value_infostatusplayer seconds.
+	public void Show_Info_ChangeStatusPlayer(int _status, string _nick)
+	{
+		switch (_status)
+		{
+		case 1:
+			ht_info_statusplayer[_nick] = "join";
+			break;
+		case 2:
+			ht_info_statusplayer[_nick] = "leave";
+			break;
+		}
+		StartCoroutine(Remove_Info_ChangeStatusPlayer(gp.value_infostatusplayer, _nick));
+	}
+
+	private IEnumerator Remove_Info_ChangeStatusPlayer(float _timeout, string _nick)
+	{
+		yield return new WaitForSeconds(_timeout);
+		ht_info_statusplayer.Remove(_nick);
 	}
 	// Switch on/off following objects.
 	public void Switch_OnGUI(bool _bool)

@@ -619,6 +619,22 @@ public partial class MainManager : MonoBehaviour{
 		GUILayout.EndArea();
     }
 	
+	/// <summary>
+	/// Fills the ammo of the chosen aircraft: gunnery ten times its ammo value, rockets equal to it.
+	/// The prefs, the session copies and the live weapon counters are all set.
+	/// </summary>
+	public void Fnc_Set_MaxValues_AmmoShield()
+	{
+		int maxAmmoGunnery = (int)gp.am_value_ammo_ht[settAircraftModel]*10;
+		int maxAmmoRocket = (int)gp.am_value_ammo_ht[settAircraftModel];
+		PlayerPrefs.SetInt("eqAmmoGunnery", maxAmmoGunnery);
+		PlayerPrefs.SetInt("eqAmmoRocket", maxAmmoRocket);
+		eqAmmoGunnery = maxAmmoGunnery;
+		eqAmmoRocket = maxAmmoRocket;
+		ma.bulletsLeft = eqAmmoGunnery;
+		pmc.gm.eqAmmoRocket = eqAmmoRocket;
+	}
+	
     /// <summary>
     /// Shown when there is no aircraft to continue with. Back returns to the garage window 702.
     /// </summary>

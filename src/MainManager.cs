@@ -675,6 +675,94 @@ public partial class MainManager : MonoBehaviour {
         }
     }
 
+    //Manage_settAircraftModel
+    private void Manage_settAircraftModel() {
+        settAircraftModel = PlayerPrefs.GetInt("settAircraftModel");
+        // A death stores -1, and a quit in the garage keeps it; the free aircraft 0 is taken then.
+        if (settAircraftModel == -1) {
+            settAircraftModel = 0;
+            PlayerPrefs.SetInt("settAircraftModel", settAircraftModel);
+        }
+    }
+
+    //Add_Player_Am_Model_timeout
+    IEnumerator Add_Player_Am_Model_timeout(float _delay, bool _destroyed) {
+        // The old model (when _destroyed) is gone by now, so the new one is the only "modelX".
+        yield return new WaitForSeconds(_delay);
+        modelx = (Transform)Instantiate(modelx_model, new Vector3(0, 0, 0), Quaternion.identity);
+        modelx.name = "modelX";
+        modelx.parent = dronemodel;
+        modelx.localPosition = new Vector3(0, 0, 0);
+        modelx.localRotation = Quaternion.identity;
+    }
+
+    //GetPrefAtt
+    public void GetPrefAtt(int _mode) {
+        // Mode 0 reloads the session copies from PlayerPrefs; mode 1 also sets the attributes of
+        // the chosen aircraft.
+        userRating = PlayerPrefs.GetString("userRating");
+        userMoney = PlayerPrefs.GetInt("userMoney");
+        userRatingScore = PlayerPrefs.GetInt("userRatingScore");
+        userBonusScore = PlayerPrefs.GetInt("userBonusScore");
+        attGunneryAccuracy = PlayerPrefs.GetInt("attGunneryAccuracy");
+        attGunneryAmmo = PlayerPrefs.GetInt("attGunneryAmmo");
+        attGunneryDamage = PlayerPrefs.GetInt("attGunneryDamage");
+        attRocketReload = PlayerPrefs.GetInt("attRocketReload");
+        attRocketAmmo = PlayerPrefs.GetInt("attRocketAmmo");
+        attRocketDamage = PlayerPrefs.GetInt("attRocketDamage");
+        attShieldCapacity = PlayerPrefs.GetInt("attShieldCapacity");
+        attShieldRepair = PlayerPrefs.GetInt("attShieldRepair");
+        attShieldResistance = PlayerPrefs.GetInt("attShieldResistance");
+        attMoveSpeed = PlayerPrefs.GetInt("attMoveSpeed");
+        attMoveAcceleration = PlayerPrefs.GetInt("attMoveAcceleration");
+        attMoveTurbo = PlayerPrefs.GetInt("attMoveTurbo");
+        eqAmmoGunnery = PlayerPrefs.GetInt("eqAmmoGunnery");
+        eqAmmoRocket = PlayerPrefs.GetInt("eqAmmoRocket");
+        userFragAi = PlayerPrefs.GetInt("userFragAi");
+        userFragPl = PlayerPrefs.GetInt("userFragPl");
+        userDead = PlayerPrefs.GetInt("userDead");
+        userSuiDead = PlayerPrefs.GetInt("userSuiDead");
+        userMissCompl = PlayerPrefs.GetInt("userMissCompl");
+        userMissionCompletedKiller = PlayerPrefs.GetInt("userMissionCompletedKiller");
+        userMissionCompletedDuel = PlayerPrefs.GetInt("userMissionCompletedDuel");
+        userMissionCompleted_M4 = PlayerPrefs.GetInt("userMissionCompleted_M4");
+        userMissionCompleted_M5 = PlayerPrefs.GetInt("userMissionCompleted_M5");
+        userMissionCompleted_M6 = PlayerPrefs.GetInt("userMissionCompleted_M6");
+        userMissionCompleted_M7 = PlayerPrefs.GetInt("userMissionCompleted_M7");
+        userMissionCompleted_M8 = PlayerPrefs.GetInt("userMissionCompleted_M8");
+        userMissionCompleted_M9 = PlayerPrefs.GetInt("userMissionCompleted_M9");
+        userMissionCompleted_M10 = PlayerPrefs.GetInt("userMissionCompleted_M10");
+        userMissionCompleted_M11 = PlayerPrefs.GetInt("userMissionCompleted_M11");
+        settAudioMusicInt = PlayerPrefs.GetInt("settAudioMusicInt");
+        settAudioSFXInt = PlayerPrefs.GetInt("settAudioSFXInt");
+        settVideoInt = PlayerPrefs.GetInt("settVideoInt");
+        settAircraftModel = PlayerPrefs.GetInt("settAircraftModel");
+
+        if (_mode == 1) {
+            // A death stores -1 for the aircraft; the free aircraft 0 stands in for it here.
+            int _am = settAircraftModel;
+            if (_am == -1) {
+                _am = 0;
+            }
+            att_move_speed_value = (float)gp.am_value_speed_ht[_am];
+            att_move_timeacceleration_value = gp.att_move_acceleration_value_default;
+            att_shield_capacity_value = (float)gp.am_value_shield_ht[_am];
+            att_shield_repair_value = (float)gp.am_value_repair_ht[_am];
+            att_gunnery_accuracy = gp.att_gunnery_accuracy_value_default;
+            att_gunnery_damage = (float)gp.am_value_machinegundamage_ht[_am];
+            // Gunnery ammo is ten times the aircraft's ammo value, rockets equal it.
+            att_gunnery_maxammo = (int)gp.am_value_ammo_ht[_am] * 10;
+            att_rocket_damage = (float)gp.am_value_rocketdamage_ht[_am];
+            att_rocket_reload = (float)gp.am_value_rocketreload_ht[_am];
+            att_rocket_maxammo = (int)gp.am_value_ammo_ht[_am];
+        }
+
+        // The money on the in-game HUD follows every reload.
+        if (startLobby == false) {
+            RightText.text = ("$" + userMoney).ToString();
+        }
+    }
+
     //manageVideoSett
     public void ManageVideoSett(string _user_nameRoom, int _settVideoInt) {
         //2014-02-07
