@@ -24,6 +24,11 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 		timeout = 0.15f;
 		bool_sip = false;
 	}
+	// Deactivating the marker (at each spawn) stops a search that is waiting, so a new one may
+	// start when it is shown again.
+	void OnEnable (){
+		bool_sip = false;
+	}
 	// Use this for initialization
 	void Start () {
 	}
