@@ -24,6 +24,11 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 		timeout = 0.15f;
 		bool_sip = false;
 	}
+	// Deactivating the marker (at each spawn) stops a search that is waiting, so a new one may
+	// start when it is shown again.
+	void OnEnable (){
+		bool_sip = false;
+	}
 	// Use this for initialization
 	void Start () {
 	}
@@ -38,11 +43,7 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 	private IEnumerator SearchInProcess(float fp){
 		bool_sip = true;
 		yield return new WaitForSeconds(fp);
-		if(cplfb.freeplace_buildings && cplfp.freeplace_players && cplfaip.freeplace_aiplayers){
-			// Nothing here sets mark_freeplace back to false, so once a free spot is found it
-			// stays found.
-			mark_freeplace = true;
-		}
+		mark_freeplace = cplfb.freeplace_buildings && cplfp.freeplace_players && cplfaip.freeplace_aiplayers;
 		bool_sip = false;
 	}
 }
