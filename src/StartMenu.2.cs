@@ -121,6 +121,58 @@ public partial class StartMenu : MonoBehaviour
 		OnGUI_btn_back (_new_iwin);
 	}
 	
+	/// <summary>
+	/// The Back button on the bottom row, in screen coordinates. The Escape key in Update goes to the
+	/// same window.
+	/// </summary>
+	void OnGUI_btn_back (int _iwin)
+	{
+		iwin_back = _iwin;
+		if (GUI.Button (new Rect (Screen.width / 2 - width_btn / 2, Screen.height - height_btn - height_btn_in * 2, width_btn, height_btn), lg._Back.ToLower (), mgs.ao_btn_startmenu)) {
+			Set_iwin (_iwin);
+		}
+	}
+
+	/// <summary>
+	/// The same button in the garage; it leads to the garage exit (19).
+	/// </summary>
+	void OnGUI_btn_back_fromgarage (int _iwin)
+	{
+		OnGUI_btn_back (_iwin);
+	}
+
+	/// <summary>
+	/// Garage entry (18): the camera goes to the aircraft in use, then the garage window 5 opens.
+	/// With none in use (-1 after a lost aircraft) it starts at the first one.
+	/// </summary>
+	void OnGUI_InGaragePre ()
+	{
+		int _settam = Mathf.Max (settAircraftModel, 0);
+		camerapos_z_value_step = 0.1f;
+		camerapos_z = (float)z_ht_3 [_settam];
+		camera_t.position = new Vector3 (camera_t.position.x, camera_t.position.y, camerapos_z);
+		SettAM (_settam);
+		value_z_ht_3 = _settam;
+		iwin = 0;
+		StartCoroutine (SetTimeOut_iwin (5));
+	}
+
+	/// <summary>
+	/// Garage exit (19): the 3D texts are cleared and the camera goes back to its menu spot, then
+	/// window 2 opens.
+	/// </summary>
+	void OnGUI_InGarageExit ()
+	{
+		cost.text = string.Empty;
+		usermoney.text = string.Empty;
+		usernick_textmesh.text = string.Empty;
+		_settAircraftModel = -1;
+		camerapos_z = -155f;
+		camera_t.position = new Vector3 (camera_t.position.x, camera_t.position.y, camerapos_z);
+		iwin = 0;
+		StartCoroutine (SetTimeOut_iwin (2));
+	}
+
 	void Fnc_CheckGameCtrl ()
 	{
 		if (gameCtrl == "2") {

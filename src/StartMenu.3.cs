@@ -338,6 +338,14 @@ void OnGUI_Menu_Garage_unactive(){
 		OnGUI_btn_close(5);
 }//END_GARAGE_UNACTIVE
 
+	// Close button on the bottom row; it returns to _iwin.
+	void OnGUI_btn_close(int _iwin){
+		iwin_back = _iwin;
+		if(GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height-height_btn-height_btn_in*2, width_btn, height_btn), lg._Close.ToLower(), mgs.ao_btn_startmenu)){
+			Set_iwin(_iwin);
+		}
+	}
+
 
 void OnGUI_Menu_Garage_Window_Buy(){
 		float w = width_btn+(width_btn*0.1f);

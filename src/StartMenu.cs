@@ -1,9 +1,208 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using System.Xml.Serialization;
 
 public partial class StartMenu : MonoBehaviour
 {
+	//scene references
+	public MainManager mm;
+	public Lang_game lg;
+	public MyGuiStyle mgs;
+	public GameObject phpMysql;
+	public GUISkin SkinPhoton;
+	public Texture2D LogoGame;
+	public Texture2D TextureMainWindow;
+	public Texture2D social_vk;
+	public Texture2D social_fb;
+	public Texture2D social_tw;
+	public Texture2D star_texture2d;
+	public Texture2D starhalf_texture2d;
+	public Transform camera_t;
+	public TextMesh cost;
+	public TextMesh usermoney;
+	public TextMesh usernick_textmesh;
+	private MeshRenderer cost_meshrender;
+	private MeshRenderer usermoney_meshrender;
+	private MeshRenderer usernick_meshrenderer;
+	//GUI
+	private int iwin;
+	private int iwin_back;
+	private Rect windowRect;
+	private float width_btn;
+	private float height_btn;
+	private float height_btn_in;
+	private float starside;
+	private bool showlogo = true;
+	private bool loading;
+	private bool bool_quit;
+	private bool bool_CheckCtrl;
+	private bool ingaragebuy;
+	private string newUserName = string.Empty;
+	//garage
+	private Hashtable z_ht_1 = new Hashtable();
+	private Hashtable z_ht_2 = new Hashtable();
+	private Hashtable z_ht_3 = new Hashtable();
+	private float camerapos_z = -155f;
+	private float camerapos_z_value_step = 0.1f;
+	private int value_z_ht_3;
+	private bool bool_Slider;
+	private bool bool_slider_left;
+	private bool bool_slider_right;
+	private bool bool_camera_t_move;
+	private float _igm = 0.005f;
+	private float _igm_break = 0.2f;
+	private float _igm_cont = 0.01f;
+	private int _settAircraftModel = -1;
+	private int settAircraftModel;
+	private int Cost_craft;
+	private float _am_value_speed_barwidth;
+	private float _am_value_shield_barwidth;
+	private float _am_value_repair_barwidth;
+	private float _am_value_machinegundamage_barwidth;
+	private float _am_value_rocketdamage_barwidth;
+	private float _am_value_rocketreload_barwidth;
+	private int _am_value_ammo_barwidth;
+	//profile
+	private string userName;
+	private string userRating;
+	private string userHashPrivate;
+	private string userHashGame;
+	private string userPaid;
+	private string cc_country;
+	private int userMoney;
+	private int userExperience;
+	private int userRatingScore;
+	private int userBonusScore;
+	private int userMissionCompletedKiller;
+	private int userMissionCompletedDuel;
+	private int userMissionCompleted_M4;
+	private int userMissionCompleted_M5;
+	private int userMissionCompleted_M6;
+	private int userMissionCompleted_M7;
+	private int userMissionCompleted_M8;
+	private int userMissionCompleted_M9;
+	private int userMissionCompleted_M10;
+	private int userMissionCompleted_M11;
+	private int userMissCompl;
+	private int userMissFail;
+	private int userFragAi;
+	private int userFragPl;
+	private int userDead;
+	private int userSuiDead;
+	private int attGunneryAccuracy;
+	private int attGunneryAmmo;
+	private int attGunneryDamage;
+	private int attRocketReload;
+	private int attRocketAmmo;
+	private int attRocketDamage;
+	private int attShieldCapacity;
+	private int attShieldRepair;
+	private int attShieldResistance;
+	private int attMoveSpeed;
+	private int attMoveAcceleration;
+	private int attMoveTurbo;
+	private int eqAmmoGunnery;
+	private int eqAmmoRocket;
+	private int settAudioMusicInt;
+	private int settAudioSFXInt;
+	private int settVideoInt;
+	private int gameOnline;
+	private int gameLang;
+	//server
+	private string nameRoom;
+	private string gameCode;
+	private string gameServerCode;
+	private string gameVersion;
+	private string gameDateBuild;
+	private string gameCtrl = string.Empty;
+	private string infostring1 = string.Empty;
+	private string resultHash;
+	private string appurl = string.Empty;
+	private string appurl6 = string.Empty;
+	private string appurl_info = string.Empty;
+	private string appurl_info6 = string.Empty;
+	private string apptxt = string.Empty;
+	private string appimg = string.Empty;
+	private string hkt = string.Empty;
+	private int gameUCF;
+	private int gameMCF;
+	private bool _bool_always_show_gamectrl = false;
+	private int gameMaxCountPlayers_1;
+	private int gameMaxCountPlayers_2;
+	private int gameMaxCountPlayers_3;
+	private int gameMaxCountPlayers_4;
+	private int gameMaxCountBots_1;
+	private int gameMaxCountBots_2;
+	private int gameMaxCountBots_3;
+	private int gameMaxCountBots_4;
+	private int gameHugeMaxCountPlayers_1;
+	private int gameHugeMaxCountPlayers_2;
+	private int gameHugeMaxCountPlayers_3;
+	private int gameHugeMaxCountPlayers_4;
+	//video
+	private int sett_video_resolution_width_low = 480;
+	private int sett_video_resolution_height_low = 320;
+	private int sett_video_resolution_width_default;
+	private int sett_video_resolution_height_default;
+	private int sett_video_resolution_width_current;
+	private int sett_video_resolution_height_current;
+	//default values (the build's constants and a new profile's starting values)
+	public string nameRoom_default = "Dogan";
+	public string gameCode_default = "ao";
+	public string gameServerCode_default = "1";
+	public string gameVersion_default = "1.0";
+	public string gameDateBuild_default = "2014-11-11";
+	public int gameLang_default = 0;
+	public int userMoney_default = 100;
+	public int eqAmmoGunnery_default = 500;
+	public int eqAmmoRocket_default = 25;
+	public int gameMaxCountPlayers_1_default = 16;
+	public int gameMaxCountPlayers_2_default = 16;
+	public int gameMaxCountPlayers_3_default = 16;
+	public int gameMaxCountPlayers_4_default = 16;
+	public int gameMaxCountBots_1_default = 6;
+	public int gameMaxCountBots_2_default = 6;
+	public int gameMaxCountBots_3_default = 6;
+	public int gameMaxCountBots_4_default = 6;
+	public int gameHugeMaxCountPlayers_1_default = 100;
+	public int gameHugeMaxCountPlayers_2_default = 15;
+	public int gameHugeMaxCountPlayers_3_default = 1000;
+	public int gameHugeMaxCountPlayers_4_default = 1000;
+
+	/// <summary>
+	/// Main menu (window 1), its rows where OnGUI_MainMenu_unactive draws them; the fourth row is
+	/// Share with friends. Continue needs a profile with a nickname.
+	/// </summary>
+	void OnGUI_MainMenu()
+	{
+		if(GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height/3 - height_btn + height_btn_in*2, width_btn, height_btn), lg._NewGame.ToLower(), mgs.ao_btn_startmenu))
+		{
+			Set_iwin(11);
+		}
+		if(userName != string.Empty)
+		{
+			if(GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height/3 - height_btn + height_btn_in*2+height_btn+height_btn_in, width_btn, height_btn), lg._ContinueGame.ToLower(), mgs.ao_btn_startmenu))
+			{
+				Set_iwin(2);
+			}
+		}
+		else{GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height/3 - height_btn + height_btn_in*2+height_btn+height_btn_in, width_btn, height_btn), lg._ContinueGame.ToLower(), mgs.ao_btn_startmenu_unactive);}
+		if(GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height/3 - height_btn + height_btn_in*2+height_btn+height_btn_in+height_btn+height_btn_in, width_btn, height_btn), lg._Settings.ToLower(), mgs.ao_btn_startmenu))
+		{
+			Set_iwin(3);
+		}
+		if(GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height/3 - height_btn + height_btn_in*2+height_btn+height_btn_in+height_btn+height_btn_in+height_btn+height_btn_in, width_btn, height_btn), lg._TellToFriends_title.ToLower(), mgs.ao_btn_startmenu))
+		{
+			Set_iwin(14);
+		}
+		if(GUI.Button(new Rect(Screen.width/2-width_btn/2, Screen.height/3 - height_btn + height_btn_in*2+height_btn+height_btn_in+height_btn+height_btn_in+height_btn+height_btn_in+height_btn+height_btn_in, width_btn, height_btn), lg._Quit.ToLower(), mgs.ao_btn_startmenu))
+		{
+			PlaySFXSelect();
+			StartCoroutine(SetTimeOut_iwin0(0));
+		}
+	}
+
 	void OnGUI_Menu_MapGarage()
 	{
 		// The window is 10% wider than a button, with 5% of a button's width on each side; that is
