@@ -64,7 +64,10 @@ public static class Backend
 	static string Transport(string url, Dictionary<string, string> fields)
 	{
 		if (!url.StartsWith(Settings.BaseUrl, StringComparison.OrdinalIgnoreCase))
-			return previous != null ? previous(url, fields) : null;
+		{
+			if (previous != null) return previous(url, fields);
+			throw new InvalidOperationException("no server at " + url);
+		}
 		return Answer(url.Substring(Settings.BaseUrl.Length), fields ?? new Dictionary<string, string>());
 	}
 
