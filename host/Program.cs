@@ -1,0 +1,142 @@
+// The start: a console program standing in for the Unity player. It builds the scenes (Scenes.cs),
+// runs the frame loop and reads one command a line from standard input.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+	// Time run after each command, so delayed window switches (0.1-0.5 s) show.
+	const float SettleSeconds = 0.6f;
+
+	static bool held;
+	static Vector2 heldPos;
+
+	public static int Main(string[] args)
+	{
+		int scene = 0;
+		string prefs = null;
+		for (int i = 0; i < args.Length; i++) {
+			if (args[i] == "--scene" && i + 1 < args.Length) scene = int.Parse(args[++i]);
+			else if (args[i] == "--prefs" && i + 1 < args.Length) prefs = args[++i];
+			else { Console.Error.WriteLine("usage: Host [--scene N] [--prefs FILE]   (commands on stdin; see README)"); return 2; }
+		}
+		if (prefs != null) PlayerPrefs.Use(prefs);
+
+		Engine.ExecutionOrder.Clear();
+		Engine.ExecutionOrder.AddRange(Scenes.ExecutionOrder);
+		Engine.SceneBuilder = Scenes.Build;
+		if (scene == 2) Scenes.SeedBattlePrefs();
+		Engine.LoadScene(scene);
+		Settle();
+		Show();
+
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) {
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			int sp = line.IndexOf(' ');
+			string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToLowerInvariant();
+			string arg = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
+			Console.WriteLine("> " + line);
+			try {
+				if (!Run(cmd, arg)) break;
+			} catch (Exception e) {
+				Console.WriteLine("! " + e.Message);
+			}
+		}
+		return 0;
+	}
+
+	// Runs one command; false ends the program.
+	static bool Run(string cmd, string arg)
+	{
+		switch (cmd) {
+			case "quit":
+				return false;
+			case "show":
+				Show();
+				return true;
+			case "click":
+				GUI.Press(arg);
+				Frames(1);
+				if (!GUI.PressResult) Console.WriteLine("! no button \"" + arg + "\"");
+				break;
+			case "type":
+				GUI.Type(arg);
+				break;
+			case "tilt":
+				string[] v = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				Input.SetAcceleration(new Vector3(F(v[0]), F(v[1]), F(v[2])));
+				break;
+			case "key":
+				Input.PressKey(arg);
+				break;
+			case "wait":
+				Run(F(arg));
+				Show();
+				return !Engine.QuitRequested;
+			case "touch":
+				Touch(arg);
+				break;
+			default:
+				Console.WriteLine("! commands: click <text>, type <text>, touch <object> [began|held|ended], tilt <x> <y> <z>, key <name>, wait <seconds>, show, quit");
+				return true;
+		}
+		Settle();
+		Show();
+		return !Engine.QuitRequested;
+	}
+
+	// touch <object name> [began|held|ended]: the centre of the named GUITexture.
+	static void Touch(string arg)
+	{
+		string phase = "began";
+		int sp = arg.LastIndexOf(' ');
+		if (sp > 0) {
+			string last = arg.Substring(sp + 1).ToLowerInvariant();
+			if (last == "began" || last == "held" || last == "ended") { phase = last; arg = arg.Substring(0, sp); }
+		}
+		GameObject go = GameObject.Find(arg);
+		if (go == null || go.guiTexture == null) throw new Exception("no GUITexture object \"" + arg + "\"");
+		Rect r = go.guiTexture.pixelInset;
+		Vector3 p = go.transform.position;
+		Vector2 pos = new Vector2(p.x * Screen.width + r.x + r.width / 2f, p.y * Screen.height + r.y + r.height / 2f);
+		if (phase == "ended") {
+			held = false;
+			Input.SetTouch(pos, TouchPhase.Ended);
+			Frames(1);
+			Input.ClearTouches();
+			return;
+		}
+		Input.SetTouch(pos, TouchPhase.Began);
+		Frames(1);
+		held = phase == "held";
+		heldPos = pos;
+		if (!held) Input.ClearTouches();
+	}
+
+	static void Settle() { Run(SettleSeconds); }
+
+	static void Run(float seconds)
+	{
+		int n = Mathf.RoundToInt(seconds / 0.02f);
+		Frames(n < 1 ? 1 : n);
+	}
+
+	static void Frames(int n)
+	{
+		for (int i = 0; i < n && !Engine.QuitRequested; i++) {
+			if (held) Input.SetTouch(heldPos, TouchPhase.Stationary);
+			Engine.Frame();
+		}
+	}
+
+	static void Show()
+	{
+		Console.WriteLine("---- scene " + Engine.LoadedLevel + ", t=" + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s ----");
+		Console.WriteLine(Engine.DescribeScreen());
+	}
+
+	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+}
