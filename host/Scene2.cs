@@ -85,8 +85,10 @@ public static partial class Scenes
 		Box(moveGo, 16f, 16f, 16f, true);
 		MoveTrigger mt = moveGo.AddComponent<MoveTrigger>();
 		Box(Obj("Mark_Player", pl, 0, 0, 0, "Mark_Player"), 4f, 4f, 4f, true);
-		GameObject mbb2Go = Obj("MarkBorderBody_2", pl, 0, 0, 0, "IgnoreGliding");
-		BoxCollider mbb2 = Box(mbb2Go, 1f, 1f, 1f, true);
+		// The view-distance box (MainManager sizes it) only served scene-streaming scripts this scene
+		// does not hold; without layers it would open the shop from afar, so it stays switched off.
+		BoxCollider mbb2 = Box(Obj("MarkBorderBody_2", pl), 1f, 1f, 1f, true);
+		mbb2.enabled = false;
 
 		GameObject fpGo = Obj("Go_Mark_Pl_FreePlace", pl);
 		Mark_Pl_FreePlace mplfp = fpGo.AddComponent<Mark_Pl_FreePlace>();
