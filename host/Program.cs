@@ -16,12 +16,16 @@ public static class Program
 	{
 		int scene = 0;
 		string prefs = null;
+		bool backend = true;
 		for (int i = 0; i < args.Length; i++) {
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = int.Parse(args[++i]);
 			else if (args[i] == "--prefs" && i + 1 < args.Length) prefs = args[++i];
-			else { Console.Error.WriteLine("usage: Host [--scene N] [--prefs FILE]   (commands on stdin; see README)"); return 2; }
+			else if (args[i] == "--offline") backend = false;
+			else { Console.Error.WriteLine("usage: Host [--scene N] [--prefs FILE] [--offline]   (commands on stdin; see README)"); return 2; }
 		}
 		if (prefs != null) PlayerPrefs.Use(prefs);
+		// The web backend answers the menu's server requests in process; --offline leaves it out.
+		if (backend) Backend.Start();
 
 		Engine.ExecutionOrder.Clear();
 		Engine.ExecutionOrder.AddRange(Scenes.ExecutionOrder);

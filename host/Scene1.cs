@@ -31,12 +31,13 @@ public static partial class Scenes
 		ManagerArt(mm);
 
 		GameObject php = Obj("phpMysql");
-		php.AddComponent<phpMysql>();
+		phpMysql db = php.AddComponent<phpMysql>();
 
 		GameObject smGo = Obj("StartMenu");
 		smGo.AddComponent<AudioSource>();
 		StartMenu sm = smGo.AddComponent<StartMenu>();
 		mm.smenu = sm;
+		db.sm = sm;
 		sm.mm = mm;
 		sm.lg = lg;
 		sm.mgs = mgs;

@@ -224,6 +224,6 @@ public static partial class Scenes
 		up.Player = pl.transform;
 		up.AiModelForCPU = bot;
 		up.GameObjectEmpty = emptyModel;
-		up.RemotePlayerPrefab = RemotePlayer(detonator);
+		up.PlayerRemoteModel = RemotePlayer(detonator);
 	}
 }
