@@ -23,6 +23,20 @@ public static class Program
 			else if (args[i] == "--offline") backend = false;
 			else { Console.Error.WriteLine("usage: Host [--scene N] [--prefs FILE] [--offline]   (commands on stdin; see README)"); return 2; }
 		}
+		Start(scene, prefs, backend);
+		Show();
+
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) {
+			if (!Command(line)) break;
+		}
+		return 0;
+	}
+
+	// Sets up the player as Main does and loads the first scene (the tests start here too).
+	public static void Start(int scene, string prefs, bool backend)
+	{
+		held = false;
 		if (prefs != null) PlayerPrefs.Use(prefs);
 		// The web backend answers the menu's server requests in process; --offline leaves it out.
 		if (backend) Backend.Start();
@@ -33,23 +47,23 @@ public static class Program
 		if (scene == 2) Scenes.SeedBattlePrefs();
 		Engine.LoadScene(scene);
 		Settle();
-		Show();
+	}
 
-		string line;
-		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) {
-			line = line.Trim();
-			if (line.Length == 0 || line.StartsWith("#")) continue;
-			int sp = line.IndexOf(' ');
-			string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToLowerInvariant();
-			string arg = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
-			Console.WriteLine("> " + line);
-			try {
-				if (!Run(cmd, arg)) break;
-			} catch (Exception e) {
-				Console.WriteLine("! " + e.Message);
-			}
+	// One typed line; false ends the program.
+	public static bool Command(string line)
+	{
+		line = line.Trim();
+		if (line.Length == 0 || line.StartsWith("#")) return true;
+		int sp = line.IndexOf(' ');
+		string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToLowerInvariant();
+		string arg = sp < 0 ? string.Empty : line.Substring(sp + 1).Trim();
+		Console.WriteLine("> " + line);
+		try {
+			return Run(cmd, arg);
+		} catch (Exception e) {
+			Console.WriteLine("! " + e.Message);
+			return true;
 		}
-		return 0;
 	}
 
 	// Runs one command; false ends the program.
