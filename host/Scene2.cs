@@ -171,6 +171,7 @@ public static partial class Scenes
 		ma.mm = mm;
 		ma.Soldier = pl;
 		ma.local = true;
+		ma.shotingEmitter = Obj("shotingEmitter", gun);   // the muzzle flash; its switch-off also sends the fire stop
 
 		mt.mm = mm;
 		mt.pmc = pmc;

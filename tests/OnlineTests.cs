@@ -1,0 +1,385 @@
+using System.Collections;
+using System.Collections.Generic;
+using ExitGames.Client.Photon;
+using ExitGames.Client.Photon.LoadBalancing;
+using UnityEngine;
+using Xunit;
+
+// The other player: a second stand-in Photon client in the same process, serviced every frame by a
+// scene object. It sends what another copy of the game's PlayerLocal would send.
+public class OtherClient : LoadBalancingClient
+{
+	public const string Hash = "fedcba9876543210fedcba9876543210";
+	public readonly string Nick;
+	public readonly List<EventData> Events = new List<EventData>();
+	public Vector3 Position;
+	public bool Moving;
+	float nextMove;
+
+	public OtherClient(string hash = Hash, string nick = "Rival")
+	{
+		Nick = nick;
+		LocalPlayer.Name = hash;
+		ConnectToMaster();
+		Service();
+		new GameObject("OtherClientDriver").AddComponent<OtherClientDriver>().client = this;
+	}
+
+	// The player properties PlayerLocal.GetProperties gives.
+	public Hashtable Props(int amx)
+	{
+		Hashtable h = new Hashtable();
+		h.Add("N", LocalPlayer.Name);
+		h.Add("P", Nick);
+		h.Add("R", "5");
+		h.Add("AMX", amx);
+		return h;
+	}
+
+	public override void OnEvent(EventData photonEvent)
+	{
+		base.OnEvent(photonEvent);
+		Events.Add(photonEvent);
+	}
+
+	public List<Hashtable> Received(byte code)
+	{
+		List<Hashtable> list = new List<Hashtable>();
+		foreach (EventData e in Events) if (e.Code == code) list.Add((Hashtable)e[ParameterCode.Data]);
+		return list;
+	}
+
+	public void Send(byte code, Hashtable data) { OpRaiseEvent(code, data, true, RaiseEventOptions.Default); }
+
+	// Each frame: take what the server sent, and send the position every 0.1 s as PlayerLocal.MoveOp does.
+	public void Tick()
+	{
+		Service();
+		if (Moving && State == ClientState.Joined && Time.time >= nextMove) {
+			nextMove = Time.time + 0.1f;
+			Hashtable h = new Hashtable();
+			h.Add((byte)43, new[] { Position.x, Position.y, Position.z });
+			h.Add((byte)46, new[] { 0f, 0f, 0f, 1f });
+			h.Add((byte)48, new[] { 0f, 0f, 1f, 0f });
+			h.Add((byte)47, 100f);
+			h.Add((byte)49, false);
+			Send(101, h);
+		}
+	}
+}
+
+public class OtherClientDriver : MonoBehaviour
+{
+	public OtherClient client;
+	void Update() { client.Tick(); }
+}
+
+public class OnlineTests
+{
+	const string GeneralRoom = "Dogan_room0001";
+
+	static Sim Online() { return new Sim(2, () => PlayerPrefs.SetInt("gameOnline", 1)); }
+
+	// The local player joins the general room the other client made; the other flies `ahead` m in front.
+	static Sim InRoomWithOther(out OtherClient other, out usePhoton up, float ahead = 40f)
+	{
+		Sim sim = Online();
+		other = new OtherClient();
+		other.OpCreateRoom(GeneralRoom, 100, other.Props(3));
+		sim.Wait(0.5f);
+		sim.Click("join to the game");
+		up = Sim.Find<usePhoton>("usePhoton");
+		other.Position = up.Player.position + up.Player.forward * ahead;
+		other.Moving = true;
+		sim.Wait(2f);
+		return sim;
+	}
+
+	static PlayerRemote RemoteOf(usePhoton up, OtherClient other)
+	{
+		return (PlayerRemote)up.GameInstance.CurrentRoom.GetPlayer(other.LocalPlayer.ID).playerRemote;
+	}
+
+	static Hashtable Hit(int actorNr, float damage)
+	{
+		Hashtable h = new Hashtable();
+		h.Add("actornr", actorNr);
+		h.Add("hitvalue", damage);
+		return h;
+	}
+
+	// What the dying client's Player_DamageControl sends (through PlayerLocal) to pay its killer.
+	static Hashtable Kill(string killer, string killed)
+	{
+		Hashtable h = new Hashtable();
+		h.Add("AtackerName", killer);
+		h.Add("ActorName", killed);
+		h.Add("moneyplus", 1);
+		h.Add("scoreplus", 1);
+		h.Add("modeplayer", "Pl");
+		h.Add("position", new[] { 0f, 1300f, 0f });
+		return h;
+	}
+
+	static Hashtable One(object key, object value)
+	{
+		Hashtable h = new Hashtable();
+		h.Add(key, value);
+		return h;
+	}
+
+	[Fact]
+	public void OnlineBattleReachesTheLobbyAndShowsStateAndPing()
+	{
+		using (Sim sim = Online())
+		{
+			usePhoton up = Sim.Find<usePhoton>("usePhoton");
+			Assert.Equal(ClientState.JoinedLobby, up.GameInstance.State);
+			Assert.Equal("0123456789abcdef0123456789abcdef", up.GameInstance.LocalPlayer.Name);
+			Assert.Contains("choose a room", sim.Screen);
+			Assert.Contains("current state: joinedlobby", sim.Screen);
+			Assert.Matches("ping \\d+ \\(variance \\d+\\)", sim.Screen);
+		}
+	}
+
+	[Fact]
+	public void RoomsWindowListsTheRoomJoinsItAndLeavesBackToTheLobby()
+	{
+		using (Sim sim = Online())
+		{
+			OtherClient other = new OtherClient();
+			other.OpCreateRoom(GeneralRoom, 100, other.Props(3));
+			sim.Wait(0.5f);
+			Assert.Contains("all rooms: 1", sim.Screen);
+			Assert.Contains("all players: 1", sim.Screen);
+			Assert.Contains("in the selected room 1 players (max 10)", sim.Screen);
+			sim.Click("join to the game");
+			Assert.DoesNotContain("choose a room", sim.Screen);
+			usePhoton up = Sim.Find<usePhoton>("usePhoton");
+			Assert.Equal(GeneralRoom, up.GameInstance.CurrentRoom.Name);
+			Assert.Equal(2, up.GameInstance.CurrentRoom.PlayerCount);
+			sim.Wait(10f);
+			Assert.False(Sim.Find<_PlayerMainClass>("Soldier").guiTWarn.enabled);
+
+			sim.Do("touch guiTSett");
+			sim.Click("choose a room");
+			Assert.Contains("current state: joined", sim.Screen);
+			Assert.Contains("in the selected room 2 players (max 10)", sim.Screen);
+			sim.Click("disconnect");
+			Assert.Equal(ClientState.JoinedLobby, up.GameInstance.State);
+			Assert.Null(GameObject.FindWithTag("EnemyPlayerLoco"));
+			Assert.Contains("[join to the game]", sim.Screen);
+		}
+	}
+
+	[Fact]
+	public void CreatesTheGeneralRoomWhenThereIsNone()
+	{
+		using (Sim sim = Online())
+		{
+			OtherClient other = new OtherClient();
+			sim.Click("create the game");
+			Assert.Equal(ClientState.Joined, Sim.Find<usePhoton>("usePhoton").GameInstance.State);
+			Assert.Equal(1, other.RoomInfoList[GeneralRoom].PlayerCount);
+		}
+	}
+
+	[Fact]
+	public void RandomRoomPicksAnOccupiedRoomAndJoinsIt()
+	{
+		using (Sim sim = Online())
+		{
+			OtherClient other = new OtherClient();
+			other.OpCreateRoom("Dogan_userroom_Hawks", 100, other.Props(3));
+			sim.Wait(0.5f);
+			sim.Click("random room");
+			Assert.Contains("Hawks", sim.Screen);
+			sim.Click("join to the game");
+			Assert.Equal("Dogan_userroom_Hawks", Sim.Find<usePhoton>("usePhoton").GameInstance.CurrentRoom.Name);
+		}
+	}
+
+	[Fact]
+	public void TypedRoomNameIsCreatedAndAnotherPlayerCanJoinIt()
+	{
+		using (Sim sim = Online())
+		{
+			sim.Click("create the room");
+			sim.Do("type Sky 7");
+			Assert.Contains("{Sky 7}", sim.Screen);
+			sim.Click("create the game");
+			Assert.Equal("Dogan_userroom_Sky 7", Sim.Find<usePhoton>("usePhoton").GameInstance.CurrentRoom.Name);
+			OtherClient other = new OtherClient();
+			Assert.True(other.OpJoinRoom("Dogan_userroom_Sky 7", other.Props(3)));
+			sim.Wait(0.2f);
+			Assert.Equal(ClientState.Joined, other.State);
+		}
+	}
+
+	[Fact]
+	public void OtherPlayerAppearsMovesFiresAndGoesWhenItLeaves()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			PlayerRemote remote = RemoteOf(up, other);
+			Assert.Equal(OtherClient.Hash, remote.Name);
+			Assert.Contains("Rival (DamageControl)", sim.Screen);
+			Assert.Contains("Rival join the game", sim.Screen);
+			Assert.Equal(3, remote.rmsa.sett_AircraftModel);
+			Assert.NotNull(remote.rmsa.dronemodel.FindChild("modelX"));
+			Transform loco = remote.transform.parent;
+			Assert.True(Vector3.Distance(other.Position, loco.position) < 1f, "remote at " + loco.position);
+
+			other.Position += up.Player.right * 20f;
+			sim.Wait(1f);
+			Assert.True(Vector3.Distance(other.Position, loco.position) < 1f, "remote at " + loco.position);
+
+			other.Send(103, One((byte)53, true));
+			sim.Wait(0.5f);
+			Assert.True(remote.ma.audio.oneShots > 0);
+
+			other.OpLeaveRoom();
+			sim.Wait(0.2f);
+			Assert.Contains("Rival leave the game", sim.Screen);
+			Assert.True(loco == null);
+			Assert.Equal(1, up.GameInstance.CurrentRoom.PlayerCount);
+		}
+	}
+
+	[Fact]
+	public void LocalGunAndRocketDamageTheOtherPlayerOnItsClient()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			sim.Do("touch guiTButtonFire held");
+			sim.Wait(2f);
+			sim.Do("touch guiTButtonFire ended");
+			List<Hashtable> fire = other.Received(103);
+			Assert.Equal(new[] { true, false }, fire.ConvertAll(h => (bool)h[(byte)53]).ToArray());
+			List<Hashtable> hits = other.Received(102);
+			Assert.NotEmpty(hits);
+			Assert.All(hits, h => Assert.Equal(other.LocalPlayer.ID, (int)h["actornr"]));
+			Assert.All(hits, h => Assert.Equal(6.2f, (float)h["hitvalue"]));
+
+			other.Events.Clear();
+			sim.Do("touch guiTButtonFireRocket", "touch guiTButtonFireRocket ended");
+			sim.Wait(1.5f);
+			Assert.Single(other.Received(122));
+			Assert.Contains(other.Received(102), h => (float)h["hitvalue"] == 40f && (int)h["actornr"] == other.LocalPlayer.ID);
+		}
+	}
+
+	[Fact]
+	public void OtherPlayersHitsLowerTheShieldAndItsKillIsCreditedToIt()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			Player_DamageControl pdm = Sim.Find<Player_DamageControl>("DamageControl");
+			int me = up.GameInstance.LocalPlayer.ID;
+			other.Send(102, Hit(me + 5, 30f));
+			sim.Wait(0.1f);
+			Assert.Equal(100f, pdm.life);
+			other.Send(102, Hit(me, 30f));
+			sim.Wait(0.1f);
+			Assert.InRange(pdm.life, 70f, 71f);
+			for (int i = 0; i < 3; i++) other.Send(102, Hit(me, 30f));
+			sim.Wait(0.5f);
+			Assert.True(pdm.dead);
+			Assert.Equal(up.GameInstance.LocalPlayer.Name, (string)Assert.Single(other.Received(114))[(byte)114]);
+			Hashtable credit = Assert.Single(other.Received(124));
+			Assert.Equal(OtherClient.Hash, credit["AtackerName"]);
+			Assert.Equal(up.GameInstance.LocalPlayer.Name, credit["ActorName"]);
+			Assert.Equal("Pl", credit["modeplayer"]);
+		}
+	}
+
+	[Fact]
+	public void KillOfTheOtherPlayerCreditsOnlyTheNamedKillerAndItRespawns()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			PlayerRemote remote = RemoteOf(up, other);
+			other.Send(114, One((byte)114, OtherClient.Hash));
+			other.Send(124, Kill("00000000000000000000000000000000", OtherClient.Hash));
+			sim.Wait(0.2f);
+			Assert.True(remote.hm.pdm.dead);
+			Assert.Equal("ActorDead", remote.tag);
+			Assert.Equal(0, PlayerPrefs.GetInt("userFragPl"));
+
+			other.Send(124, Kill(up.GameInstance.LocalPlayer.Name, OtherClient.Hash));
+			sim.Wait(0.2f);
+			Assert.Equal(1, PlayerPrefs.GetInt("userFragPl"));
+			Assert.Equal(1, PlayerPrefs.GetInt("userRatingScore"));
+			Assert.Contains(new[] { "bonus_money(Clone)", "bonus_missile(Clone)", "bonus_bullet(Clone)" }, n => GameObject.Find(n) != null);
+
+			other.Send(125, One((byte)125, OtherClient.Hash));
+			sim.Wait(0.2f);
+			Assert.False(remote.hm.pdm.dead);
+			Assert.Equal("EnemyPlayer", remote.tag);
+		}
+	}
+
+	[Fact]
+	public void AircraftBoughtInTheGarageReachesTheOtherClient()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			// Killed, the player is taken to the garage.
+			for (int i = 0; i < 4; i++) other.Send(102, Hit(up.GameInstance.LocalPlayer.ID, 30f));
+			sim.Wait(5f);
+			// The right arrow is a repeat button: held, it steps each frame toward the next aircraft.
+			for (int i = 0; i < 20; i++) { GUI.Press("AO_btn_go_right"); Engine.Frame(); }
+			sim.Wait(2f);
+			sim.Click("buy");
+			sim.Click("confirm");
+			Assert.Equal(1, (int)Assert.Single(other.Received(132))["AMX"]);
+
+			other.Send(132, One("AMX", 5));
+			sim.Wait(0.2f);
+			PlayerRemote remote = RemoteOf(up, other);
+			Assert.Equal(5, remote.rmsa.sett_AircraftModel);
+			Assert.Same(remote.rmsa.dronemodel, remote.rmsa.modelx.parent);
+		}
+	}
+
+	[Fact]
+	public void DuelIsChallengedAcceptedAndWonByTheKill()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			StartMission sm = Sim.Find<StartMission>("StartMission");
+			sim.Do("touch guiTJournal");
+			sim.Click("2");
+			sim.Click("accept");
+			Hashtable challenge = Assert.Single(other.Received(119));
+			Assert.Equal(OtherClient.Hash, challenge["playerSecond"]);
+			Assert.Equal(up.GameInstance.LocalPlayer.Name, challenge["playerFirst"]);
+
+			Hashtable accept = new Hashtable();
+			accept.Add("playerFirst", up.GameInstance.LocalPlayer.Name);
+			accept.Add("playerSecond", OtherClient.Hash);
+			accept.Add("playerSecondNick", "Rival");
+			other.Send(120, accept);
+			sim.Wait(0.2f);
+			Assert.Equal(2, sm.mission2_act);
+			Assert.Equal("Rival", sm.mission2_target_nick);
+
+			other.Send(124, Kill(up.GameInstance.LocalPlayer.Name, OtherClient.Hash));
+			sim.Wait(0.2f);
+			Assert.Equal(1, PlayerPrefs.GetInt("userMissionCompletedDuel"));
+			Assert.Equal(7, sm.mission2_act);
+		}
+	}
+}
