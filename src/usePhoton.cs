@@ -64,9 +64,11 @@ public class usePhoton : MonoBehaviour {
 	}
 
 
+	// Also called after the connection dropped (MainManager then clears CurrentRoom): the remote
+	// aircraft go in any state, the room is left only while joined.
 	public void ToLobby_hard () {
+		RemoveRemotePlayers ();
 		if (GameInstance.State == ClientState.Joined) {
-			RemoveRemotePlayers ();
 			GameInstance.OpLeaveRoom ();
 		}
 	}
@@ -128,6 +130,12 @@ public class usePhoton : MonoBehaviour {
 				remote.gameObject.SetActiveRecursively (true);
 			}
 			if (!remote.Dead) {
+				// A new remote waits at the origin for its first position and is put there at once:
+				// flown in from the origin it would sweep through whatever lies on the way.
+				if (player.playerTransform.position == Vector3.zero) {
+					remote.pos = remote.realPos;
+					player.playerTransform.position = remote.realPos;
+				}
 				player.playerTransform.position = Vector3.Lerp (player.playerTransform.position, remote.pos, Time.deltaTime * 5f);
 				player.playerTransform.rotation = Quaternion.Slerp (player.playerTransform.rotation, remote.rot, Time.deltaTime * 5f);
 			}

@@ -382,4 +382,173 @@ public class OnlineTests
 			Assert.Equal(7, sm.mission2_act);
 		}
 	}
+
+	[Fact]
+	public void OtherPlayerFarAwayIsHiddenAndShownAgainWhenNear()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up, 500f))
+		{
+			PlayerRemote remote = RemoteOf(up, other);
+			Assert.False(remote.gameObject.active);
+			other.Position = up.Player.position + up.Player.forward * 100f;
+			sim.Wait(1f);
+			Assert.True(remote.gameObject.active);
+			Assert.True(remote.hm.pdm.Soldier_drone.active);
+			Assert.Contains("Rival (DamageControl)", sim.Screen);
+		}
+	}
+
+	[Fact]
+	public void LeavingAndJoiningAgainShowsTheOtherPlayerAndKeepsSending()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			sim.Wait(8f);
+			sim.Do("touch guiTSett");
+			sim.Click("choose a room");
+			sim.Click("disconnect");
+			sim.Click("join to the game");
+			sim.Wait(0.5f);
+			Assert.Equal(ClientState.Joined, up.GameInstance.State);
+			Assert.Single(up.Player.GetComponents<PlayerLocal>());
+			PlayerRemote remote = RemoteOf(up, other);
+			Assert.Equal(OtherClient.Hash, remote.Name);
+			Assert.True(Vector3.Distance(other.Position, remote.transform.parent.position) < 1f);
+			other.Events.Clear();
+			sim.Wait(0.5f);
+			Assert.NotEmpty(other.Received(101));
+		}
+	}
+
+	[Fact]
+	public void EachPlayersEventsReachOnlyItsOwnAircraft()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			OtherClient third = new OtherClient("0000aaaa0000aaaa0000aaaa0000aaaa", "Third");
+			third.OpJoinRoom(GeneralRoom, third.Props(6));
+			third.Position = up.Player.position - up.Player.forward * 40f;
+			third.Moving = true;
+			sim.Wait(1f);
+			PlayerRemote rival = RemoteOf(up, other), thirdRemote = RemoteOf(up, third);
+			Assert.Equal(6, thirdRemote.rmsa.sett_AircraftModel);
+			Assert.Contains("Third join the game", sim.Screen);
+			Assert.True(Vector3.Distance(third.Position, thirdRemote.transform.parent.position) < 1f);
+			Assert.True(Vector3.Distance(other.Position, rival.transform.parent.position) < 1f);
+
+			third.Send(103, One((byte)53, true));
+			sim.Wait(0.5f);
+			Assert.True(thirdRemote.ma.fire);
+			Assert.False(rival.ma.fire);
+
+			for (int i = 0; i < 4; i++) third.Send(102, Hit(up.GameInstance.LocalPlayer.ID, 30f));
+			sim.Wait(0.5f);
+			Assert.Equal(third.LocalPlayer.Name, Assert.Single(other.Received(124))["AtackerName"]);
+		}
+	}
+
+	[Fact]
+	public void ChallengeFromTheOtherIsTakenUpInTheJournalAndARepeatDuringTheDuelIsDeclined()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			StartMission sm = Sim.Find<StartMission>("StartMission");
+			Hashtable challenge = new Hashtable();
+			challenge.Add("playerFirst", OtherClient.Hash);
+			challenge.Add("playerSecond", up.GameInstance.LocalPlayer.Name);
+			challenge.Add("playerFirstNick", "Rival");
+			challenge.Add("randomKey", 77);
+			other.Send(119, challenge);
+			sim.Wait(0.2f);
+			Assert.True(Sim.Find<_PlayerMainClass>("Soldier").guiTInfo.enabled);
+			sim.Do("touch guiTInfo");
+			Assert.Contains("Rival challenge you to a duel", sim.Screen);
+			sim.Click("take up the challenge");
+			Hashtable accepted = Assert.Single(other.Received(120));
+			Assert.Equal(OtherClient.Hash, accepted["playerFirst"]);
+			Assert.Equal(up.GameInstance.LocalPlayer.Name, accepted["playerSecond"]);
+			Assert.Equal(3, sm.typeMission);
+			Assert.Equal(2, sm.mission2_act);
+
+			other.Send(119, challenge);
+			sim.Wait(3.5f);
+			Hashtable declined = Assert.Single(other.Received(127));
+			Assert.Equal(OtherClient.Hash, declined["toPlayer"]);
+			Assert.Equal(1, (int)declined["modeDeselect"]);
+			Assert.Equal(2, sm.mission2_act);
+		}
+	}
+
+	[Fact]
+	public void FullGeneralRoomIsNotOfferedForJoining()
+	{
+		using (Sim sim = Online())
+		{
+			for (int i = 0; i < 10; i++) {
+				OtherClient o = new OtherClient(i.ToString("x32"), "P" + i);
+				if (i == 0) o.OpCreateRoom(GeneralRoom, 100, o.Props(0));
+				else o.OpJoinRoom(GeneralRoom, o.Props(0));
+				sim.Wait(0.1f);
+			}
+			sim.Wait(0.5f);
+			Assert.Contains("this room is full select another", sim.Screen);
+			Assert.Contains("all players: 10", sim.Screen);
+			Assert.DoesNotContain("[join to the game]", sim.Screen);
+			// The create button is drawn inactive: pressing it does nothing.
+			sim.Do("click create the game");
+			Assert.Equal(ClientState.JoinedLobby, Sim.Find<usePhoton>("usePhoton").GameInstance.State);
+		}
+	}
+
+	[Fact]
+	public void NewlySeenPlayerIsPutAtItsPlaceNotFlownInThroughTheLocalAircraft()
+	{
+		using (Sim sim = Online())
+		{
+			OtherClient other = new OtherClient();
+			other.OpCreateRoom(GeneralRoom, 100, other.Props(3));
+			sim.Wait(0.5f);
+			usePhoton up = Sim.Find<usePhoton>("usePhoton");
+			// 50 m beyond the local aircraft as seen from the world origin.
+			other.Position = up.Player.position + up.Player.position.normalized * 50f;
+			other.Moving = true;
+			sim.Click("join to the game");
+			Assert.True(Vector3.Distance(other.Position, RemoteOf(up, other).transform.parent.position) < 1f);
+			Player_DamageControl pdm = Sim.Find<Player_DamageControl>("DamageControl");
+			Assert.Equal(100f, pdm.life);
+			Assert.False(pdm.dead);
+		}
+	}
+
+	[Fact]
+	public void AfterTheConnectionDropsTheRoomsWindowReconnectsToTheLobby()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			sim.Wait(8f);
+			up.GameInstance.Disconnect();   // the line drops
+			sim.Do("touch guiTSett");
+			sim.Click("choose a room");
+			Assert.Contains("current state: disconnected", sim.Screen);
+			sim.Wait(9f);
+			Assert.Null(GameObject.FindWithTag("EnemyPlayerLoco"));
+			Assert.True(Sim.Find<_PlayerMainClass>("Soldier").guiTWarn.enabled);
+			sim.Wait(10f);
+			Assert.Equal(ClientState.JoinedLobby, up.GameInstance.State);
+			Assert.Contains("[join to the game]", sim.Screen);
+			sim.Click("join to the game");
+			Assert.Equal(ClientState.Joined, up.GameInstance.State);
+			Assert.Equal(OtherClient.Hash, RemoteOf(up, other).Name);
+		}
+	}
 }

@@ -137,7 +137,7 @@ namespace ExitGames.Client.Photon.LoadBalancing
 				server.Disconnect(this);
 			server = null;
 			incoming.Clear();
-			CurrentRoom = null;
+			// CurrentRoom is kept: the game clears it itself after a drop (MainManager.CheckJoinStatus).
 			State = ClientState.Disconnected;
 		}
 
