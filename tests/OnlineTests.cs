@@ -239,6 +239,20 @@ public class OnlineTests
 			other.Send(103, One((byte)53, true));
 			sim.Wait(0.5f);
 			Assert.True(remote.ma.audio.oneShots > 0);
+			other.Send(103, One((byte)53, false));
+			sim.Wait(0.1f);
+			Assert.False(remote.ma.fire);
+
+			Hashtable rocket = new Hashtable();
+			rocket.Add("roketHashName", "rocket_1");
+			rocket.Add("roketExplosion", false);
+			rocket.Add("playerStart", OtherClient.Hash);
+			other.Send(122, rocket);
+			other.Send(123, rocket);
+			sim.Wait(0.2f);
+			float before = Vector3.Distance(GameObject.Find("rocket_1").transform.position, up.Player.position);
+			sim.Wait(0.1f);
+			Assert.True(Vector3.Distance(GameObject.Find("rocket_1").transform.position, up.Player.position) < before);
 
 			other.OpLeaveRoom();
 			sim.Wait(0.2f);
@@ -549,6 +563,22 @@ public class OnlineTests
 			sim.Click("join to the game");
 			Assert.Equal(ClientState.Joined, up.GameInstance.State);
 			Assert.Equal(OtherClient.Hash, RemoteOf(up, other).Name);
+		}
+	}
+
+	[Fact]
+	public void TypedNameOfAnExistingRoomJoinsItWhateverTheCase()
+	{
+		using (Sim sim = Online())
+		{
+			OtherClient other = new OtherClient();
+			other.OpCreateRoom("Dogan_userroom_Sky 7", 100, other.Props(3));
+			sim.Wait(0.5f);
+			sim.Click("create the room");
+			sim.Do("type sky 7");
+			Assert.Contains("in the selected room 1 players (max 10)", sim.Screen);
+			sim.Click("join to the game");
+			Assert.Equal("Dogan_userroom_Sky 7", Sim.Find<usePhoton>("usePhoton").GameInstance.CurrentRoom.Name);
 		}
 	}
 }
