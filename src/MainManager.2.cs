@@ -372,10 +372,15 @@ public partial class MainManager : MonoBehaviour
 		StartCoroutine(Remove_Info_ChangeStatusPlayer(gp.value_infostatusplayer, _nick));
 	}
 
+	// A line replaced in the meantime (a leave soon after the join) is left to its own timeout.
 	private IEnumerator Remove_Info_ChangeStatusPlayer(float _timeout, string _nick)
 	{
+		string _status = (string)ht_info_statusplayer[_nick];
 		yield return new WaitForSeconds(_timeout);
-		ht_info_statusplayer.Remove(_nick);
+		if ((string)ht_info_statusplayer[_nick] == _status)
+		{
+			ht_info_statusplayer.Remove(_nick);
+		}
 	}
 	// Switch on/off following objects.
 	public void Switch_OnGUI(bool _bool)
