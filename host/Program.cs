@@ -12,16 +12,21 @@ public static class Program
 	static bool held;
 	static Vector2 heldPos;
 
+	// The backend's user table file (kept across starts); null keeps it in memory only.
+	public static string BackendUsers;
+
 	public static int Main(string[] args)
 	{
 		int scene = 0;
 		string prefs = null;
 		bool backend = true;
+		BackendUsers = "backend-users.txt";
 		for (int i = 0; i < args.Length; i++) {
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = int.Parse(args[++i]);
 			else if (args[i] == "--prefs" && i + 1 < args.Length) prefs = args[++i];
 			else if (args[i] == "--offline") backend = false;
-			else { Console.Error.WriteLine("usage: Host [--scene N] [--prefs FILE] [--offline]   (commands on stdin; see README)"); return 2; }
+			else if (args[i] == "--users" && i + 1 < args.Length) BackendUsers = args[++i];
+			else { Console.Error.WriteLine("usage: Host [--scene N] [--prefs FILE] [--users FILE] [--offline]   (commands on stdin; see README)"); return 2; }
 		}
 		Start(scene, prefs, backend);
 		Show();
@@ -39,7 +44,8 @@ public static class Program
 		held = false;
 		if (prefs != null) PlayerPrefs.Use(prefs);
 		// The web backend answers the menu's server requests in process; --offline leaves it out.
-		if (backend) Backend.Start();
+		if (backend) Backend.Start(new BackendSettings { UsersFile = BackendUsers });
+		else Backend.Stop();
 
 		Engine.ExecutionOrder.Clear();
 		Engine.ExecutionOrder.AddRange(Scenes.ExecutionOrder);
@@ -80,6 +86,15 @@ public static class Program
 				Frames(1);
 				if (!GUI.PressResult) Console.WriteLine("! no button \"" + arg + "\"");
 				break;
+			case "hold":
+				GUI.Hold(arg);
+				Frames(1);
+				if (!GUI.PressResult) Console.WriteLine("! no button \"" + arg + "\"");
+				Show();
+				return !Engine.QuitRequested;
+			case "release":
+				GUI.Hold(null);
+				break;
 			case "type":
 				GUI.Type(arg);
 				break;
@@ -98,7 +113,7 @@ public static class Program
 				Touch(arg);
 				break;
 			default:
-				Console.WriteLine("! commands: click <text>, type <text>, touch <object> [began|held|ended], tilt <x> <y> <z>, key <name>, wait <seconds>, show, quit");
+				Console.WriteLine("! commands: click <text>, hold <text>, release, type <text>, touch <object> [began|held|ended], tilt <x> <y> <z>, key <name>, wait <seconds>, show, quit");
 				return true;
 		}
 		Settle();

@@ -88,16 +88,25 @@ namespace UnityEngine
 		internal static Stack<Rect> areas = new Stack<Rect>();
 
 		static List<Entry> current = new List<Entry>();
-		static string pendingPress, pendingType, nextName, focused;
+		static string pendingPress, pendingType, nextName, focused, held;
+		static int pendingSkip;
 		static bool pressTaken, typeTaken;
 
-		public static void Press(string text) { pendingPress = Norm(text); pressTaken = false; }
+		// "text #n" presses the n-th button of the pass with that text (buttons that share a style and no text).
+		public static void Press(string text)
+		{
+			pendingPress = Norm(text); pendingSkip = 0; pressTaken = false;
+			int h = pendingPress.LastIndexOf(" #"), n;
+			if (h > 0 && int.TryParse(pendingPress.Substring(h + 2), out n) && n > 0) { pendingPress = pendingPress.Substring(0, h).Trim(); pendingSkip = n - 1; }
+		}
+		// Holds the RepeatButton with that text down (null lets go): it returns true in every pass until let go.
+		public static void Hold(string text) { held = text == null ? null : Norm(text); if (text != null) Press(text); }
 		public static void Type(string text) { pendingType = text; typeTaken = false; }
 
 		internal static void Reset()
 		{
 			LastFrame = new List<Entry>(); current = new List<Entry>();
-			pendingPress = pendingType = nextName = focused = null; color = Color.white;
+			pendingPress = pendingType = nextName = focused = held = null; color = Color.white;
 		}
 
 		internal static void BeginFrame() { current = new List<Entry>(); areas.Clear(); }
@@ -121,6 +130,7 @@ namespace UnityEngine
 		{
 			if (pendingPress == null || pressTaken || !enabled) return false;
 			if (Norm(shown) != pendingPress) return false;
+			if (pendingSkip > 0) { pendingSkip--; return false; }
 			pressTaken = true;
 			return true;
 		}
@@ -141,8 +151,11 @@ namespace UnityEngine
 		}
 		public static bool Button(Rect r, Texture tex) { return Button(r, tex, null); }
 		public static bool Button(Rect r, Texture tex, GUIStyle style) { return Button(r, tex == null ? "" : tex.name, style); }
-		public static bool RepeatButton(Rect r, string text) { return Button(r, text, null); }
-		public static bool RepeatButton(Rect r, string text, GUIStyle style) { return Button(r, text, style); }
+		public static bool RepeatButton(Rect r, string text) { return RepeatButton(r, text, null); }
+		public static bool RepeatButton(Rect r, string text, GUIStyle style)
+		{
+			return Button(r, text, style) | (held != null && enabled && Norm(ButtonText(text, style)) == held);
+		}
 
 		public static void DrawTexture(Rect r, Texture tex) { Add("texture", tex == null ? "null" : (tex.name == "" ? tex.GetType().Name : tex.name), r); }
 		public static void DrawTexture(Rect r, Texture tex, ScaleMode mode) { DrawTexture(r, tex); }
