@@ -690,7 +690,7 @@ public partial class MainManager : MonoBehaviour {
 		
 			OnGUI_DrawStar(now_am_speed, 0, gp.am_value_speed_step, lg._Att_Move_Speed);
 			OnGUI_DrawStar(now_am_shield, 1, gp.am_value_shield_step, lg._Att_Shield);
-			OnGUI_DrawStar(now_am_ammo, 2, (int)gp.am_value_shield_step, lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(now_am_ammo, 2, gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
 			OnGUI_DrawStar(now_am_repair, 3, gp.am_value_repair_step, lg._Att_Shield_Repair);
 			OnGUI_DrawStar(now_am_rd, 5, gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
 			OnGUI_DrawStar(now_am_md, 4, gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);

@@ -240,7 +240,7 @@ public partial class MainManager : MonoBehaviour{
 			
 			OnGUI_DrawStar(am_value_speed,0,gp.am_value_speed_step,lg._Att_Move_Speed);
 			OnGUI_DrawStar(am_value_shield,1,gp.am_value_shield_step,lg._Att_Shield);
-			OnGUI_DrawStar(am_value_ammo,2,(int)gp.am_value_shield_step,lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(am_value_ammo,2,gp.am_value_ammo_step,lg._Att_Gunnery_Ammo);
 			OnGUI_DrawStar(am_value_repair,3,gp.am_value_repair_step,lg._Att_Shield_Repair);
 			OnGUI_DrawStar(am_value_rocketdamage,5,gp.am_value_rocketdamage_step,lg._Att_Rocket_Damage);
 			OnGUI_DrawStar(am_value_machinegundamage,4,gp.am_value_machinegundamage_step,lg._Att_Gunnery_Damage);
@@ -470,7 +470,7 @@ public partial class MainManager : MonoBehaviour{
 			
 			OnGUI_DrawStar(am_value_speed,0,gp.am_value_speed_step, lg._Att_Move_Speed);
 			OnGUI_DrawStar(am_value_shield,1,gp.am_value_shield_step,lg._Att_Shield);
-			OnGUI_DrawStar(am_value_ammo,2,(int)gp.am_value_shield_step,lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(am_value_ammo,2,gp.am_value_ammo_step,lg._Att_Gunnery_Ammo);
 			OnGUI_DrawStar(am_value_repair,3,gp.am_value_repair_step,lg._Att_Shield_Repair);
 			OnGUI_DrawStar(am_value_rocketdamage,5,gp.am_value_rocketdamage_step,lg._Att_Rocket_Damage);
 			OnGUI_DrawStar(am_value_machinegundamage,4,gp.am_value_machinegundamage_step,lg._Att_Gunnery_Damage);

@@ -393,7 +393,7 @@ public partial class StartMenu : MonoBehaviour
 			float _aam_value_rocketreload_step = _am_value_rocketreload_barwidth;
 			OnGUI_DrawStar (_aam_value_speed_step, 0, mm.gp.am_value_speed_step, lg._Att_Move_Speed);
 			OnGUI_DrawStar (_aam_value_shield_step, 1, mm.gp.am_value_shield_step, lg._Att_Shield);
-			OnGUI_DrawStar (_aam_value_ammo_step, 2, (int)mm.gp.am_value_shield_step, lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar (_aam_value_ammo_step, 2, mm.gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
 			OnGUI_DrawStar (_aam_value_repair_step, 3, mm.gp.am_value_repair_step, lg._Att_Shield_Repair);
 			OnGUI_DrawStar (_aam_value_rocketdamage_step, 5, mm.gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
 			OnGUI_DrawStar (_aam_value_machinegundamage_step, 4, mm.gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
