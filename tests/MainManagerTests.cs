@@ -18,11 +18,13 @@ public class MainManagerTests
 		Assert.Equal(702, mm.iwin);
 	}
 
-	// Holds a garage arrow (a repeat button) for that many frames; 34 frames pass one aircraft.
-	// Then lets the camera settle on the aircraft it is over.
-	static void Slide(Sim sim, string arrow, int frames)
+	// Holds a garage arrow (a repeat button) for that long; 0.68 s passes one aircraft. Then lets
+	// the camera settle on the aircraft it is over.
+	static void Slide(Sim sim, string arrow, float seconds)
 	{
-		for (int i = 0; i < frames; i++) { GUI.Press("AO_btn_go_" + arrow); Engine.Frame(); }
+		sim.Do("hold AO_btn_go_" + arrow);
+		sim.Wait(seconds - 0.02f);
+		sim.Do("release");
 		sim.Wait(2);
 	}
 
@@ -36,7 +38,7 @@ public class MainManagerTests
 			MainManager mm = Mm();
 			Assert.Equal(1.4f, mm.att_move_speed_value);
 			DieByBots(sim, mm);
-			Slide(sim, "right", 68);
+			Slide(sim, "right", 1.36f);
 			Assert.Contains("Tech. level: 3", sim.Screen);
 			sim.Click("buy");
 			sim.Click("confirm");
@@ -248,7 +250,7 @@ public class MainManagerTests
 			sim.Click("back");
 			Assert.Equal(702, mm.iwin);
 
-			Slide(sim, "right", 34);
+			Slide(sim, "right", 0.68f);
 			sim.Click("buy");
 			Assert.Contains("not enough", sim.Screen.ToLower());
 			sim.Do("click confirm");
@@ -256,7 +258,7 @@ public class MainManagerTests
 			Assert.Equal(30, PlayerPrefs.GetInt("userMoney"));
 			sim.Click("cancel");
 
-			Slide(sim, "left", 34);
+			Slide(sim, "left", 0.68f);
 			sim.Click("take");
 			sim.Click("confirm");
 			sim.Click("continue game");
