@@ -520,6 +520,7 @@ public partial class MainManager : MonoBehaviour
             {
                 PlaySFXSelect();
                 iwin = 0;
+                show_menu = false;
                 Switch_OnGUI(true);
                 Calc_Miss_MX_Diff(userMissionCompletedKiller, gp.miss_killer_desc_ht);
                 sm.Fnc_Switch_typeMission(1);
@@ -656,6 +657,7 @@ public partial class MainManager : MonoBehaviour
             {
                 PlaySFXSelect();
                 iwin = 0;
+                show_menu = false;
                 Switch_OnGUI(true);
                 Calc_Miss_MX_Diff(userMissionCompletedDuel, gp.miss_duel_desc_ht);
                 sm.Fnc_Switch_typeMission(2);
@@ -781,6 +783,7 @@ public partial class MainManager : MonoBehaviour
             {
                 PlaySFXSelect();
                 iwin = 0;
+                show_menu = false;
                 Switch_OnGUI(true);
                 Calc_Miss_MX_Diff(userMissionCompleted_M4, gp.miss_M4_desc_ht);
                 sm.Fnc_Switch_typeMission(4);
@@ -906,6 +909,7 @@ public partial class MainManager : MonoBehaviour
             {
                 PlaySFXSelect();
                 iwin = 0;
+                show_menu = false;
                 Switch_OnGUI(true);
                 Calc_Miss_MX_Diff(userMissionCompleted_M5, gp.miss_M5_desc_ht);
                 sm.Fnc_Switch_typeMission(5);

@@ -173,7 +173,6 @@ public class MainManagerTests
 			sim.Wait(1);
 			foreach (object[] r in rows) {
 				sim.Do("touch guiTJournal");
-				if (!mm.show_menu) sim.Do("touch guiTJournal");   // accept left the menu flag on
 				Assert.Equal(401, mm.iwin);
 				sim.Click((string)r[0]);
 				Assert.Equal((int)r[1], mm.iwin);
@@ -185,7 +184,6 @@ public class MainManagerTests
 				Assert.Equal((int)r[3], mm.miss_mx_level_difficult);
 
 				sim.Do("touch guiTJournal");
-				if (!mm.show_menu) sim.Do("touch guiTJournal");
 				Assert.Equal((int)r[1], mm.iwin);
 				Assert.Contains("has been accepted", sim.Screen);
 				sim.Click("decline");
