@@ -121,10 +121,10 @@ public static class Program
 		return !Engine.QuitRequested;
 	}
 
-	// touch <object name> [began|held|ended]: the centre of the named GUITexture.
+	// touch <object name> [began|held|ended]: the centre of the named GUITexture; with no phase, a tap (began, then ended).
 	static void Touch(string arg)
 	{
-		string phase = "began";
+		string phase = "tap";
 		int sp = arg.LastIndexOf(' ');
 		if (sp > 0) {
 			string last = arg.Substring(sp + 1).ToLowerInvariant();
@@ -146,6 +146,10 @@ public static class Program
 		Frames(1);
 		held = phase == "held";
 		heldPos = pos;
+		if (phase == "tap") {
+			Input.SetTouch(pos, TouchPhase.Ended);
+			Frames(1);
+		}
 		if (!held) Input.ClearTouches();
 	}
 
