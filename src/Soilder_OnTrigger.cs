@@ -202,7 +202,7 @@ public class Soilder_OnTrigger : MonoBehaviour {
 	    Mark_Radar.tag="Mark_Radar";
 	 }
 	 
-	void HideSoilder(bool _b) { //17.11.20 dont used
+	void HideSoilder(bool _b) { //17.11.20
 		soilder.gameObject.SetActiveRecursively(false); 
 	}
 	
