@@ -280,7 +280,7 @@ public class OnlineTests
 			Assert.All(hits, h => Assert.Equal(6.2f, (float)h["hitvalue"]));
 
 			other.Events.Clear();
-			sim.Do("touch guiTButtonFireRocket", "touch guiTButtonFireRocket ended");
+			sim.Do("touch guiTButtonFireRocket");
 			sim.Wait(1.5f);
 			Assert.Single(other.Received(122));
 			Assert.Contains(other.Received(102), h => (float)h["hitvalue"] == 40f && (int)h["actornr"] == other.LocalPlayer.ID);
@@ -351,9 +351,7 @@ public class OnlineTests
 			// Killed, the player is taken to the garage.
 			for (int i = 0; i < 4; i++) other.Send(102, Hit(up.GameInstance.LocalPlayer.ID, 30f));
 			sim.Wait(5f);
-			// The right arrow is a repeat button: held, it steps each frame toward the next aircraft.
-			for (int i = 0; i < 20; i++) { GUI.Press("AO_btn_go_right"); Engine.Frame(); }
-			sim.Wait(2f);
+			sim.Do("hold AO_btn_go_right", "wait 0.4", "release", "wait 1");
 			sim.Click("buy");
 			sim.Click("confirm");
 			Assert.Equal(1, (int)Assert.Single(other.Received(132))["AMX"]);
