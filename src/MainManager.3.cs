@@ -576,272 +576,68 @@ public partial class MainManager : MonoBehaviour
 
     public void OnGUI_Journal_Mission_Duel()
     {
-        string _temp;
-        int _q1_c_c = userMissionCompletedDuel;
-        if (_q1_c_c > (int)gp.miss_duel_desc_ht[6])
-        {
-            _q1_c_c = (int)gp.miss_duel_desc_ht[6];
-        }
         // A challenge from another player sets act 1 while no duel of this player runs.
         bool _challenge = sm.typeMission != 2 && sm.typeMission != 3 && sm.mission2_act == 1;
-
-        float _width = width_btn + width_btn * 0.1f;
-        float _height = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + height_btn + height_btn_in + height_btn * 0.1f + _hgt * 3;
-        Rect _rect = new Rect(Screen.width / 2 - _width / 2, Screen.height / 2 - _height / 2, _width, _height);
-
-        GUILayout.BeginArea(_rect);
-
-        GUI.DrawTexture(new Rect(0, 0, _width, _height), TextureMainWindow);
-        GUI.DrawTexture(new Rect(_hgt, height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in, _rect.width - _hgt * 2, height_btn_in + height_btn * 3 + height_btn_in * 2 + _hgt * 3), infoBackground);
-        GUI.Label(new Rect(_rect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn / 2), lg._Miss_JournalOfMissions.ToLower(), mgs.ao_str_ingame_winheader);
-
-        float _base_x = _rect.width / 2 - width_btn / 2;
-        float _base_y = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + _hgt;
-        _temp = lg._Mission + " " + lg._Mission_Name_Duel + " (" + _q1_c_c + " " + lg._Mission_str_of + " " + gp.miss_duel_desc_ht[6] + ")";
-
-        GUI.Label(new Rect(_base_x, _base_y, width_btn, _hgt), _temp, mgs.ao_str_ingame_missstring_title);
-
+        string _description = lg._Mission_Duel_Description;
+        string _accept = lg._Mission_Accept;
         if (_challenge)
         {
-            _temp = lg._Mission_Duel_player + " " + sm.mission2_target_nick + " " + lg._Mission_Duel_calltoduel + ".\n" + lg._Miss_YouNeedToMakeADecisionIn + " " + Mathf.Round(pmc.infoTimerLeft) + " " + lg._Miss_str_seconds;
+            _description = lg._Mission_Duel_player + " " + sm.mission2_target_nick + " " + lg._Mission_Duel_calltoduel + ".\n" + lg._Miss_YouNeedToMakeADecisionIn + " " + Mathf.Round(pmc.infoTimerLeft) + " " + lg._Miss_str_seconds;
+            // Fnc_Switch_typeMission(2) answers the challenge instead of starting the search.
+            _accept = lg._Miss_TakeUpTheChallenge;
         }
-        else
+        // The opponent is known once the search has found one.
+        string[] _rows = new string[0];
+        if (sm.mission2_target_nick != null)
         {
-            _temp = lg._Mission_Duel_Description;
+            _rows = new string[] { lg._Mission_Duel_player + ": ", sm.mission2_target_nick };
         }
-        GUI.Label(new Rect(_base_x,
-                            _base_y + _hgt * 1, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_desc);
-        _base_y += _hgt;
-
-        _temp = lg._Miss_TheDifficultyOfTheMission;
-        GUI.Label(new Rect(_base_x + 0,
-                            _base_y + _hgt * 3, width_btn / 2 - _hgt / 2, starside), _temp, mgs.ao_str_ingame_missstring_s_right);
-        Fnc_MissionInfo_Draw_Star(_base_x, _base_y, userMissionCompletedDuel, gp.miss_duel_desc_ht);
-
-        _temp = Fnc_GetNoteMissionEnd(2); if (_temp.Length > 0) { GUI.Label(new Rect(_base_x + 0, _base_y + _hgt * 3 + starside + _hgt + _hgt + _hgt + _hgt * 0, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_s); }
-
-        if (sm.typeMission == 2 || sm.typeMission == 3)
+        // Act 7 is a won duel, which cannot be declined.
+        if (OnGUI_Journal_Mission(2, lg._Mission_Name_Duel, _description, userMissionCompletedDuel, gp.miss_duel_desc_ht,
+                                  sm.typeMission == 2 || sm.typeMission == 3, _rows, sm.mission2_act != 7, _accept))
         {
-            _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 0 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = lg._Miss_HasBeenAccepted;
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 0 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            // The opponent is known once the search has found one.
-            if (sm.mission2_target_nick != null)
-            {
-                _temp = lg._Mission_Duel_player + ": ";
-                GUI.Label(new Rect(_base_x + 0,
-                                    _base_y + _hgt * 3 + starside + 1 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-                _temp = sm.mission2_target_nick;
-                GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                    _base_y + _hgt * 3 + starside + 1 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            }
-            GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), lg._Mission_Accepted.ToLower(), mgs.ao_btn_middle_nopic_unactive);
+            sm.AbortMissions(1);
         }
-        else
-        {
-            _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = lg._Miss_HasNotBeenAccepted;
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            // With a challenge pending, Fnc_Switch_typeMission(2) answers it; otherwise it starts
-            // the search for an opponent.
-            if (_challenge) { _temp = lg._Miss_TakeUpTheChallenge; } else { _temp = lg._Mission_Accept; }
-            if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                            height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), _temp.ToLower(), mgs.ao_btn_middle_nopic))
-            {
-                PlaySFXSelect();
-                iwin = 0;
-                show_menu = false;
-                Switch_OnGUI(true);
-                Calc_Miss_MX_Diff(userMissionCompletedDuel, gp.miss_duel_desc_ht);
-                sm.Fnc_Switch_typeMission(2);
-                MissionTextMain_go(3.0f, 2, lg._MissionBegan, 0);
-            }
-        }
-
-
-        if (sm.typeMission == 2 || sm.typeMission == 3)
-        {
-            // Act 7 is a won duel, which cannot be declined.
-            if (sm.mission2_act != 7)
-            {
-                if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                    height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic))
-                {
-                    PlaySFXSelect();
-                    sm.AbortMissions(1);
-                }
-            }
-            else
-            {
-                GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                    height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic_unactive);
-            }
-        }
-        else
-        {
-            GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic_unactive);
-        }
-
-        if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Miss_SelectionMissions.ToLower(), mgs.ao_btn_middle_nopic))
-        {
-            PlaySFXSelect();
-            iwin = 0;
-            StartCoroutine(SetTimeOut_iwin(401));
-        }
-
-        if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
-        {
-            PlaySFXSelect();
-            show_menu = false;
-            Switch_OnGUI(true);
-        }
-
-        GUILayout.EndArea();
     }
 
     public void OnGUI_Journal_Mission_M4()
     {
-        string _temp;
-        int _q1_c_c = userMissionCompleted_M4;
-        if (_q1_c_c > (int)gp.miss_M4_desc_ht[6])
+        string[] _rows = { lg._Miss_ThereAre + " " + lg._Miss_Targets + ": ", sm.mission4_completed_max.ToString(),
+                           lg._Mission_str_collected + " " + lg._Miss_Targets + ": ", sm.mission4_completed.ToString() };
+        // Act 5 is a completed mission, which cannot be declined.
+        if (OnGUI_Journal_Mission(4, lg._Mission_Name_M4, lg._Mission_M4_Description, userMissionCompleted_M4, gp.miss_M4_desc_ht,
+                                  sm.typeMission == 4, _rows, sm.mission4_act != 5, lg._Mission_Accept))
         {
-            _q1_c_c = (int)gp.miss_M4_desc_ht[6];
+            sm.DeselectMission_M4(0);
         }
-
-        float _width = width_btn + width_btn * 0.1f;
-        float _height = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + height_btn + height_btn_in + height_btn * 0.1f + _hgt * 3;
-        Rect _rect = new Rect(Screen.width / 2 - _width / 2, Screen.height / 2 - _height / 2, _width, _height);
-
-        GUILayout.BeginArea(_rect);
-
-        GUI.DrawTexture(new Rect(0, 0, _width, _height), TextureMainWindow);
-        GUI.DrawTexture(new Rect(_hgt, height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in, _rect.width - _hgt * 2, height_btn_in + height_btn * 3 + height_btn_in * 2 + _hgt * 3), infoBackground);
-        GUI.Label(new Rect(_rect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn / 2), lg._Miss_JournalOfMissions.ToLower(), mgs.ao_str_ingame_winheader);
-
-        float _base_x = _rect.width / 2 - width_btn / 2;
-        float _base_y = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + _hgt;
-        _temp = lg._Mission + " " + lg._Mission_Name_M4 + " (" + _q1_c_c + " " + lg._Mission_str_of + " " + gp.miss_M4_desc_ht[6] + ")";
-
-        GUI.Label(new Rect(_base_x, _base_y, width_btn, _hgt), _temp, mgs.ao_str_ingame_missstring_title);
-
-
-        _temp = lg._Mission_M4_Description;
-        GUI.Label(new Rect(_base_x,
-                            _base_y + _hgt * 1, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_desc);
-        _base_y += _hgt;
-
-        _temp = lg._Miss_TheDifficultyOfTheMission;
-        GUI.Label(new Rect(_base_x + 0,
-                            _base_y + _hgt * 3, width_btn / 2 - _hgt / 2, starside), _temp, mgs.ao_str_ingame_missstring_s_right);
-        Fnc_MissionInfo_Draw_Star(_base_x, _base_y, userMissionCompleted_M4, gp.miss_M4_desc_ht);
-
-        _temp = Fnc_GetNoteMissionEnd(4); if (_temp.Length > 0) { GUI.Label(new Rect(_base_x + 0, _base_y + _hgt * 3 + starside + _hgt + _hgt + _hgt + _hgt * 0, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_s); }
-
-        if (sm.typeMission == 4)
-        {
-            _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 0 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = lg._Miss_HasBeenAccepted;
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 0 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            _temp = lg._Miss_ThereAre + " " + lg._Miss_Targets + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 1 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = sm.mission4_completed_max.ToString();
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 1 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            _temp = lg._Mission_str_collected + " " + lg._Miss_Targets + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 2 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = sm.mission4_completed.ToString();
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 2 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), lg._Mission_Accepted.ToLower(), mgs.ao_btn_middle_nopic_unactive);
-        }
-        else
-        {
-            _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = lg._Miss_HasNotBeenAccepted;
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                            height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), lg._Mission_Accept.ToLower(), mgs.ao_btn_middle_nopic))
-            {
-                PlaySFXSelect();
-                iwin = 0;
-                show_menu = false;
-                Switch_OnGUI(true);
-                Calc_Miss_MX_Diff(userMissionCompleted_M4, gp.miss_M4_desc_ht);
-                sm.Fnc_Switch_typeMission(4);
-                MissionTextMain_go(3.0f, 2, lg._MissionBegan, 0);
-            }
-        }
-
-
-        if (sm.typeMission == 4)
-        {
-            // Act 5 is a completed mission, which cannot be declined.
-            if (sm.mission4_act != 5)
-            {
-                if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                    height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic))
-                {
-                    PlaySFXSelect();
-                    sm.DeselectMission_M4(0);
-                }
-            }
-            else
-            {
-                GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                    height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic_unactive);
-            }
-        }
-        else
-        {
-            GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic_unactive);
-        }
-
-        if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Miss_SelectionMissions.ToLower(), mgs.ao_btn_middle_nopic))
-        {
-            PlaySFXSelect();
-            iwin = 0;
-            StartCoroutine(SetTimeOut_iwin(401));
-        }
-
-        if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
-        {
-            PlaySFXSelect();
-            show_menu = false;
-            Switch_OnGUI(true);
-        }
-
-        GUILayout.EndArea();
     }
 
     public void OnGUI_Journal_Mission_M5()
     {
-        string _temp;
-        int _q1_c_c = userMissionCompleted_M5;
-        if (_q1_c_c > (int)gp.miss_M5_desc_ht[6])
+        string[] _rows = { lg._Miss_M5_str_NeedToReceiveAtDangerousRapprochement + ": ", "$" + sm.mission5_maxscore,
+                           lg._Miss_M5_str_NowGet + ": ", "$" + sm.mission5_curscore };
+        // Act 5 is a completed mission, which cannot be declined.
+        if (OnGUI_Journal_Mission(5, lg._Mission_Name_M5, lg._Mission_M5_Description, userMissionCompleted_M5, gp.miss_M5_desc_ht,
+                                  sm.typeMission == 5, _rows, sm.mission5_act != 5, lg._Mission_Accept))
         {
-            _q1_c_c = (int)gp.miss_M5_desc_ht[6];
+            sm.DeselectMission_M5(0);
+        }
+    }
+
+    /// <summary>
+    /// The journal window of mission _tm, laid out as OnGUI_Journal_Mission_Killer: title with the
+    /// count, description, stars, status with the label/value pairs of _rows while _accepted, and
+    /// the accept, decline, selection and hide buttons. Returns true when decline is pressed.
+    /// </summary>
+    private bool OnGUI_Journal_Mission(int _tm, string _name, string _description, int _completed, Hashtable _ht,
+                                       bool _accepted, string[] _rows, bool _declinable, string _accept)
+    {
+        bool _decline = false;
+        string _temp;
+        int _q1_c_c = _completed;
+        if (_q1_c_c > (int)_ht[6])
+        {
+            _q1_c_c = (int)_ht[6];
         }
 
         float _width = width_btn + width_btn * 0.1f;
@@ -856,84 +652,64 @@ public partial class MainManager : MonoBehaviour
 
         float _base_x = _rect.width / 2 - width_btn / 2;
         float _base_y = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + _hgt;
-        _temp = lg._Mission + " " + lg._Mission_Name_M5 + " (" + _q1_c_c + " " + lg._Mission_str_of + " " + gp.miss_M5_desc_ht[6] + ")";
+        _temp = lg._Mission + " " + _name + " (" + _q1_c_c + " " + lg._Mission_str_of + " " + _ht[6] + ")";
 
         GUI.Label(new Rect(_base_x, _base_y, width_btn, _hgt), _temp, mgs.ao_str_ingame_missstring_title);
 
-
-        _temp = lg._Mission_M5_Description;
         GUI.Label(new Rect(_base_x,
-                            _base_y + _hgt * 1, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_desc);
+                            _base_y + _hgt * 1, width_btn, _hgt * 2), _description, mgs.ao_str_ingame_missstring_desc);
         _base_y += _hgt;
 
         _temp = lg._Miss_TheDifficultyOfTheMission;
         GUI.Label(new Rect(_base_x + 0,
                             _base_y + _hgt * 3, width_btn / 2 - _hgt / 2, starside), _temp, mgs.ao_str_ingame_missstring_s_right);
-        Fnc_MissionInfo_Draw_Star(_base_x, _base_y, userMissionCompleted_M5, gp.miss_M5_desc_ht);
+        Fnc_MissionInfo_Draw_Star(_base_x, _base_y, _completed, _ht);
 
-        _temp = Fnc_GetNoteMissionEnd(5); if (_temp.Length > 0) { GUI.Label(new Rect(_base_x + 0, _base_y + _hgt * 3 + starside + _hgt + _hgt + _hgt + _hgt * 0, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_s); }
+        _temp = Fnc_GetNoteMissionEnd(_tm); if (_temp.Length > 0) { GUI.Label(new Rect(_base_x + 0, _base_y + _hgt * 3 + starside + _hgt + _hgt + _hgt + _hgt * 0, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_s); }
 
-        if (sm.typeMission == 5)
+        _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
+        GUI.Label(new Rect(_base_x + 0,
+                            _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
+        if (_accepted)
         {
-            _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 0 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
             _temp = lg._Miss_HasBeenAccepted;
             GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 0 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            _temp = lg._Miss_M5_str_NeedToReceiveAtDangerousRapprochement + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 1 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = "$" + sm.mission5_maxscore;
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 1 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
-            _temp = lg._Miss_M5_str_NowGet + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside + 2 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
-            _temp = "$" + sm.mission5_curscore;
-            GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
-                                _base_y + _hgt * 3 + starside + 2 * _hgt, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
+                                _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
+            for (int i = 0; i < _rows.Length / 2; i++)
+            {
+                GUI.Label(new Rect(_base_x + 0,
+                                    _base_y + _hgt * 3 + starside + (i + 1) * _hgt, width_btn / 2, _hgt), _rows[i * 2], mgs.ao_str_ingame_missstring_s_right);
+                GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
+                                    _base_y + _hgt * 3 + starside + (i + 1) * _hgt, width_btn / 2, _hgt), _rows[i * 2 + 1], mgs.ao_str_ingame_missstring_s_left);
+            }
             GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
                                 height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), lg._Mission_Accepted.ToLower(), mgs.ao_btn_middle_nopic_unactive);
         }
         else
         {
-            _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
-            GUI.Label(new Rect(_base_x + 0,
-                                _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_right);
             _temp = lg._Miss_HasNotBeenAccepted;
             GUI.Label(new Rect(_base_x + width_btn / 2 + _hgt / 2,
                                 _base_y + _hgt * 3 + starside, width_btn / 2, _hgt), _temp, mgs.ao_str_ingame_missstring_s_left);
             if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2,
-                            height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), lg._Mission_Accept.ToLower(), mgs.ao_btn_middle_nopic))
+                            height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2, height_btn), _accept.ToLower(), mgs.ao_btn_middle_nopic))
             {
                 PlaySFXSelect();
                 iwin = 0;
                 show_menu = false;
                 Switch_OnGUI(true);
-                Calc_Miss_MX_Diff(userMissionCompleted_M5, gp.miss_M5_desc_ht);
-                sm.Fnc_Switch_typeMission(5);
+                Calc_Miss_MX_Diff(_completed, _ht);
+                sm.Fnc_Switch_typeMission(_tm);
                 MissionTextMain_go(3.0f, 2, lg._MissionBegan, 0);
             }
         }
 
-
-        if (sm.typeMission == 5)
+        if (_accepted && _declinable)
         {
-            // Act 5 is a completed mission, which cannot be declined.
-            if (sm.mission5_act != 5)
+            if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
+                                height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic))
             {
-                if (GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                    height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic))
-                {
-                    PlaySFXSelect();
-                    sm.DeselectMission_M5(0);
-                }
-            }
-            else
-            {
-                GUI.Button(new Rect(_rect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2,
-                                    height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + height_btn * 2 + height_btn_in * 1 + _hgt * 3, width_btn / 2 - height_btn_in / 2, height_btn), lg._Mission_Decline.ToLower(), mgs.ao_btn_middle_nopic_unactive);
+                PlaySFXSelect();
+                _decline = true;
             }
         }
         else
@@ -959,6 +735,7 @@ public partial class MainManager : MonoBehaviour
         }
 
         GUILayout.EndArea();
+        return _decline;
     }
 
     /// <summary>
