@@ -81,6 +81,9 @@ public static class Program
 			case "show":
 				Show();
 				return true;
+			case "look":
+				Look();
+				return true;
 			case "click":
 				GUI.Press(arg);
 				Frames(1);
@@ -113,7 +116,7 @@ public static class Program
 				Touch(arg);
 				break;
 			default:
-				Console.WriteLine("! commands: click <text>, hold <text>, release, type <text>, touch <object> [began|held|ended], tilt <x> <y> <z>, key <name>, wait <seconds>, show, quit");
+				Console.WriteLine("! commands: click <text>, hold <text>, release, type <text>, touch <object> [began|held|ended], tilt <x> <y> <z>, key <name>, wait <seconds>, show, look, quit");
 				return true;
 		}
 		Settle();
@@ -151,6 +154,30 @@ public static class Program
 			Frames(1);
 		}
 		if (!held) Input.ClearTouches();
+	}
+
+	// look: what the rendered view would show of the aircraft, the local one and the other players':
+	// where each is, its model, its shield and whether its gun fires.
+	static void Look()
+	{
+		GameObject soldier = GameObject.FindWithTag("Player");
+		if (soldier != null) {
+			_PlayerMainClass pmc = soldier.GetComponent<_PlayerMainClass>();
+			Aircraft("you", soldier.transform.position, PlayerPrefs.GetInt("settAircraftModel"), pmc.dm.life, pmc.ma.fire, pmc.dm.dead);
+		}
+		GameObject photon = GameObject.FindWithTag("UsePhoton");
+		usePhoton up = photon != null ? photon.GetComponentInChildren<usePhoton>() : null;
+		if (up == null || up.GameInstance.CurrentRoom == null) return;
+		foreach (ExitGames.Client.Photon.LoadBalancing.Player player in up.GameInstance.CurrentRoom.Players.Values) {
+			PlayerRemote remote = (PlayerRemote)player.playerRemote;
+			if (remote != null) Aircraft(remote.PlayerNick + (remote.gameObject.active ? "" : " (hidden)"), player.playerTransform.position, remote.rmsa.sett_AircraftModel, remote.Health, remote.Fire, remote.Dead);
+		}
+	}
+
+	static void Aircraft(string name, Vector3 p, int model, float shield, bool firing, bool dead)
+	{
+		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0}, {2:0}, {3:0}), model {4}, shield {5:0}", name, p.x, p.y, p.z, model, shield)
+			+ (firing ? ", firing" : "") + (dead ? ", dead" : ""));
 	}
 
 	static void Settle() { Run(SettleSeconds); }

@@ -54,6 +54,7 @@ public static partial class Scenes
 		Seed("eqAmmoGunnery", 500);
 		Seed("eqAmmoRocket", 25);
 		Seed("nos", 1);
+		Seed("ipServerPort1", new BackendSettings().Server1);
 	}
 
 	static void Seed(string key, string value) { if (!PlayerPrefs.HasKey(key)) PlayerPrefs.SetString(key, value); }

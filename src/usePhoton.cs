@@ -54,6 +54,8 @@ public class usePhoton : MonoBehaviour {
 
 	public void StartGame () {
 		GameInstance.LocalPlayer.Name = namePlayer;
+		// The game server the backend handed out (StartMenu.SetServerIPFromWWW_1).
+		GameInstance.MasterServerAddress = PlayerPrefs.GetString ("ipServerPort1");
 		GameInstance.ConnectToMaster ();
 	}
 

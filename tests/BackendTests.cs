@@ -99,13 +99,13 @@ public class BackendTests
 	[Fact]
 	public void WithoutTheServerTheMenuKeepsItsStoredValues()
 	{
-		using (Sim sim = new Sim(1, () => { PlayerPrefs.SetString("gameCtrl", "3"); PlayerPrefs.SetInt("gameMaxCountBots_1", 2); Scenes.SeedBattlePrefs(); }, false))
+		using (Sim sim = new Sim(1, () => { PlayerPrefs.SetString("gameCtrl", "3"); PlayerPrefs.SetInt("gameMaxCountBots_1", 2); PlayerPrefs.SetString("ipServerPort1", "127.0.0.1:5999"); Scenes.SeedBattlePrefs(); }, false))
 		{
 			sim.Wait(2);
 			Assert.Contains("[new game]", sim.Screen);
 			Assert.Equal("3", PlayerPrefs.GetString("gameCtrl"));
 			Assert.Equal(2, PlayerPrefs.GetInt("gameMaxCountBots_1"));
-			Assert.False(PlayerPrefs.HasKey("ipServerPort1"));
+			Assert.Equal("127.0.0.1:5999", PlayerPrefs.GetString("ipServerPort1"));
 			MenuTests.NoExceptions();
 		}
 	}

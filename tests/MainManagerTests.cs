@@ -124,7 +124,7 @@ public class MainManagerTests
 	[Fact]
 	public void APlayersJoinLineShowsForItsSeconds()
 	{
-		using (Sim sim = new Sim(2, () => PlayerPrefs.SetInt("gameOnline", 1)))
+		using (Sim sim = OnlineTests.Online())
 		{
 			LoadBalancingClient other = OtherPlayerJoins(sim);
 			Step(sim, other, 0.5f);
@@ -139,7 +139,7 @@ public class MainManagerTests
 	[Fact]
 	public void ALeaveSoonAfterTheJoinKeepsItsLineForItsOwnSeconds()
 	{
-		using (Sim sim = new Sim(2, () => PlayerPrefs.SetInt("gameOnline", 1)))
+		using (Sim sim = OnlineTests.Online())
 		{
 			LoadBalancingClient other = OtherPlayerJoins(sim);
 			Step(sim, other, 3f);

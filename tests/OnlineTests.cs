@@ -1,5 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using ExitGames.Client.Photon;
 using ExitGames.Client.Photon.LoadBalancing;
 using UnityEngine;
@@ -78,7 +80,8 @@ public class OnlineTests
 {
 	const string GeneralRoom = "Dogan_room0001";
 
-	static Sim Online() { return new Sim(2, () => PlayerPrefs.SetInt("gameOnline", 1)); }
+	// An online battle on the in-process server (no game server address).
+	public static Sim Online() { return new Sim(2, () => { PlayerPrefs.SetInt("gameOnline", 1); PlayerPrefs.SetString("ipServerPort1", ""); }); }
 
 	// The local player joins the general room the other client made; the other flies `ahead` m in front.
 	static Sim InRoomWithOther(out OtherClient other, out usePhoton up, float ahead = 40f)
@@ -139,6 +142,25 @@ public class OnlineTests
 			Assert.Contains("choose a room", sim.Screen);
 			Assert.Contains("current state: joinedlobby", sim.Screen);
 			Assert.Matches("ping \\d+ \\(variance \\d+\\)", sim.Screen);
+		}
+	}
+
+	[Fact]
+	public void WithNoGameServerAtTheSavedAddressTheBattleStaysDisconnectedAndKeepsTrying()
+	{
+		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+		closed.Start();
+		int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+		closed.Stop();
+		using (Sim sim = new Sim(2, () => { PlayerPrefs.SetInt("gameOnline", 1); PlayerPrefs.SetString("ipServerPort1", "127.0.0.1:" + port); }))
+		{
+			usePhoton up = Sim.Find<usePhoton>("usePhoton");
+			Assert.Equal(ClientState.Disconnected, up.GameInstance.State);
+			Assert.Contains("current state: disconnected", sim.Screen);
+			sim.Wait(25f);
+			Assert.Equal(ClientState.Disconnected, up.GameInstance.State);
+			Assert.Contains(Engine.LogLines, l => l.Contains("CheckDisconnect"));
+			MenuTests.NoExceptions();
 		}
 	}
 

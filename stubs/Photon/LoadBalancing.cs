@@ -1,11 +1,16 @@
 // Stand-in for the Photon LoadBalancing client (namespace ExitGames.Client.Photon.LoadBalancing):
-// client states, players, rooms and the client that talks to the in-process server
-// (LoadBalancingServer.Instance, shared by every client of the process). Answers and events are
-// queued by the server and handed over when the client's Service() runs, as with Photon.
+// client states, players, rooms and the client. It talks over TCP to the server at its
+// MasterServerAddress ("host:port", the server program in stubs/PhotonServer), or with no address to
+// the in-process server (LoadBalancingServer.Instance, shared by every client of the process).
+// Answers and events are queued as they come and handed over when the client's Service() runs, as
+// with Photon.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
 using UnityEngine;
 
 namespace ExitGames.Client.Photon.LoadBalancing
@@ -29,13 +34,29 @@ namespace ExitGames.Client.Photon.LoadBalancing
 		public const byte Join = 255;
 	}
 
+	/// <summary>Operations a client sends to the server.</summary>
+	public static class OperationCode
+	{
+		public const byte Ping = 1;
+		public const byte JoinGame = 226;
+		public const byte CreateGame = 227;
+		public const byte JoinLobby = 229;
+		public const byte RaiseEvent = 253;
+		public const byte Leave = 254;
+	}
+
 	public static class ParameterCode
 	{
+		public const byte ClientTime = 1;
 		public const byte GameList = 222;
+		public const byte Code = 244;
 		public const byte Data = 245;
+		public const byte MaxPlayers = 246;
 		public const byte PlayerProperties = 249;
+		public const byte ActorList = 252;
 		public const byte ActorNr = 254;
-		/// <summary>Key of the player's name inside the PlayerProperties table of a Join event.</summary>
+		public const byte RoomName = 255;
+		/// <summary>Key of the player's name inside a PlayerProperties table.</summary>
 		public const byte PlayerName = 255;
 	}
 
@@ -101,14 +122,17 @@ namespace ExitGames.Client.Photon.LoadBalancing
 		public ClientState State { get; protected set; }
 		public Player LocalPlayer = new Player(string.Empty, -1, true, null);
 		public Room CurrentRoom;
+		/// <summary>The master server's "host:port"; empty connects to the in-process server.</summary>
+		public string MasterServerAddress = string.Empty;
 		/// <summary>The lobby's room list, by room name; renewed by each GameList event.</summary>
 		public Dictionary<string, RoomInfo> RoomInfoList = new Dictionary<string, RoomInfo>();
 		/// <summary>Smoothed round trip of a ping answered by the server, in ms.</summary>
 		public int RoundTripTime;
 		public int RoundTripTimeVariance;
 
-		private LoadBalancingServer server;
-		private readonly Queue<Action> incoming = new Queue<Action>();
+		private Connection connection;
+		// What came in, with the connection it came by: what an ended connection sent is dropped.
+		private readonly Queue<KeyValuePair<Connection, object>> incoming = new Queue<KeyValuePair<Connection, object>>();
 		private readonly Stopwatch clock = Stopwatch.StartNew();
 		private long nextPing;
 		private double rtt;
@@ -119,24 +143,34 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			State = ClientState.Uninitialized;
 		}
 
-		/// <summary>Connects to the in-process server; the next Service() enters the lobby.</summary>
+		/// <summary>Connects to the master server and asks for the lobby; a connection that fails ends Disconnected.</summary>
 		public bool ConnectToMaster()
 		{
 			if (State != ClientState.Uninitialized && State != ClientState.Disconnected)
 				return false;
-			server = LoadBalancingServer.Instance;
 			State = ClientState.ConnectingToMasterserver;
 			nextPing = 0;
-			server.Connect(this);
+			try
+			{
+				if (string.IsNullOrEmpty(MasterServerAddress))
+					connection = new LocalConnection(this, LoadBalancingServer.Instance);
+				else
+					connection = new TcpConnection(this, MasterServerAddress);
+			}
+			catch (SocketException)
+			{
+				State = ClientState.Disconnected;
+				return false;
+			}
+			connection.Send(Request(OperationCode.JoinLobby));
 			return true;
 		}
 
 		public void Disconnect()
 		{
-			if (server != null)
-				server.Disconnect(this);
-			server = null;
-			incoming.Clear();
+			if (connection != null)
+				connection.Close();
+			connection = null;
 			// CurrentRoom is kept: the game clears it itself after a drop (MainManager.CheckJoinStatus).
 			State = ClientState.Disconnected;
 		}
@@ -147,7 +181,9 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			if (State != ClientState.JoinedLobby)
 				return false;
 			State = ClientState.Joining;
-			server.CreateRoom(this, roomName, maxPlayers, actorProperties);
+			OperationRequest op = JoinRequest(OperationCode.CreateGame, roomName, actorProperties);
+			op.Parameters[ParameterCode.MaxPlayers] = maxPlayers;
+			connection.Send(op);
 			return true;
 		}
 
@@ -157,17 +193,17 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			if (State != ClientState.JoinedLobby)
 				return false;
 			State = ClientState.Joining;
-			server.JoinRoom(this, roomName, actorProperties);
+			connection.Send(JoinRequest(OperationCode.JoinGame, roomName, actorProperties));
 			return true;
 		}
 
-		/// <summary>Leaves the room; the next Service() is back in the lobby.</summary>
+		/// <summary>Leaves the room; back in the lobby when the server's answer is serviced.</summary>
 		public bool OpLeaveRoom()
 		{
 			if (State != ClientState.Joined)
 				return false;
 			State = ClientState.Leaving;
-			server.LeaveRoom(this);
+			connection.Send(Request(OperationCode.Leave));
 			return true;
 		}
 
@@ -176,23 +212,34 @@ namespace ExitGames.Client.Photon.LoadBalancing
 		{
 			if (State != ClientState.Joined)
 				return false;
-			server.RaiseEvent(this, eventCode, customEventContent);
+			OperationRequest op = Request(OperationCode.RaiseEvent);
+			op.Parameters[ParameterCode.Code] = eventCode;
+			op.Parameters[ParameterCode.Data] = customEventContent;
+			connection.Send(op);
 			return true;
 		}
 
 		/// <summary>Hands over what the server sent since the last call, and pings once a second.</summary>
 		public void Service()
 		{
-			if (server != null && clock.ElapsedMilliseconds >= nextPing)
+			if (connection != null && clock.ElapsedMilliseconds >= nextPing)
 			{
-				long sent = clock.ElapsedMilliseconds;
-				nextPing = sent + 1000;
-				// The in-process server answers at once; the answer is read by the next Service().
-				Post(() => OnPingAnswer(sent));
+				nextPing = clock.ElapsedMilliseconds + 1000;
+				OperationRequest ping = Request(OperationCode.Ping);
+				ping.Parameters[ParameterCode.ClientTime] = (int)clock.ElapsedMilliseconds;
+				connection.Send(ping);
 			}
-			int count = incoming.Count;
-			for (int i = 0; i < count && incoming.Count > 0; i++)
-				incoming.Dequeue()();
+			KeyValuePair<Connection, object>[] received;
+			lock (incoming)
+			{
+				received = incoming.ToArray();
+				incoming.Clear();
+			}
+			foreach (KeyValuePair<Connection, object> message in received)
+			{
+				if (message.Key == connection)
+					Receive(message.Value);
+			}
 		}
 
 		/// <summary>Called for each event. The base keeps the room's players and the lobby's room list.</summary>
@@ -201,7 +248,16 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			switch (photonEvent.Code)
 			{
 			case EventCode.GameList:
-				RoomInfoList = (Dictionary<string, RoomInfo>)photonEvent[ParameterCode.GameList];
+				RoomInfoList = new Dictionary<string, RoomInfo>();
+				foreach (DictionaryEntry room in (Hashtable)photonEvent[ParameterCode.GameList])
+				{
+					int[] counts = (int[])room.Value;
+					RoomInfo info = new RoomInfo();
+					info.Name = (string)room.Key;
+					info.MaxPlayers = counts[0];
+					info.PlayerCount = counts[1];
+					RoomInfoList.Add(info.Name, info);
+				}
 				break;
 			case EventCode.Join:
 				if (CurrentRoom != null)
@@ -217,47 +273,88 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			}
 		}
 
-		internal void Post(Action action)
+		/// <summary>Queues what the server sent (any thread); null: the connection ended.</summary>
+		private void Post(Connection from, object message)
 		{
-			incoming.Enqueue(action);
+			lock (incoming)
+				incoming.Enqueue(new KeyValuePair<Connection, object>(from, message));
 		}
 
-		internal void OnJoinedLobby()
+		private void Receive(object message)
 		{
-			State = ClientState.JoinedLobby;
+			if (message == null)
+			{
+				Disconnect();
+				return;
+			}
+			EventData ev = message as EventData;
+			if (ev != null)
+			{
+				OnEvent(ev);
+				return;
+			}
+			OperationResponse response = (OperationResponse)message;
+			switch (response.OperationCode)
+			{
+			case OperationCode.JoinLobby:
+				State = ClientState.JoinedLobby;
+				break;
+			case OperationCode.CreateGame:
+			case OperationCode.JoinGame:
+				if (response.ReturnCode == 0)
+					OnJoinedRoom(response);
+				else
+					State = ClientState.JoinedLobby;
+				break;
+			case OperationCode.Leave:
+				CurrentRoom = null;
+				State = ClientState.JoinedLobby;
+				break;
+			case OperationCode.Ping:
+				OnPingAnswer((int)response.Parameters[ParameterCode.ClientTime]);
+				break;
+			}
 		}
 
-		internal void OnJoinFailed()
-		{
-			State = ClientState.JoinedLobby;
-		}
-
-		internal void OnJoinedRoom(string name, int maxPlayers, int actorNr, Dictionary<int, Hashtable> actors)
+		private void OnJoinedRoom(OperationResponse joined)
 		{
 			Room room = new Room();
-			room.Name = name;
-			room.MaxPlayers = maxPlayers;
+			room.Name = (string)joined.Parameters[ParameterCode.RoomName];
+			room.MaxPlayers = (int)joined.Parameters[ParameterCode.MaxPlayers];
+			int actorNr = (int)joined.Parameters[ParameterCode.ActorNr];
 			LocalPlayer.ID = actorNr;
-			foreach (KeyValuePair<int, Hashtable> actor in actors)
+			foreach (DictionaryEntry actor in (Hashtable)joined.Parameters[ParameterCode.ActorList])
 			{
-				if (actor.Key == actorNr)
+				if ((int)actor.Key == actorNr)
 				{
-					LocalPlayer.CustomProperties = MakePlayer(actorNr, actor.Value, true).CustomProperties;
+					LocalPlayer.CustomProperties = MakePlayer(actorNr, (Hashtable)actor.Value, true).CustomProperties;
 					room.Players[actorNr] = LocalPlayer;
 				}
 				else
 				{
-					room.Players[actor.Key] = MakePlayer(actor.Key, actor.Value, false);
+					room.Players[(int)actor.Key] = MakePlayer((int)actor.Key, (Hashtable)actor.Value, false);
 				}
 			}
 			CurrentRoom = room;
 			State = ClientState.Joined;
 		}
 
-		internal void OnLeftRoom()
+		private static OperationRequest Request(byte code)
 		{
-			CurrentRoom = null;
-			State = ClientState.JoinedLobby;
+			OperationRequest op = new OperationRequest();
+			op.OperationCode = code;
+			return op;
+		}
+
+		// Create or join: the room's name and this player's properties, its name among them.
+		private OperationRequest JoinRequest(byte code, string roomName, Hashtable actorProperties)
+		{
+			OperationRequest op = Request(code);
+			Hashtable properties = actorProperties == null ? new Hashtable() : new Hashtable(actorProperties);
+			properties[ParameterCode.PlayerName] = LocalPlayer.Name;
+			op.Parameters[ParameterCode.RoomName] = roomName;
+			op.Parameters[ParameterCode.PlayerProperties] = properties;
+			return op;
 		}
 
 		private static Player MakePlayer(int id, Hashtable properties, bool isLocal)
@@ -267,13 +364,108 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			return new Player(name, id, isLocal, properties);
 		}
 
-		private void OnPingAnswer(long sent)
+		private void OnPingAnswer(int sent)
 		{
 			double sample = clock.ElapsedMilliseconds - sent;
 			rttVariance = (rttVariance * 3 + Math.Abs(sample - rtt)) / 4;
 			rtt = (rtt * 7 + sample) / 8;
 			RoundTripTime = (int)Math.Round(rtt);
 			RoundTripTimeVariance = (int)Math.Round(rttVariance);
+		}
+
+		/// <summary>The client's side of its connection to the server.</summary>
+		private abstract class Connection
+		{
+			public abstract void Send(OperationRequest op);
+			public abstract void Close();
+		}
+
+		// In process: the server carries out each request at once; what it sends waits in the queue.
+		private class LocalConnection : Connection
+		{
+			private readonly LoadBalancingServer server;
+			private readonly Peer peer;
+
+			private class Peer : ServerPeer
+			{
+				public LoadBalancingClient Client;
+				public Connection Connection;
+
+				public override void Send(object message)
+				{
+					Client.Post(Connection, Protocol.Copy(message));
+				}
+			}
+
+			public LocalConnection(LoadBalancingClient client, LoadBalancingServer server)
+			{
+				this.server = server;
+				peer = new Peer { Client = client, Connection = this };
+			}
+
+			public override void Send(OperationRequest op)
+			{
+				server.OnRequest(peer, (OperationRequest)Protocol.Copy(op));
+			}
+
+			public override void Close()
+			{
+				server.Disconnect(peer);
+			}
+		}
+
+		// Over TCP to the server program: a thread reads what the server sends until the line ends.
+		private class TcpConnection : Connection
+		{
+			private readonly TcpClient tcp = new TcpClient();
+			private readonly NetworkStream stream;
+
+			public TcpConnection(LoadBalancingClient client, string address)
+			{
+				int colon = address.LastIndexOf(':');
+				tcp.Connect(address.Substring(0, colon), int.Parse(address.Substring(colon + 1)));
+				stream = tcp.GetStream();
+				Thread reader = new Thread(() => Read(client));
+				reader.IsBackground = true;
+				reader.Start();
+			}
+
+			private void Read(LoadBalancingClient client)
+			{
+				try
+				{
+					object message;
+					while ((message = Protocol.Read(stream)) != null)
+						client.Post(this, message);
+				}
+				catch (IOException)
+				{
+				}
+				catch (ObjectDisposedException)
+				{
+				}
+				client.Post(this, null);
+			}
+
+			public override void Send(OperationRequest op)
+			{
+				// A line that broke is noticed by the reader, which ends the connection.
+				try
+				{
+					Protocol.Write(stream, op);
+				}
+				catch (IOException)
+				{
+				}
+				catch (ObjectDisposedException)
+				{
+				}
+			}
+
+			public override void Close()
+			{
+				tcp.Close();
+			}
 		}
 	}
 }

@@ -1,7 +1,8 @@
-// Stand-in for the Photon Cloud (master server, lobby and game servers) as one in-process server.
-// Every LoadBalancingClient of the process connects to LoadBalancingServer.Instance, so a test can
-// drive a second player with a plain client; a test may put a fresh server in Instance.
-// Data sent is copied as Photon's serialization would, so no two clients share a table.
+// Stand-in for the Photon Cloud (master server, lobby and game servers) as one server. In-process,
+// every LoadBalancingClient of the process with no server address connects to
+// LoadBalancingServer.Instance, so a test can drive a second player with a plain client; a test may
+// put a fresh server in Instance. The server program (stubs/PhotonServer) serves clients of other
+// processes with the same class. Each client is a ServerPeer; what reaches it is a copy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,6 +10,13 @@ using ExitGames.Client.Photon;
 
 namespace ExitGames.Client.Photon.LoadBalancing
 {
+	/// <summary>The server's side of one client's connection.</summary>
+	public abstract class ServerPeer
+	{
+		/// <summary>Sends an OperationResponse or an EventData to the client.</summary>
+		public abstract void Send(object message);
+	}
+
 	public class LoadBalancingServer
 	{
 		public static LoadBalancingServer Instance = new LoadBalancingServer();
@@ -16,9 +24,8 @@ namespace ExitGames.Client.Photon.LoadBalancing
 		private class Actor
 		{
 			public int ID;
-			public string Name;
 			public Hashtable Properties;
-			public LoadBalancingClient Client;
+			public ServerPeer Client;
 		}
 
 		private class GameRoom
@@ -30,119 +37,148 @@ namespace ExitGames.Client.Photon.LoadBalancing
 		}
 
 		private readonly Dictionary<string, GameRoom> rooms = new Dictionary<string, GameRoom>();
-		private readonly List<LoadBalancingClient> lobby = new List<LoadBalancingClient>();
+		private readonly List<ServerPeer> lobby = new List<ServerPeer>();
 
-		internal void Connect(LoadBalancingClient client)
+		/// <summary>Carries out one operation of a client (clients may call from several threads).</summary>
+		public void OnRequest(ServerPeer client, OperationRequest op)
 		{
-			lobby.Add(client);
-			client.Post(client.OnJoinedLobby);
-			SendRoomList(client);
+			lock (this)
+			{
+				switch (op.OperationCode)
+				{
+				case OperationCode.JoinLobby:
+					lobby.Add(client);
+					Answer(client, op, 0);
+					SendRoomList(client);
+					break;
+				case OperationCode.CreateGame:
+					CreateRoom(client, op);
+					break;
+				case OperationCode.JoinGame:
+					JoinRoom(client, op);
+					break;
+				case OperationCode.Leave:
+					LeaveRoom(client, op);
+					break;
+				case OperationCode.RaiseEvent:
+					RaiseEvent(client, (byte)op.Parameters[ParameterCode.Code], op.Parameters[ParameterCode.Data]);
+					break;
+				case OperationCode.Ping:
+					Answer(client, op, 0);
+					break;
+				}
+			}
 		}
 
-		internal void Disconnect(LoadBalancingClient client)
+		/// <summary>The client's connection ended: it leaves the lobby or its room.</summary>
+		public void Disconnect(ServerPeer client)
 		{
-			lobby.Remove(client);
-			RemoveActor(client);
+			lock (this)
+			{
+				lobby.Remove(client);
+				RemoveActor(client);
+			}
 		}
 
-		internal void CreateRoom(LoadBalancingClient client, string name, int maxPlayers, Hashtable properties)
+		private void CreateRoom(ServerPeer client, OperationRequest op)
 		{
+			string name = (string)op.Parameters[ParameterCode.RoomName];
 			if (rooms.ContainsKey(name))
 			{
-				client.Post(client.OnJoinFailed);
+				Answer(client, op, 1);
 				return;
 			}
 			GameRoom room = new GameRoom();
 			room.Name = name;
-			room.MaxPlayers = maxPlayers;
+			room.MaxPlayers = (int)op.Parameters[ParameterCode.MaxPlayers];
 			rooms.Add(name, room);
-			AddActor(room, client, properties);
+			AddActor(room, client, op);
 		}
 
-		internal void JoinRoom(LoadBalancingClient client, string name, Hashtable properties)
+		private void JoinRoom(ServerPeer client, OperationRequest op)
 		{
 			GameRoom room;
-			if (!rooms.TryGetValue(name, out room) || (room.MaxPlayers > 0 && room.Actors.Count >= room.MaxPlayers))
+			if (!rooms.TryGetValue((string)op.Parameters[ParameterCode.RoomName], out room) || (room.MaxPlayers > 0 && room.Actors.Count >= room.MaxPlayers))
 			{
-				client.Post(client.OnJoinFailed);
+				Answer(client, op, 1);
 				return;
 			}
-			AddActor(room, client, properties);
+			AddActor(room, client, op);
 		}
 
-		internal void LeaveRoom(LoadBalancingClient client)
+		private void LeaveRoom(ServerPeer client, OperationRequest op)
 		{
 			RemoveActor(client);
 			lobby.Add(client);
-			client.Post(client.OnLeftRoom);
+			Answer(client, op, 0);
 			SendRoomList(client);
 		}
 
-		internal void RaiseEvent(LoadBalancingClient client, byte code, object content)
+		private void RaiseEvent(ServerPeer client, byte code, object content)
 		{
 			GameRoom room = RoomOf(client);
 			if (room == null)
 				return;
 			int sender = room.Actors.Find(a => a.Client == client).ID;
+			EventData ev = new EventData();
+			ev.Code = code;
+			ev.Parameters[ParameterCode.ActorNr] = sender;
+			ev.Parameters[ParameterCode.Data] = content;
 			foreach (Actor actor in room.Actors)
 			{
-				if (actor.Client == client)
-					continue;
-				EventData ev = new EventData();
-				ev.Code = code;
-				ev.Parameters[ParameterCode.ActorNr] = sender;
-				ev.Parameters[ParameterCode.Data] = Copy(content);
-				Deliver(actor.Client, ev);
+				if (actor.Client != client)
+					actor.Client.Send(ev);
 			}
 		}
 
-		private void AddActor(GameRoom room, LoadBalancingClient client, Hashtable properties)
+		private void AddActor(GameRoom room, ServerPeer client, OperationRequest op)
 		{
 			lobby.Remove(client);
 			Actor joining = new Actor();
 			joining.ID = ++room.LastActorNr;
 			joining.Client = client;
-			joining.Name = client.LocalPlayer.Name;
-			joining.Properties = (Hashtable)Copy(properties ?? new Hashtable());
+			// The client puts its name in its properties (ParameterCode.PlayerName).
+			joining.Properties = (Hashtable)op.Parameters[ParameterCode.PlayerProperties];
 			room.Actors.Add(joining);
 
-			Dictionary<int, Hashtable> actors = new Dictionary<int, Hashtable>();
+			Hashtable actors = new Hashtable();
+			EventData ev = new EventData();
+			ev.Code = EventCode.Join;
+			ev.Parameters[ParameterCode.ActorNr] = joining.ID;
+			ev.Parameters[ParameterCode.PlayerProperties] = joining.Properties;
 			foreach (Actor actor in room.Actors)
 			{
-				actors[actor.ID] = PropertiesOf(actor);
+				actors[actor.ID] = actor.Properties;
 				if (actor != joining)
-				{
-					EventData ev = new EventData();
-					ev.Code = EventCode.Join;
-					ev.Parameters[ParameterCode.ActorNr] = joining.ID;
-					ev.Parameters[ParameterCode.PlayerProperties] = PropertiesOf(joining);
-					Deliver(actor.Client, ev);
-				}
+					actor.Client.Send(ev);
 			}
-			client.Post(() => client.OnJoinedRoom(room.Name, room.MaxPlayers, joining.ID, actors));
+			OperationResponse joined = Answer(op, 0);
+			joined.Parameters[ParameterCode.RoomName] = room.Name;
+			joined.Parameters[ParameterCode.MaxPlayers] = room.MaxPlayers;
+			joined.Parameters[ParameterCode.ActorNr] = joining.ID;
+			joined.Parameters[ParameterCode.ActorList] = actors;
+			client.Send(joined);
 			SendRoomListToLobby();
 		}
 
-		private void RemoveActor(LoadBalancingClient client)
+		private void RemoveActor(ServerPeer client)
 		{
 			GameRoom room = RoomOf(client);
 			if (room == null)
 				return;
 			Actor leaving = room.Actors.Find(a => a.Client == client);
 			room.Actors.Remove(leaving);
+			EventData ev = new EventData();
+			ev.Code = EventCode.Leave;
+			ev.Parameters[ParameterCode.ActorNr] = leaving.ID;
 			foreach (Actor actor in room.Actors)
-			{
-				EventData ev = new EventData();
-				ev.Code = EventCode.Leave;
-				ev.Parameters[ParameterCode.ActorNr] = leaving.ID;
-				Deliver(actor.Client, ev);
-			}
+				actor.Client.Send(ev);
 			if (room.Actors.Count == 0)
 				rooms.Remove(room.Name);
 			SendRoomListToLobby();
 		}
 
-		private GameRoom RoomOf(LoadBalancingClient client)
+		private GameRoom RoomOf(ServerPeer client)
 		{
 			foreach (GameRoom room in rooms.Values)
 			{
@@ -152,55 +188,37 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			return null;
 		}
 
-		private static Hashtable PropertiesOf(Actor actor)
-		{
-			Hashtable properties = (Hashtable)Copy(actor.Properties);
-			properties[ParameterCode.PlayerName] = actor.Name;
-			return properties;
-		}
-
 		private void SendRoomListToLobby()
 		{
-			foreach (LoadBalancingClient client in lobby)
+			foreach (ServerPeer client in lobby)
 				SendRoomList(client);
 		}
 
-		private void SendRoomList(LoadBalancingClient client)
+		// The room list: room name to { max players, player count }.
+		private void SendRoomList(ServerPeer client)
 		{
-			Dictionary<string, RoomInfo> list = new Dictionary<string, RoomInfo>();
+			Hashtable list = new Hashtable();
 			foreach (GameRoom room in rooms.Values)
-			{
-				RoomInfo info = new RoomInfo();
-				info.Name = room.Name;
-				info.MaxPlayers = room.MaxPlayers;
-				info.PlayerCount = room.Actors.Count;
-				list.Add(room.Name, info);
-			}
+				list[room.Name] = new int[] { room.MaxPlayers, room.Actors.Count };
 			EventData ev = new EventData();
 			ev.Code = EventCode.GameList;
 			ev.Parameters[ParameterCode.GameList] = list;
-			Deliver(client, ev);
+			client.Send(ev);
 		}
 
-		private static void Deliver(LoadBalancingClient client, EventData ev)
+		private static OperationResponse Answer(OperationRequest op, short returnCode)
 		{
-			client.Post(() => client.OnEvent(ev));
+			OperationResponse response = new OperationResponse();
+			response.OperationCode = op.OperationCode;
+			response.ReturnCode = returnCode;
+			if (op.OperationCode == OperationCode.Ping)
+				response.Parameters[ParameterCode.ClientTime] = op.Parameters[ParameterCode.ClientTime];
+			return response;
 		}
 
-		private static object Copy(object value)
+		private static void Answer(ServerPeer client, OperationRequest op, short returnCode)
 		{
-			Hashtable table = value as Hashtable;
-			if (table != null)
-			{
-				Hashtable copy = new Hashtable();
-				foreach (DictionaryEntry entry in table)
-					copy[entry.Key] = Copy(entry.Value);
-				return copy;
-			}
-			Array array = value as Array;
-			if (array != null)
-				return array.Clone();
-			return value;
+			client.Send(Answer(op, returnCode));
 		}
 	}
 }

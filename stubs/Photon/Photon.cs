@@ -1,5 +1,6 @@
 // Stand-in for the core of the Photon Unity client library (namespace ExitGames.Client.Photon):
-// the raise-event options type and the event data a client receives.
+// the raise-event options type, the event data a client receives, and the operations it sends and
+// their answers.
 using System.Collections.Generic;
 
 namespace ExitGames.Client.Photon
@@ -30,5 +31,20 @@ namespace ExitGames.Client.Photon
 		{
 			return "Event " + Code;
 		}
+	}
+
+	/// <summary>An operation a client sends to the server (see LoadBalancing.OperationCode).</summary>
+	public class OperationRequest
+	{
+		public byte OperationCode;
+		public Dictionary<byte, object> Parameters = new Dictionary<byte, object>();
+	}
+
+	/// <summary>The server's answer to an operation; ReturnCode 0 means it succeeded.</summary>
+	public class OperationResponse
+	{
+		public byte OperationCode;
+		public short ReturnCode;
+		public Dictionary<byte, object> Parameters = new Dictionary<byte, object>();
 	}
 }

@@ -319,7 +319,8 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random rng = new System.Random(12345);
+		// Seeded afresh at each start, as the engine does.
+		static System.Random rng = new System.Random();
 		public static int seed { set { rng = new System.Random(value); } }
 		public static float value { get { return (float)rng.NextDouble(); } }
 		// Floats: min and max both included; ints: max excluded, as the engine does.
