@@ -64,7 +64,9 @@ namespace ExitGames.Client.Photon.LoadBalancing
 					RaiseEvent(client, (byte)op.Parameters[ParameterCode.Code], op.Parameters[ParameterCode.Data]);
 					break;
 				case OperationCode.Ping:
-					Answer(client, op, 0);
+					OperationResponse pong = Answer(op, 0);
+					pong.Parameters[ParameterCode.ClientTime] = op.Parameters[ParameterCode.ClientTime];
+					client.Send(pong);
 					break;
 				}
 			}
@@ -211,8 +213,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
 			OperationResponse response = new OperationResponse();
 			response.OperationCode = op.OperationCode;
 			response.ReturnCode = returnCode;
-			if (op.OperationCode == OperationCode.Ping)
-				response.Parameters[ParameterCode.ClientTime] = op.Parameters[ParameterCode.ClientTime];
 			return response;
 		}
 

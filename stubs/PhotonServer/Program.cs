@@ -51,9 +51,9 @@ public static class Program
 
 		public override void Send(object message)
 		{
-			// A client that is gone is noticed by its reading thread.
+			// Called under the server's lock only. A client that is gone is noticed by its reading thread.
 			try {
-				lock (Stream) Protocol.Write(Stream, message);
+				Protocol.Write(Stream, message);
 			} catch (IOException) {
 			}
 		}
