@@ -317,10 +317,10 @@ public class AI_DamageControl : MonoBehaviour
 		 dead=true;
 		 bool_ShieldNull = true;
          // The hit table must hold attacker name at 0 and collision tag at 2; index 3 (respawn
-         // flag) is read only when more than two entries exist.
+         // flag) is read only when more than three entries exist.
          AtackerName = (string)_ht_hit[0];
 		 collisiontag = (string)_ht_hit[2];
-		 if(_ht_hit.Count>2) bool_respawn = (bool)_ht_hit[3];
+		 if(_ht_hit.Count>3) bool_respawn = (bool)_ht_hit[3];
 		 
 		 bool_ShieldNull = false;
 		 

@@ -58,9 +58,20 @@ public class Check_AI_FreePlace_Players : MonoBehaviour
 		       freeplace_players_temp = true;
 		       
 		       delay_exit=true;
-		       StartCoroutine( SetTimeOut(0.4f) );
+		       // Only the last exit's timer runs, so the zone must stay empty for the whole 0.4 s.
+		       StopCoroutine("SetTimeOut");
+		       StartCoroutine("SetTimeOut", 0.4f);
 		  }
 	}	
+	
+	// A marker still inside after another one left keeps the zone occupied.
+	void OnTriggerStay (Collider other)
+	{
+	      if(other.tag=="Mark_Player" || other.tag=="Mark_Actor" || other.tag=="EnemyPlayerLoco")
+		  {
+		       freeplace_players_temp = false;
+		  }
+	}
 	
  	IEnumerator SetTimeOut(float fp) 
     {

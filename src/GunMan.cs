@@ -37,7 +37,7 @@ public class GunMan : MonoBehaviour {
 		
 			// Matches the literal clone name, so a renamed launcher would be spawned again.
 			if(this.myParent.FindChild("Remote_Loco_Rocket (Clone)") == false){
-					this.tRocket = (Transform)Instantiate(this.tRocketModel, new Vector3(0.0f,0.0f,0.0f) , new Quaternion(0.0f,0.0f,0.0f,0.0f) );
+					this.tRocket = (Transform)Instantiate(this.tRocketModel, new Vector3(0.0f,0.0f,0.0f) , Quaternion.identity );
 					this.tRocket.parent = this.myParent;
 					this.tRocket.localPosition = new Vector3(0.0f,0.0f,0.0f);
 					this.RocketControlLoco = tRocket.gameObject;

@@ -51,9 +51,9 @@ public class MachineGunAI : MonoBehaviour {
 	
 	void Update () {
 
-		dirto = new Vector3(0,0,0);
+		dirto = transform.forward;
 		direction = dirto;
-		FireOneShot(direction);
+		if(fire) FireOneShot(direction);
 		
 	}
 	
@@ -72,8 +72,8 @@ public class MachineGunAI : MonoBehaviour {
 		
 		
 		// lastShootTime holds the next allowed shot time; with fireRate 0.1 this gives at most
-		// about ten shots a second.
-		if(Time.time > lastShootTime){//если прошло время , кот требуется на выстрел
+		// about ten shots a second. An empty clip fires nothing until Reload refills it.
+		if(Time.time > lastShootTime && bulletsLeft > 0){//если прошло время , кот требуется на выстрел
 			lastShootTime = Time.time + fireRate;
 			Debug.Log("FireOneShot");
 			if(shotingEmitter!=null){

@@ -557,11 +557,12 @@ public partial class MainManager : MonoBehaviour
                     PlaySFXSelect();
 					eqAmmoGunnery = eqAmmoGunnery + gp.step_buy_gunnery_ammo;
 					userMoney = userMoney - gp.price_eq_gunnery_ammo;
-					// The count is clamped to the maximum, but the full price has already been
-					// taken. For example, with max 100, 95 held and a step of 10, the count ends
-					// at 100.
+					// The count is clamped to the maximum, and the price of the bullets over it is
+					// given back (rounded down). For example, with max 100, 95 held and a step of
+					// 10, the count ends at 100.
 					if (eqAmmoGunnery > att_gunnery_maxammo)
 					{
+						userMoney = userMoney + gp.price_eq_gunnery_ammo * (eqAmmoGunnery - att_gunnery_maxammo) / gp.step_buy_gunnery_ammo;
 						eqAmmoGunnery = att_gunnery_maxammo;
 					}
 					// The new count is written back to the weapon and to PlayerPrefs with the
@@ -613,6 +614,7 @@ public partial class MainManager : MonoBehaviour
 					userMoney = userMoney - gp.price_eq_rocket_ammo;
 					if (eqAmmoRocket > att_rocket_maxammo)
 					{
+						userMoney = userMoney + gp.price_eq_rocket_ammo * (eqAmmoRocket - att_rocket_maxammo) / gp.step_buy_rocket_ammo;
 						eqAmmoRocket = att_rocket_maxammo;
 					}
 					pmc.gm.eqAmmoRocket = eqAmmoRocket;

@@ -79,7 +79,7 @@ public partial class MainManager : MonoBehaviour
 					
 					
 					// _bool_ERoom_maxpl_error
-					else if ((_int_ofs>0)  &&  (_int_ofs >= value_maxplayers_room))
+					else if ((_int_ofs>0)  &&  (_int_ofs >= _int_mpl))
 					{
 						_bool_ERoom_maxpl_error = true;
 					}
@@ -280,6 +280,8 @@ public partial class MainManager : MonoBehaviour
 				}
 				
 				
+				// The name stays editable only where the branches above show it as a field.
+				if (bool_joined_lobby && (up.GameInstance.CurrentRoom == null || !bool_joined))
 				nameRoomU_temp =
 				GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 				// Keeps only Latin letters, the characters in lg._Rus_Regexp, digits, space and

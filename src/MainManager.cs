@@ -629,11 +629,11 @@ public partial class MainManager : MonoBehaviour {
         switch (_newLang) {
             case 2:
                 Destroy(Language.GetComponent<Lang_eng>());
-                Language.AddComponent<Lang_rus>();
+                if (!Language.GetComponent<Lang_rus>()) Language.AddComponent<Lang_rus>();
                 break;
             case 1:
                 Destroy(Language.GetComponent<Lang_rus>());
-                Language.AddComponent<Lang_eng>();
+                if (!Language.GetComponent<Lang_eng>()) Language.AddComponent<Lang_eng>();
                 break;
         }
         iLang = _newLang;

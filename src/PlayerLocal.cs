@@ -72,7 +72,7 @@ public class PlayerLocal : MonoBehaviour {
 		SoilderDamage.SendMessage("SetActorNr", h_dm );
 		pdm = (Player_DamageControl)base.gameObject.GetComponentInChildren(typeof(Player_DamageControl));  
 		mg = (MachineGun)base.gameObject.GetComponentInChildren(typeof(MachineGun));
-		tGoName  = (Transform)Object.Instantiate(pdm.up.GameObjectEmpty, new Vector3(0f, 0f, 0f), new Quaternion(0f, 0f, 0f, 0f));
+		tGoName  = (Transform)Object.Instantiate(pdm.up.GameObjectEmpty, new Vector3(0f, 0f, 0f), Quaternion.identity);
 		tGoName.parent=pdm.Soldier.transform;
 		tGoName.localPosition=new Vector3(0f,0f,0f);
 		tGoName.name=this.Name;

@@ -72,7 +72,7 @@ public class PlayerRemote : MonoBehaviour {
 		hm  = (HealthManager)base.gameObject.GetComponentInChildren(typeof(HealthManager));
 		gm.local = false;
 
-		tGoName = (Transform)Object.Instantiate(hm.pdm.up.GameObjectEmpty, new Vector3(0f, 0f, 0f), new Quaternion(0f, 0f, 0f, 0f));
+		tGoName = (Transform)Object.Instantiate(hm.pdm.up.GameObjectEmpty, new Vector3(0f, 0f, 0f), Quaternion.identity);
 		tGoName.parent=hm.pdm.Soldier.transform;
 		tGoName.localPosition=new Vector3(0f,0f,0f);
 		tGoName.tag="HashName";

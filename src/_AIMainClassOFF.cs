@@ -335,7 +335,7 @@ public class _AIMainClassOFF : MonoBehaviour {
 			 targets.Sort(delegate(Transform t1, Transform t2) { 
 		       Vector3 distance_Front_T1 = t1.position - transform.position; 
 		       float forwardness1 = Vector3.Distance(distance_Front_T1.normalized, transform.forward); 
-		       return forwardness1.CompareTo(Vector3.Dot((t2.position - transform.position).normalized, transform.forward)); 
+		       return forwardness1.CompareTo(Vector3.Distance((t2.position - transform.position).normalized, transform.forward)); 
 		      }); 
 			 // The first candidate in sorted order whose Dead child is inactive wins; if all are
 			 // dead, target stays null.

@@ -10,6 +10,7 @@ public class _PlayerMainClass : MonoBehaviour
 	private float forwardForce = 240f;
 	public GUITexture guiTSpeedUp, guiTSpeedDown, guiTButtonFire, guiTSpeedElement, guiTButtonFireRocket, guiTButtonFireRocketHourglass, guiTJournal;
 	public bool buttonPressedFireRocketTimeout = true, buttonPressedFireMG = false, buttonPressedFireRocket = false, buttonPressedUp = false, buttonPressedDown = false;
+	private int fireFingerId = -1, fireRocketFingerId = -1;
 	public bool bool_sfx = false;
 	public Transform guiSpeedElement;
 	public GUITexture guiTCalibr2;
@@ -208,10 +209,12 @@ public class _PlayerMainClass : MonoBehaviour
 				if (touch.phase == TouchPhase.Began) {		
 					if (guiTButtonFire.HitTest(touch.position) && ma.bulletsLeft > 0) {
 						buttonPressedFireMG = true;
+						fireFingerId = touch.fingerId;
 					}
 			
 					if (guiTButtonFireRocket.HitTest(touch.position)) {
 						buttonPressedFireRocket = true;
+						fireRocketFingerId = touch.fingerId;
 					}
 			
 					if (guiTJournal.HitTest(touch.position) && bool_MainMenu) {
@@ -244,14 +247,14 @@ public class _PlayerMainClass : MonoBehaviour
 						CalibrateAccelerometer();	
 					}
 								
-					// Release is seen only when the touch ends over the button. Ammo is saved at
-					// that moment, as it is when firing stops below.
-					if (guiTButtonFire.HitTest(touch.position)) {
+					// Release is seen when the touch that pressed the button ends, over the button
+					// or not. Ammo is saved at that moment, as it is when firing stops below.
+					if (guiTButtonFire.HitTest(touch.position) || touch.fingerId == fireFingerId) {
 						buttonPressedFireMG = false;
 						PlayerPrefs.SetInt("eqAmmoGunnery", ma.bulletsLeft);
 					}
 								
-					if (guiTButtonFireRocket.HitTest(touch.position)) {
+					if (guiTButtonFireRocket.HitTest(touch.position) || touch.fingerId == fireRocketFingerId) {
 						buttonPressedFireRocket = false;
 					}
 			
@@ -386,7 +389,7 @@ public class _PlayerMainClass : MonoBehaviour
 		// made from a prefab named Loco_Rocket. When that child is gone, a fresh rocket is
 		// parented under Weapons every physics step and handed to gm.
 		if (!(Weapons.transform.FindChild("Loco_Rocket(Clone)"))) {
-			tRocket = (Transform)Instantiate(tRocketModel, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
+			tRocket = (Transform)Instantiate(tRocketModel, new Vector3(0, 0, 0), Quaternion.identity);
 			tRocket.parent = Weapons.transform;
 			tRocket.localPosition = new Vector3(0f, -2f, 3f);
 			gm.RocketControlLoco = tRocket.gameObject;
@@ -1292,7 +1295,7 @@ public class _PlayerMainClass : MonoBehaviour
 			}
 
 			if (missionTarget != null) {
-				if (sot.actorName == lastAttname) {
+				if (sot != null && sot.actorName == lastAttname) {
 					DeSelectMissionTarget();
 				} else {
 					DeSelectTarget();
@@ -1327,7 +1330,7 @@ public class _PlayerMainClass : MonoBehaviour
 		if (sm.typeMission == 0) {
 			DeSelectTarget();
 		} else if (sm.typeMission == 1) {
-			if (sot.actorName == (string)_ht["ActorName"]) {
+			if (sot != null && sot.actorName == (string)_ht["ActorName"]) {
 				sm.mission1_completed++;
 				DeSelectMissionTarget();
 				sm.mission1_act = 1;
@@ -1388,7 +1391,7 @@ public class _PlayerMainClass : MonoBehaviour
 		if (sm.typeMission == 0) {
 			DeSelectTarget();
 		} else if (sm.typeMission == 1) {
-			if (sot.actorName == (string)_ht["ActorName"]) {
+			if (sot != null && sot.actorName == (string)_ht["ActorName"]) {
 				sm.mission1_completed++;
 				DeSelectMissionTarget();
 				sm.mission1_act = 1;
@@ -1451,7 +1454,7 @@ public class _PlayerMainClass : MonoBehaviour
 			mm.GetPrefAtt(0);
 					
 			if (missionTarget != null) {
-				if (_s2 == sot.actorName) {
+				if (sot != null && _s2 == sot.actorName) {
 					DeSelectMissionTarget();
 				} else {
 					DeSelectTarget();

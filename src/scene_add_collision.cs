@@ -15,6 +15,8 @@ public class scene_add_collision : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other){	
+		// A re-entry while the MeshCollider still exists keeps it.
+		if(other.name=="DamageControl") _bool = true;
 		// Requires a BoxCollider on this object; it stays disabled while the MeshCollider exists.
 		if(other.name=="DamageControl" && !GetComponent<MeshCollider>()){
 			
@@ -31,9 +33,10 @@ public class scene_add_collision : MonoBehaviour {
 		if(other.name=="DamageControl" ){
 			_bool = false;
 			
-			// Removal waits 10 s. If DamageControl re-enters first, _bool is true and nothing is
-			// undone.
-			StartCoroutine(SetTimeOutRemoveCollision(10.0f));
+			// Removal waits 10 s from the last exit. If DamageControl re-enters first, _bool is
+			// true and nothing is undone.
+			StopCoroutine("SetTimeOutRemoveCollision");
+			StartCoroutine("SetTimeOutRemoveCollision", 10.0f);
 			
 		}
 	}

@@ -97,6 +97,13 @@ public class BattleTests
 			Assert.Equal(left, PlayerPrefs.GetInt("eqAmmoGunnery"));
 			Assert.Contains(left + " / 120", sim.Screen);
 			Assert.InRange(bot.life, 1f, 90f);
+
+			// The finger slides off the button before it is lifted: the gun stops all the same.
+			sim.Do("touch guiTButtonFire held", "wait 0.3", "touch guiTJournal ended");
+			left = Battle.Pmc.ma.bulletsLeft;
+			sim.Wait(0.5f);
+			Assert.Equal(left, Battle.Pmc.ma.bulletsLeft);
+			Assert.Equal(left, PlayerPrefs.GetInt("eqAmmoGunnery"));
 		}
 	}
 
@@ -293,10 +300,10 @@ public class BattleTests
 			sim.Click("buy 2 rockets for $2");
 			sim.Click("buy 2 rockets for $2");
 			Assert.Equal(12, pmc.gm.eqAmmoRocket);
-			Assert.Equal(88, Battle.Money);
+			Assert.Equal(89, Battle.Money);                 // the rocket over the maximum is paid back
 			Assert.Equal(120, PlayerPrefs.GetInt("eqAmmoGunnery"));
 			Assert.Equal(12, PlayerPrefs.GetInt("eqAmmoRocket"));
-			Assert.Equal("$88", Battle.Mm.RightText.text);
+			Assert.Equal("$89", Battle.Mm.RightText.text);
 		}
 	}
 

@@ -191,7 +191,8 @@ public class BotTests
 		}
 	}
 
-	// A bot is spawned hidden (HideSoilder reaches the new bot) and shows when the player comes near.
+	// A bot is spawned hidden (HideSoilder reaches the new bot) and shows when the player comes near. It hides
+	// again once its zone has been empty for 0.4 s: counted from the last exit, and not while another marker is in.
 	[Fact]
 	public void ASpawnedBotIsHiddenUntilThePlayerIsNear()
 	{
@@ -203,6 +204,31 @@ public class BotTests
 			IntoSights(bot.parent, 40f);
 			sim.Wait(0.1f);
 			Assert.True(bot.soilder.active);
+
+			Transform pl = Player().transform;
+			Vector3 near = pl.position, far = bot.parent.transform.position + new Vector3(500f, 0f, 0f);
+			pl.position = far;
+			sim.Wait(0.2f);
+			pl.position = near;
+			sim.Wait(0.1f);
+			pl.position = far;
+			sim.Wait(0.25f);
+			Assert.True(bot.soilder.active, "hidden 0.4 s after the first exit");
+			sim.Wait(0.3f);
+			Assert.False(bot.soilder.active);
+
+			pl.position = near;
+			sim.Wait(0.1f);
+			GameObject actor = new GameObject("Mark_Actor");             // another player's marker
+			actor.tag = "Mark_Actor";
+			actor.transform.position = bot.parent.transform.position;
+			BoxCollider box = actor.AddComponent<BoxCollider>();
+			box.size = new Vector3(20f, 20f, 20f);
+			box.isTrigger = true;
+			sim.Wait(0.1f);
+			pl.position = far;
+			sim.Wait(0.6f);
+			Assert.True(bot.soilder.active, "hidden with another player inside");
 		}
 	}
 }

@@ -46,6 +46,16 @@ public class MissionTests
 					() => Battle.Place(target.position - Battle.Aircraft.forward * 30f));
 				sim.Do("touch guiTButtonFire ended");
 				kills++;
+				if (kills == 1) {
+					// Another bot shot down before the next target is set (or the mission is closed) is a plain kill.
+					AI_DamageControl bot = Battle.BotAhead(30f);
+					bot.life = 1f;
+					sim.Do("touch guiTButtonFire began");
+					Until(() => bot.dead, 1.5f);
+					sim.Do("touch guiTButtonFire ended");
+					MenuTests.NoExceptions();
+					Assert.Equal(1, sm.typeMission);
+				}
 				Until(() => sm.mission1_act != 1 || PlayerPrefs.GetInt("userMissionCompletedKiller") > 0, 5f);
 			}
 			Assert.Equal(max, kills);

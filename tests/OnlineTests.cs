@@ -360,6 +360,19 @@ public class OnlineTests
 			sim.Wait(0.2f);
 			Assert.False(remote.hm.pdm.dead);
 			Assert.Equal("EnemyPlayer", remote.tag);
+
+			// A score report (113) while the mission target is an item to collect.
+			sim.Do("touch guiTJournal");
+			sim.Click("3");
+			sim.Click("accept");
+			sim.Wait(3f);
+			Assert.NotNull(up.mm.pmc.missionTarget);
+			Hashtable score = One((byte)77, new[] { 5 });
+			score.Add((byte)78, new[] { up.GameInstance.LocalPlayer.Name, "Bot 1", "Ai" });
+			other.Send(113, score);
+			sim.Wait(0.2f);
+			Assert.Equal(1, PlayerPrefs.GetInt("userFragAi"));
+			MenuTests.NoExceptions();
 		}
 	}
 
