@@ -168,7 +168,8 @@ public class AIMachineGun : MonoBehaviour {
 		// Key 0 names the shooter type and key 1 carries gpDamage; the damage field is not used
 		// here.
 		ht_hit.Add(1, gpDamage);
-		if (_hit_go != null) { _hit_go.SendMessage("HitSoldier", ht_hit, SendMessageOptions.DontRequireReceiver); }
+		// Only the owner's copy deals the damage; the others only show the shots.
+		if (_hit_go != null && ais.local_cpu) { _hit_go.SendMessage("HitSoldier", ht_hit, SendMessageOptions.DontRequireReceiver); }
 	}
 	
 	public IEnumerator ReloadAI() {

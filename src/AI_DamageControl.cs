@@ -210,7 +210,8 @@ public class AI_DamageControl : MonoBehaviour
 	
 	public void HitSoldier(Hashtable _ht_hit)
 	{
-		
+		// A bot that is already dead takes no more hits, so its death is paid for once.
+		if(dead) return;
 		
 		// Index 1 of the hit table holds the damage as a positive float; it is negated so the
 		// shared health routine can both heal and hurt.
@@ -218,7 +219,8 @@ public class AI_DamageControl : MonoBehaviour
 		_f = -1.0f*_f;
 		AddjustCurrentHealth(_f,_ht_hit);
 		
-		if(aimc.mm.online)
+		// The owner has already sent the new shield value; only the other copies send their hit.
+		if(aimc.mm.online && !ais.local_cpu)
 		{
               Hashtable _hashtable = new Hashtable();
               _hashtable.Add("ainame", Parent.name);
@@ -408,7 +410,8 @@ public class AI_DamageControl : MonoBehaviour
 
 		
   // Removed from the AI registry before destruction so no lookup returns a destroyed object.
-  aimc.mm.aictrl.hashGO.Remove(Parent.name);
+  // A copy that is not destroyed here stays listed, so the owner's death report reaches it.
+  if(!aimc.mm.online || ais.local_cpu) aimc.mm.aictrl.hashGO.Remove(Parent.name);
 
 
   if(aimc.mm.online)

@@ -496,6 +496,8 @@ public class PlayerRemote : MonoBehaviour {
 			Transform temGOtrammsform = tempGO.transform.FindChild ("Rocket");
 			temGOtrammsform.name = s_roket_hash_name;
 			tempGO.SetActiveRecursively (true);
+			// The launched rocket leaves the launcher; GunMan builds the next one.
+			this.gm.RocketControlLoco = null;
 			hashRocket.Add (s_roket_hash_name, temGOtrammsform);
 			StartCoroutine(this.RemoveHashRocket (10f, s_roket_hash_name));
 		}

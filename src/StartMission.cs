@@ -791,6 +791,8 @@ public class StartMission : MonoBehaviour
 					bool_switch_actX = false;
 					AbortMissions(2);
 					mm.MissionTextMain_go(15f, 1, mm.lg._MissionAborted, 0);
+					// No timed switch follows the abort, so the gate opens again at once.
+					bool_switch_actX = true;
 				}
 				break;
 			case 7:

@@ -275,12 +275,86 @@ public class OnlineTests
 			float before = Vector3.Distance(GameObject.Find("rocket_1").transform.position, up.Player.position);
 			sim.Wait(0.1f);
 			Assert.True(Vector3.Distance(GameObject.Find("rocket_1").transform.position, up.Player.position) < before);
+			sim.Wait(1.3f);
+			rocket["roketHashName"] = "rocket_2";                // two more a reload apart, not aimed at anyone
+			other.Send(122, rocket);
+			sim.Wait(1.6f);
+			rocket["roketHashName"] = "rocket_3";
+			other.Send(122, rocket);
+			sim.Wait(0.1f);
+			Assert.NotNull(GameObject.Find("rocket_3"));
+			MenuTests.NoExceptions();
 
 			other.OpLeaveRoom();
 			sim.Wait(0.2f);
 			Assert.Contains("Rival leave the game", sim.Screen);
 			Assert.True(loco == null);
 			Assert.Equal(1, up.GameInstance.CurrentRoom.PlayerCount);
+		}
+	}
+
+	// A bot of the other player's, 30 m ahead and firing at this aircraft: its copy here only shows the shots. Shot
+	// down here, it pays once, and goes when its owner reports the death.
+	[Fact]
+	public void TheOtherPlayersBotHurtsOnlyFromItsOwnerAndPaysOnceWhenShotDownHere()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			Transform pl = up.Player;
+			Vector3 at = pl.position + pl.forward * 30f;
+			Quaternion back = Quaternion.LookRotation(-pl.forward);
+			Hashtable bot = One((byte)73, new[] { "SoilderAI(Clone)__ms_rival" });
+			bot.Add((byte)74, new[] { at.x, at.y, at.z });
+			bot.Add((byte)75, new[] { back.x, back.y, back.z, back.w });
+			bot.Add((byte)79, true);
+			bot.Add((byte)80, 100f);
+			bot.Add((byte)81, OtherClient.Hash);
+			bot.Add((byte)82, 0);
+			bot.Add((byte)83, 1);
+			for (int i = 0; i < 20; i++) { other.Send(126, bot); sim.Wait(0.1f); }
+			AI_DamageControl copy = GameObject.Find("SoilderAI(Clone)__ms_rival").GetComponentInChildren<AI_DamageControl>();
+			Assert.True(copy.aimc.aimg.lastShootTime > 0, "the copy did not fire");
+			Assert.Equal(100f, Sim.Find<_PlayerMainClass>("Soldier").dm.life);
+
+			copy.life = 1f;
+			sim.Do("touch guiTButtonFire held");
+			sim.Wait(1.5f);
+			sim.Do("touch guiTButtonFire ended");
+			Assert.True(copy.dead);
+			Assert.Equal(1, PlayerPrefs.GetInt("userFragAi"));
+			Hashtable death = One("ainame", "SoilderAI(Clone)__ms_rival");
+			death.Add("shlvalue", 0);
+			death.Add("atackername", string.Empty);
+			death.Add("localdestroy", false);
+			other.Send(116, death);
+			sim.Wait(0.1f);
+			Assert.Null(GameObject.Find("SoilderAI(Clone)__ms_rival"));
+		}
+	}
+
+	// The player's own mission bot, hit here: the other clients get its new shield value, and not the hit again.
+	[Fact]
+	public void AHitOnTheOwnBotGoesOutOnceAsItsShieldValue()
+	{
+		OtherClient other;
+		usePhoton up;
+		using (Sim sim = InRoomWithOther(out other, out up))
+		{
+			sim.Do("touch guiTJournal");
+			sim.Click("1");
+			sim.Click("accept");
+			sim.Wait(3f);
+			Transform target = up.mm.sm.mission1_target_transform;
+			Transform pl = up.Player;
+			target.position = pl.position + pl.forward * 30f;
+			sim.Do("touch guiTButtonFire held");
+			sim.Wait(1f);
+			sim.Do("touch guiTButtonFire ended");
+			Assert.True(target.GetComponentInChildren<AI_DamageControl>().life < 100f, "no hit");
+			Assert.NotEmpty(other.Received(117));
+			Assert.Empty(other.Received(115));
 		}
 	}
 
