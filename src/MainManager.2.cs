@@ -219,6 +219,7 @@ public partial class MainManager : MonoBehaviour
 	// Show and hide text from bottom.
 	public IEnumerator SC_MissionTextMain_go(float _timeout, int _int , string _str)
 	{
+		int _shown = missionTextMain_shown;
 		if (MissionTextMain != null)
 		{
 			MissionTextMain.gameObject.active = true;
@@ -251,10 +252,11 @@ public partial class MainManager : MonoBehaviour
 			}
 
 		}
-		// After the timeout, the text is always cleared and hidden again, whatever case was shown.
+		// After the timeout, the text is cleared and hidden again, whatever case was shown, unless
+		// a newer message came meanwhile: that one's own timer hides it.
 		yield return new WaitForSeconds(_timeout);
 		// The widget is checked again here because it may have been destroyed during the wait.
-		if (MissionTextMain != null)
+		if (MissionTextMain != null && _shown == missionTextMain_shown)
 		{
 			MissionTextMain.font.material.color = Color.red;
 			missiontextmain_meshrender.material.color = Color.red;
@@ -263,11 +265,14 @@ public partial class MainManager : MonoBehaviour
 		}
 	}
 
+	private int missionTextMain_shown;
+
 	// Make widget visible or invisible.
 	public void MissionTextMain_go(float _timeout, int _int, string _str, int _tm)
 	{
-		// _tm is not used. Each call starts its own coroutine, so an earlier one can hide a newer
-		// message when its timer ends.
+		// _tm is not used. Each call starts its own coroutine; only the newest one's timer hides
+		// the text.
+		missionTextMain_shown++;
 		StartCoroutine(SC_MissionTextMain_go(_timeout, _int, _str));
 	}
 

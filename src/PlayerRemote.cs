@@ -362,7 +362,7 @@ public class PlayerRemote : MonoBehaviour {
 
 		if (this.localName == s_nameOFF [0]) {
 			GameObject tempName = GameObject.Find (s_name [0]) ;
-			tempName.SendMessage ("SetTargetAI", true, SendMessageOptions.DontRequireReceiver);
+			if (tempName != null) tempName.SendMessage ("SetTargetAI", true, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
@@ -373,7 +373,7 @@ public class PlayerRemote : MonoBehaviour {
 
 		if (this.localName == s_nameOFF [0]) {
 			GameObject tempName = GameObject.Find (s_name [0]) ;
-			tempName.SendMessage ("SetLocalCPU", true, SendMessageOptions.DontRequireReceiver);
+			if (tempName != null) tempName.SendMessage ("SetLocalCPU", true, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

@@ -183,6 +183,7 @@ public class Player_DamageControl : MonoBehaviour
 				if(guiTHealthbarActor.gameObject.active)
 				{
 					guiTHealthbarActor.gameObject.active=false;
+					guiTNameActor.enabled=false;
 				}
 				if(guiTtargetForPlayer.gameObject.active)
 				{

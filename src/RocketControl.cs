@@ -153,14 +153,14 @@ public AudioClip shootSound;
 		targets = new List<Transform>();
 		AddAllEnemies(); 
 			if(canattack){
-			// Sorts ascending by alignment with forward, so targets[0] is the in-cone enemy with
-			// the smallest dot product.
+			// Sorts descending by alignment with forward, so targets[0] is the in-cone enemy with
+			// the largest dot product, the one nearest the rocket's axis.
 			targets.Sort( 
 				delegate(Transform t1, Transform t2) { 
 					Vector3 dir1 = t1.position - myTransform.position; 
 					float d1 = Vector3.Dot(dir1.normalized, myTransform.forward); 
 					float d2 = Vector3.Dot((t2.position - myTransform.position).normalized, myTransform.forward); 
-					return d1.CompareTo(d2); 
+					return d2.CompareTo(d1); 
 					} 
 				); 
 		} 

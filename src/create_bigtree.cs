@@ -14,7 +14,7 @@ public class create_bigtree : MonoBehaviour {
 			Debug.Log(g.name+" "+g.transform.position);
 			Vector3 v = g.transform.position;
 			// One copy per Tree-tagged object, named bigtree plus the source name.
-			tTree=(Transform)Instantiate(tTreeModel, new Vector3(0,0,0), new Quaternion(0,0,0,0));
+			tTree=(Transform)Instantiate(tTreeModel, new Vector3(0,0,0), Quaternion.identity);
 			tTree.parent = parentTransform;
 			tTree.name = "bigtree "+g.name;
 			// The source's world position becomes the copy's local position under parentTransform.

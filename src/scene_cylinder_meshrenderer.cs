@@ -36,9 +36,10 @@ public class scene_cylinder_meshrenderer : MonoBehaviour {
 	void OnTriggerExit(Collider other){
 		if(user_enter && other.name=="MarkBorder"){			
 			user_enter = false;			
-			// Hidden 5 s after leaving. Re-entering in that time sets user_enter and keeps it
-			// shown.
-			StartCoroutine(MeshRenderer_disabled(5.0f));			
+			// Hidden 5 s after the last exit. Re-entering in that time sets user_enter and keeps
+			// it shown.
+			StopCoroutine("MeshRenderer_disabled");
+			StartCoroutine("MeshRenderer_disabled", 5.0f);			
 		}		
 	}
 	
