@@ -15,12 +15,11 @@ public class scene_add_collision : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other){	
-		// A re-entry while the MeshCollider still exists keeps it.
+		// Any entry sets _bool, also a re-entry while the MeshCollider still exists, which keeps it.
 		if(other.name=="DamageControl") _bool = true;
 		// Requires a BoxCollider on this object; it stays disabled while the MeshCollider exists.
 		if(other.name=="DamageControl" && !GetComponent<MeshCollider>()){
 			
-			_bool = true;
 			bc = myTransform.GetComponent<BoxCollider>();
 			bc.enabled = false;
 			myTransform.gameObject.AddComponent<MeshCollider>();
