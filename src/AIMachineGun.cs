@@ -161,8 +161,8 @@ public class AIMachineGun : MonoBehaviour {
 		}
 	}
 
-	public IEnumerator ShotDelay(GameObject _hit_go, float _fp) {
-		yield return new WaitForSeconds(_fp);
+	public IEnumerator ShotDelay(GameObject _hit_go, float delay) {
+		yield return new WaitForSeconds(delay);
 		ht_hit = new Hashtable();
 		ht_hit.Add(0, "Bot");
 		// Key 0 names the shooter type and key 1 carries gpDamage; the damage field is not used

@@ -195,9 +195,9 @@ public class AI_DamageControl : MonoBehaviour
 	  if(ais.local_cpu && life>0 && life<maxlife) AddjustCurrentHealth(1.0f,Ht_hit);
 	}
 	
-	IEnumerator SetTimeOutNormAI(float fp) 
+	IEnumerator SetTimeOutNormAI(float delay) 
   {
-   yield return new WaitForSeconds(fp);
+   yield return new WaitForSeconds(delay);
    bool_ShieldNullFromCollision = false;
   }
 	

@@ -52,9 +52,9 @@ public class Check_AI_FreePlace_Buildings : MonoBehaviour
 	}	
 	
 	
-	IEnumerator SetTimeOut(float fp) 
+	IEnumerator SetTimeOut(float delay) 
     {
-     yield return new WaitForSeconds(fp);
+     yield return new WaitForSeconds(delay);
 	 
 	 if(freeplace_buildings_temp) freeplace_buildings = true;
     }	

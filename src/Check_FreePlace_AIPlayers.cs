@@ -46,9 +46,9 @@ public class Check_FreePlace_AIPlayers : MonoBehaviour
 	}	
 	
 	
-	IEnumerator SetTimeOut(float fp) 
+	IEnumerator SetTimeOut(float delay) 
     {
-     yield return new WaitForSeconds(fp);
+     yield return new WaitForSeconds(delay);
 	 
 	 if(freeplace_aiplayers_temp) freeplace_aiplayers = true;
     }

@@ -36,9 +36,9 @@ public class Check_Pl_FreePlace_Players : MonoBehaviour
 	}	
 	
 	
-	IEnumerator SetTimeOut(float fp) 
+	IEnumerator SetTimeOut(float delay) 
     {
-     yield return new WaitForSeconds(fp);
+     yield return new WaitForSeconds(delay);
 	 
 	 if(freeplace_players_temp) freeplace_players = true;
     }

@@ -51,10 +51,10 @@ public class Mark_FreePlace : MonoBehaviour {
 			}
 		}
 	}
-	private IEnumerator SetTimeOut(float fp){
+	private IEnumerator SetTimeOut(float delay){
 		// The marker is still moving, so all three checks are read again after the wait before the
 		// spot is taken.
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		if(cfb.freeplace_buildings && cfp.freeplace_players && cfaip.freeplace_aiplayers){
 			mark_freeplace = true;
 			mark_freeplace_init = false;
@@ -62,8 +62,8 @@ public class Mark_FreePlace : MonoBehaviour {
 			Mark_Radar.tag = "Mark_Radar";
 		}
 	}
-	private IEnumerator SetTimeOutFirstInit(float fp){
-		yield return new WaitForSeconds(fp);
+	private IEnumerator SetTimeOutFirstInit(float delay){
+		yield return new WaitForSeconds(delay);
 		first_init = false;
 	}
 }

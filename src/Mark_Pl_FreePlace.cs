@@ -40,9 +40,9 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 			StartCoroutine(SearchInProcess(timeout));
 		}
 	}
-	private IEnumerator SearchInProcess(float fp){
+	private IEnumerator SearchInProcess(float delay){
 		bool_sip = true;
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		mark_freeplace = cplfb.freeplace_buildings && cplfp.freeplace_players && cplfaip.freeplace_aiplayers;
 		bool_sip = false;
 	}

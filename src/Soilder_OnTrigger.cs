@@ -121,9 +121,9 @@ public class Soilder_OnTrigger : MonoBehaviour {
 	 /// The short delay lets a re-entering marker clear freeplace_players_temp first, so a quick
 	 /// exit and re-entry does not hide the object.
 	 /// </summary>
-	 System.Collections.IEnumerator SetTimeOut_hide(float fp)
+	 System.Collections.IEnumerator SetTimeOut_hide(float delay)
 	{
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		if(freeplace_players_temp==true){ 
 		freeplace_players=true; 
 		soilder.gameObject.SetActiveRecursively(false);
@@ -143,7 +143,7 @@ public class Soilder_OnTrigger : MonoBehaviour {
 	     }	
 	    }
 	    
-	    System.Collections.IEnumerator SetTimeOut_RecoveryCPU(float fp)//27.02.19 recovery cpu
+	    System.Collections.IEnumerator SetTimeOut_RecoveryCPU(float delay)//27.02.19 recovery cpu
 	    {
 	    // The CPU fields are sent to the other players and then pointed back at the parent player;
 	    // the wait after them delays nothing here.
@@ -156,7 +156,7 @@ public class Soilder_OnTrigger : MonoBehaviour {
 	    ais.local_cpu=false; //27.02.19 recovery cpu
 	    ais.t_cpu_player=ais.t_parent_player; 
 	    ais.cpu_player=ais.parent_player; 
-	    yield return new WaitForSeconds(fp);
+	    yield return new WaitForSeconds(delay);
 	    }  
 	    
 	 /// <summary>
@@ -216,7 +216,7 @@ public class Soilder_OnTrigger : MonoBehaviour {
 	 /// asks for a reset and takes local control; otherwise it asks for CPU control only when the
 	 /// parent is more than 400 units away.
 	 /// </summary>
-	 System.Collections.IEnumerator SetTimeOut_SendRequestCPU(float fp)
+	 System.Collections.IEnumerator SetTimeOut_SendRequestCPU(float delay)
 		{ 
 
 		if(ais.t_parent_player==null){//30.04.24  
@@ -249,7 +249,7 @@ public class Soilder_OnTrigger : MonoBehaviour {
 		}
 		}
 		
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		bool_send_request_cpu=false; //27.02.19
 		}  
 	 

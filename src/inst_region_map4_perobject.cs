@@ -60,20 +60,20 @@ public class inst_region_map4_perobject : MonoBehaviour {
 		}
 	}
 	
-	private IEnumerator SetTimeOutRemoveRegion (float _time_value) {
-		yield return new WaitForSeconds(_time_value);
+	private IEnumerator SetTimeOutRemoveRegion (float delay) {
+		yield return new WaitForSeconds(delay);
 		if (!_bool_instreg && t_region != null) {
 			Destroy (t_region.gameObject);
 		}
 	}
-	private IEnumerator SetTimeOutRemoveCollision (float _time_value) {
-		yield return new WaitForSeconds(_time_value);
+	private IEnumerator SetTimeOutRemoveCollision (float delay) {
+		yield return new WaitForSeconds(delay);
 		if (!_bool_coll && t_region != null) {
 			Destroy (t_region.gameObject.GetComponent<MeshCollider>());
 		}
 	}
-	private IEnumerator SetTimeOutAddCollision (float _time_value) {
-		yield return new WaitForSeconds(_time_value);
+	private IEnumerator SetTimeOutAddCollision (float delay) {
+		yield return new WaitForSeconds(delay);
 		// The check for an existing MeshCollider stops repeated enters from stacking colliders.
 		if (_bool_coll && _bool_instreg && !t_region.GetComponent<MeshCollider>()) {
 			t_region.gameObject.AddComponent<MeshCollider>();

@@ -89,8 +89,8 @@ public class scene_add_colliders : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator Add_Meshcollider(float _time_value){		
-		yield return new WaitForSeconds(_time_value);	
+	IEnumerator Add_Meshcollider(float delay){		
+		yield return new WaitForSeconds(delay);	
 		
 		if( mc == null){
 			
@@ -105,8 +105,8 @@ public class scene_add_colliders : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator Remove_Meshcollider(float _time_value){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator Remove_Meshcollider(float delay){		
+		yield return new WaitForSeconds(delay);
 		// If MarkBorderBody re-enters within the 0.5 s, bool_mc is set again and the mesh collider
 		// stays.
 		if(!bool_mc){

@@ -39,8 +39,8 @@ public class scene_add_collision : MonoBehaviour {
 			
 		}
 	}
-	IEnumerator SetTimeOutRemoveCollision(float _time_value){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOutRemoveCollision(float delay){		
+		yield return new WaitForSeconds(delay);
 		if(!_bool){
 			if (myTransform.GetComponent<BoxCollider>()){
 				bc = myTransform.GetComponent<BoxCollider>();

@@ -64,8 +64,8 @@ public class scene_add_meshcol : MonoBehaviour {
 			StartCoroutine(SetTimeOutHideMesh(1f));
 		}
 	}
-	IEnumerator SetTimeOutRemoveCollision(float _time_value){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOutRemoveCollision(float delay){		
+		yield return new WaitForSeconds(delay);
 		// The collider is restored 0.5 s after exit and the mesh hidden 1 s after exit, each only
 		// if its marker has not come back.
 		if(!_bool){
@@ -73,8 +73,8 @@ public class scene_add_meshcol : MonoBehaviour {
 			bc.enabled = true;			
 		}		
 	}
-	IEnumerator SetTimeOutHideMesh(float _time_value){		
-			yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOutHideMesh(float delay){		
+			yield return new WaitForSeconds(delay);
 			if(!_bool_meshrend){
 				mr.enabled = false;			
 			}		

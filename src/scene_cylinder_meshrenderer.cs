@@ -47,8 +47,8 @@ public class scene_cylinder_meshrenderer : MonoBehaviour {
 		mr.enabled = true;
 	}
 	
-	IEnumerator MeshRenderer_disabled(float _time_value){		
-			yield return new WaitForSeconds(_time_value);
+	IEnumerator MeshRenderer_disabled(float delay){		
+			yield return new WaitForSeconds(delay);
 			if(!user_enter){
 				mr.enabled = false;			
 			}		

@@ -80,8 +80,8 @@ public class scene_inst_region : MonoBehaviour {
 	}
 	
 	
-	IEnumerator SetTimeOut_exit(float _time_value, bool _bool){	
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOut_exit(float delay, bool _bool){	
+		yield return new WaitForSeconds(delay);
 		if(_bool && !user_enter){		
 			
 			

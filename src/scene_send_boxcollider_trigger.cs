@@ -26,8 +26,8 @@ public class scene_send_boxcollider_trigger : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTimeOut(float _time_value, bool _change_param){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOut(float delay, bool _change_param){		
+		yield return new WaitForSeconds(delay);
 		if(_change_param){
 			if(user_enter){
 				BroadcastMessage("Add_boxcollider_trigger",true);

@@ -39,8 +39,8 @@ public class scene_send_colliders : MonoBehaviour {
 	/// Adds after 0.1 s and removes after 0.5 s, each only if user_enter still matches when the
 	/// wait ends.
 	/// </summary>
-	IEnumerator SetTimeOut(float _time_value, bool _change_param){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOut(float delay, bool _change_param){		
+		yield return new WaitForSeconds(delay);
 		if(_change_param){
 			if(user_enter){
 				BroadcastMessage("Add_boxcollider_trigger",true);

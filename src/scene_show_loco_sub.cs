@@ -32,8 +32,8 @@ public class scene_show_loco_sub : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTimeOut(float _time_value, bool _change_param){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOut(float delay, bool _change_param){		
+		yield return new WaitForSeconds(delay);
 		if(_change_param){
 			if(user_enter){
 				loco_sub.gameObject.SetActiveRecursively(true);

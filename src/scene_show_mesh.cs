@@ -47,14 +47,14 @@ public class scene_show_mesh : MonoBehaviour {
 			StartCoroutine(SetTimeOutHideMesh(1f));
 		}
 	}
-	IEnumerator SetTimeOutRemoveCollision(float _time_value){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOutRemoveCollision(float delay){		
+		yield return new WaitForSeconds(delay);
 		if(!_bool){
 			Destroy(GetComponent<MeshCollider>());
 		}		
 	}
-	IEnumerator SetTimeOutHideMesh(float _time_value){		
-			yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOutHideMesh(float delay){		
+			yield return new WaitForSeconds(delay);
 			if(!_bool_meshrend){
 				mr.enabled = false;			
 			}		

@@ -40,8 +40,8 @@ public class scene_show_region_trigger : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTimeOut(float _time_value, bool _change_param){		
-		yield return new WaitForSeconds(_time_value);
+	IEnumerator SetTimeOut(float delay, bool _change_param){		
+		yield return new WaitForSeconds(delay);
 		if(_change_param){
 			if(user_enter){				
 				// _change_param doubles as the active state to apply.
