@@ -20,7 +20,7 @@ public class AIControlLocal : MonoBehaviour
 	
 	public usePhoton up;
 	
-	private float nextGUITime;
+	private float nextSpawnTime;
 	
 	void Start()
 	{
@@ -43,7 +43,7 @@ public class AIControlLocal : MonoBehaviour
 		}
 		
 		// The first spawn check waits until 10 seconds of game time have passed.
-		nextGUITime = 10;
+		nextSpawnTime = 10;
 	}
 	
 	public void ActivateOffline(bool _bool)
@@ -73,7 +73,7 @@ public class AIControlLocal : MonoBehaviour
 		{
 			// When the room is full online, the timer is not advanced, so the bot count is redone
 			// every physics step until a slot frees.
-			if(mm.aiCPU && Time.time > nextGUITime)
+			if(mm.aiCPU && Time.time > nextSpawnTime)
 			{
 				SearchEnemyPlayer();
 				
@@ -81,7 +81,7 @@ public class AIControlLocal : MonoBehaviour
 				{
 					// Integer Random.Range excludes the upper bound, so the delay is a whole 1 to
 					// 5 seconds.
-					nextGUITime = Time.time + Random.Range( 1, 6);
+					nextSpawnTime = Time.time + Random.Range( 1, 6);
 					CreateAIModel();	
 				}
 			}
@@ -89,12 +89,12 @@ public class AIControlLocal : MonoBehaviour
 		else
 		{
 			// upravlenie count ai v offline
-			if(Time.time > nextGUITime)
+			if(Time.time > nextSpawnTime)
 			{
 				// Bots are recounted by tag before each spawn, so removed bots free a slot on the
 				// next check.
 				SearchEnemyPlayer();
-				nextGUITime = Time.time + Random.Range( 1, 6);
+				nextSpawnTime = Time.time + Random.Range( 1, 6);
 				if(countAI < countAIMax)
 				{
 					CreateAIModel();

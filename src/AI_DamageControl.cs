@@ -67,11 +67,11 @@ public class AI_DamageControl : MonoBehaviour
 	public bool bool_ShieldNullFromCollision = false;
 	public bool bool_ShieldNull = false;
 	
-	private float nextGUITime;
+	private float nextRegenTime;
 	
 	
 	private Hashtable Ht_hit;
-	private float _f;
+	private float hitValue;
 	
     private void Awake()
     {
@@ -181,7 +181,7 @@ public class AI_DamageControl : MonoBehaviour
 	void FixedUpdate()
 	{
       // Regeneration runs every 0.2 s rather than every physics step.
-      if (Time.time > nextGUITime) 
+      if (Time.time > nextRegenTime) 
       {        
 	   Delay_Emission_Shield();
       }
@@ -189,7 +189,7 @@ public class AI_DamageControl : MonoBehaviour
 	
 	void Delay_Emission_Shield()
 	{
-      nextGUITime = Time.time + 0.2f;		
+      nextRegenTime = Time.time + 0.2f;		
 	  // Only the owning CPU regenerates, adding 1 per tick (5 per second), and a dead or full
 	  // soldier is left alone.
 	  if(ais.local_cpu && life>0 && life<maxlife) AddjustCurrentHealth(1.0f,Ht_hit);
@@ -215,16 +215,16 @@ public class AI_DamageControl : MonoBehaviour
 		
 		// Index 1 of the hit table holds the damage as a positive float; it is negated so the
 		// shared health routine can both heal and hurt.
-		_f = (float)_ht_hit[1];
-		_f = -1.0f*_f;
-		AddjustCurrentHealth(_f,_ht_hit);
+		hitValue = (float)_ht_hit[1];
+		hitValue = -1.0f*hitValue;
+		AddjustCurrentHealth(hitValue,_ht_hit);
 		
 		// The owner has already sent the new shield value; only the other copies send their hit.
 		if(aimc.mm.online && !ais.local_cpu)
 		{
               Hashtable _hashtable = new Hashtable();
               _hashtable.Add("ainame", Parent.name);
-              _hashtable.Add("hitvalue", _f);
+              _hashtable.Add("hitvalue", hitValue);
               
 			  Soldier.SendMessage("AIDownShield", _hashtable, SendMessageOptions.DontRequireReceiver);
 			  

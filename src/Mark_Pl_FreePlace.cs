@@ -13,7 +13,7 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 	public GameObject FreePlacePlayers;
 	public bool start_init;
 	public float timeout;
-	private bool bool_sip;
+	private bool searchInProcess;
 
 	void Awake (){
 		start_init = false;
@@ -22,28 +22,28 @@ public class Mark_Pl_FreePlace : MonoBehaviour {
 			mm = GameObject.Find("MainManager").GetComponentInChildren<MainManager>();
 		}
 		timeout = 0.15f;
-		bool_sip = false;
+		searchInProcess = false;
 	}
 	// Deactivating the marker (at each spawn) stops a search that is waiting, so a new one may
 	// start when it is shown again.
 	void OnEnable (){
-		bool_sip = false;
+		searchInProcess = false;
 	}
 	// Use this for initialization
 	void Start () {
 	}
 	
 	void FixedUpdate(){
-		// bool_sip lets only one search run at a time, so the checks are polled once per timeout
+		// searchInProcess lets only one search run at a time, so the checks are polled once per timeout
 		// (0.15 s).
-		if (!bool_sip){
+		if (!searchInProcess){
 			StartCoroutine(SearchInProcess(timeout));
 		}
 	}
 	private IEnumerator SearchInProcess(float delay){
-		bool_sip = true;
+		searchInProcess = true;
 		yield return new WaitForSeconds(delay);
 		mark_freeplace = cplfb.freeplace_buildings && cplfp.freeplace_players && cplfaip.freeplace_aiplayers;
-		bool_sip = false;
+		searchInProcess = false;
 	}
 }

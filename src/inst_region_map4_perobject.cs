@@ -9,12 +9,12 @@ public class inst_region_map4_perobject : MonoBehaviour {
 	public Transform t_region_model;
 	public Transform t_region;
 	private Transform myTransform;
-	private bool _bool_instreg;
-	private bool _bool_coll;
+	private bool regionMarkInside;
+	private bool colliderMarkInside;
 	void Awake() {
 		myTransform = transform;
-		_bool_instreg = false;
-		_bool_coll = false;
+		regionMarkInside = false;
+		colliderMarkInside = false;
 	}
 	
 	void Start () {
@@ -25,7 +25,7 @@ public class inst_region_map4_perobject : MonoBehaviour {
 	
 	void  OnTriggerEnter ( Collider other  )  {
 		if (other.name == "MarkBorderBody_2") {
-			_bool_instreg = true;
+			regionMarkInside = true;
 			// Checking for null prevents a second copy on re-entry; a destroyed region compares
 			// equal to null, so it is rebuilt.
 			if (t_region == null) {
@@ -40,7 +40,7 @@ public class inst_region_map4_perobject : MonoBehaviour {
 			}
 		}
 		if (other.name == "MarkBorderBody") {
-			_bool_coll = true;
+			colliderMarkInside = true;
 			// The collider is added 0.1 s later, and only if both flags still hold then.
 			StartCoroutine(SetTimeOutAddCollision(0.1f));
 		}
@@ -48,13 +48,13 @@ public class inst_region_map4_perobject : MonoBehaviour {
 
 	void  OnTriggerExit ( Collider other  )  {
 		if (other.name == "MarkBorderBody_2") {
-			_bool_instreg = false;
+			regionMarkInside = false;
 			// Removal is delayed and rechecks the flag, so leaving and re-entering within 0.5 s
 			// keeps the same region.
 			StartCoroutine(SetTimeOutRemoveRegion(0.5f));
 		}
 		if (other.name == "MarkBorderBody") {
-			_bool_coll = false;
+			colliderMarkInside = false;
 			// The collider is dropped after 0.3 s unless MarkBorderBody came back in the meantime.
 			StartCoroutine(SetTimeOutRemoveCollision(0.3f));
 		}
@@ -62,20 +62,20 @@ public class inst_region_map4_perobject : MonoBehaviour {
 	
 	private IEnumerator SetTimeOutRemoveRegion (float delay) {
 		yield return new WaitForSeconds(delay);
-		if (!_bool_instreg && t_region != null) {
+		if (!regionMarkInside && t_region != null) {
 			Destroy (t_region.gameObject);
 		}
 	}
 	private IEnumerator SetTimeOutRemoveCollision (float delay) {
 		yield return new WaitForSeconds(delay);
-		if (!_bool_coll && t_region != null) {
+		if (!colliderMarkInside && t_region != null) {
 			Destroy (t_region.gameObject.GetComponent<MeshCollider>());
 		}
 	}
 	private IEnumerator SetTimeOutAddCollision (float delay) {
 		yield return new WaitForSeconds(delay);
 		// The check for an existing MeshCollider stops repeated enters from stacking colliders.
-		if (_bool_coll && _bool_instreg && !t_region.GetComponent<MeshCollider>()) {
+		if (colliderMarkInside && regionMarkInside && !t_region.GetComponent<MeshCollider>()) {
 			t_region.gameObject.AddComponent<MeshCollider>();
 		}
 	}

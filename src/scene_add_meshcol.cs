@@ -7,7 +7,7 @@ public class scene_add_meshcol : MonoBehaviour {
 	
 	private BoxCollider bc;
 	private Transform myTransform;
-	private bool _bool_meshrend;
+	private bool showMesh;
 	private MeshRenderer mr;
 	
 	/// <summary>
@@ -16,7 +16,7 @@ public class scene_add_meshcol : MonoBehaviour {
 	/// </summary>
 	void Awake(){
 		_bool = false;
-		_bool_meshrend = false;
+		showMesh = false;
 		myTransform = transform;
 		
 		
@@ -48,7 +48,7 @@ public class scene_add_meshcol : MonoBehaviour {
 			
 		}
 		if(other.name=="MarkBorderBody_2"){
-			_bool_meshrend = true;
+			showMesh = true;
 			mr.enabled = true;
 		}
 	}
@@ -60,7 +60,7 @@ public class scene_add_meshcol : MonoBehaviour {
 			StartCoroutine(SetTimeOutRemoveCollision(0.5f));			
 		}		
 		if(other.name=="MarkBorderBody_2"){
-			_bool_meshrend = false;
+			showMesh = false;
 			StartCoroutine(SetTimeOutHideMesh(1f));
 		}
 	}
@@ -75,7 +75,7 @@ public class scene_add_meshcol : MonoBehaviour {
 	}
 	IEnumerator SetTimeOutHideMesh(float delay){		
 			yield return new WaitForSeconds(delay);
-			if(!_bool_meshrend){
+			if(!showMesh){
 				mr.enabled = false;			
 			}		
 	}

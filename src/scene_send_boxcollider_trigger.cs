@@ -26,9 +26,9 @@ public class scene_send_boxcollider_trigger : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTimeOut(float delay, bool _change_param){		
+	IEnumerator SetTimeOut(float delay, bool add){		
 		yield return new WaitForSeconds(delay);
-		if(_change_param){
+		if(add){
 			if(user_enter){
 				BroadcastMessage("Add_boxcollider_trigger",true);
 			}

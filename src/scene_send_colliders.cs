@@ -39,9 +39,9 @@ public class scene_send_colliders : MonoBehaviour {
 	/// Adds after 0.1 s and removes after 0.5 s, each only if user_enter still matches when the
 	/// wait ends.
 	/// </summary>
-	IEnumerator SetTimeOut(float delay, bool _change_param){		
+	IEnumerator SetTimeOut(float delay, bool add){		
 		yield return new WaitForSeconds(delay);
-		if(_change_param){
+		if(add){
 			if(user_enter){
 				BroadcastMessage("Add_boxcollider_trigger",true);
 			}

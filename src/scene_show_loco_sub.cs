@@ -32,9 +32,9 @@ public class scene_show_loco_sub : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTimeOut(float delay, bool _change_param){		
+	IEnumerator SetTimeOut(float delay, bool show){		
 		yield return new WaitForSeconds(delay);
-		if(_change_param){
+		if(show){
 			if(user_enter){
 				loco_sub.gameObject.SetActiveRecursively(true);
 			}

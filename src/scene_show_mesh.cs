@@ -7,7 +7,7 @@ public class scene_show_mesh : MonoBehaviour {
 	
 	private Transform myTransform;
 
-	private bool _bool_meshrend;
+	private bool showMesh;
 	private MeshRenderer mr;
 	
 	/// <summary>
@@ -15,7 +15,7 @@ public class scene_show_mesh : MonoBehaviour {
 	/// </summary>
 	void Awake(){
 		_bool = false;
-		_bool_meshrend = false;
+		showMesh = false;
 		myTransform = transform;
 		
 		mr = myTransform.gameObject.GetComponent<MeshRenderer>();
@@ -32,7 +32,7 @@ public class scene_show_mesh : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		if(other.name=="MarkBorderBody_2"){
-			_bool_meshrend = true;
+			showMesh = true;
 			mr.enabled = true;
 		}
 	}
@@ -41,8 +41,8 @@ public class scene_show_mesh : MonoBehaviour {
 		
 		
 		if(other.name=="MarkBorderBody_2"){
-			_bool_meshrend = false;
-			// Hidden 1 s after exit. A re-entry in that time sets _bool_meshrend and keeps the
+			showMesh = false;
+			// Hidden 1 s after exit. A re-entry in that time sets showMesh and keeps the
 			// mesh visible.
 			StartCoroutine(SetTimeOutHideMesh(1f));
 		}
@@ -55,7 +55,7 @@ public class scene_show_mesh : MonoBehaviour {
 	}
 	IEnumerator SetTimeOutHideMesh(float delay){		
 			yield return new WaitForSeconds(delay);
-			if(!_bool_meshrend){
+			if(!showMesh){
 				mr.enabled = false;			
 			}		
 	}

@@ -40,17 +40,17 @@ public class scene_show_region_trigger : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTimeOut(float delay, bool _change_param){		
+	IEnumerator SetTimeOut(float delay, bool show){		
 		yield return new WaitForSeconds(delay);
-		if(_change_param){
+		if(show){
 			if(user_enter){				
-				// _change_param doubles as the active state to apply.
-				region.SetActiveRecursively(_change_param);
+				// show doubles as the active state to apply.
+				region.SetActiveRecursively(show);
 			}
 		}
 		else{
 			if(!user_enter){				
-				region.SetActiveRecursively(_change_param);
+				region.SetActiveRecursively(show);
 			}
 		}
 		
