@@ -107,9 +107,9 @@ public class AIControlLocal : MonoBehaviour
 	{
 		if(GameObject.FindGameObjectWithTag("AIEnemyPlayerLoco"))
 		{
-			GameObject[] gos;
-			gos = GameObject.FindGameObjectsWithTag("AIEnemyPlayerLoco");
-			countAI =  gos.Length;
+			GameObject[] bots;
+			bots = GameObject.FindGameObjectsWithTag("AIEnemyPlayerLoco");
+			countAI =  bots.Length;
 		}
 		else
 		{

@@ -161,7 +161,7 @@ public class AIMachineGun : MonoBehaviour {
 		}
 	}
 
-	public IEnumerator ShotDelay(GameObject _hit_go, float delay) {
+	public IEnumerator ShotDelay(GameObject hitObject, float delay) {
 		yield return new WaitForSeconds(delay);
 		ht_hit = new Hashtable();
 		ht_hit.Add(0, "Bot");
@@ -169,7 +169,7 @@ public class AIMachineGun : MonoBehaviour {
 		// here.
 		ht_hit.Add(1, gpDamage);
 		// Only the owner's copy deals the damage; the others only show the shots.
-		if (_hit_go != null && ais.local_cpu) { _hit_go.SendMessage("HitSoldier", ht_hit, SendMessageOptions.DontRequireReceiver); }
+		if (hitObject != null && ais.local_cpu) { hitObject.SendMessage("HitSoldier", ht_hit, SendMessageOptions.DontRequireReceiver); }
 	}
 	
 	public IEnumerator ReloadAI() {

@@ -327,12 +327,12 @@ public class AIMainClass : MonoBehaviour
 	/// The speed change applies at once and is clamped at 0. The wait only toggles boolAcc, so
 	/// overlapping calls each apply their change.
 	/// </summary>
-	IEnumerator SetTimeOutAcc(float _f1, float _f2)
+	IEnumerator SetTimeOutAcc(float speedChange, float waitTime)
 	{
 		boolAcc = false;
-		moveSpeed += _f1;
+		moveSpeed += speedChange;
 		if(moveSpeed < 0) moveSpeed = 0;
-		yield return new WaitForSeconds(_f2);
+		yield return new WaitForSeconds(waitTime);
 		boolAcc = true;
 	}
 	
@@ -368,12 +368,12 @@ public class AIMainClass : MonoBehaviour
 			float rndZ = Random.Range(-1.0f * _change_direct, _change_direct);
 						
 			Vector3 pos = new Vector3(target.position.x+rndX,target.position.y+rndY,target.position.z+rndZ);
-			Vector3 _direction = pos - myTransform.position;
+			Vector3 rayDirection = pos - myTransform.position;
 
 	        Debug.DrawLine(pos, myTransform.position, Color.red);
 			RaycastHit hit = new RaycastHit();
 	
-	        if(Physics.Raycast(myTransform.position,_direction, out hit, _range))
+	        if(Physics.Raycast(myTransform.position,rayDirection, out hit, _range))
 	        {
 	            if( hit.collider.gameObject ) 
 				{ 
@@ -386,12 +386,12 @@ public class AIMainClass : MonoBehaviour
 							rndZ = Random.Range(-1.0f * _change_direct, _change_direct);
 							
 							pos = new Vector3(target.position.x+rndX,target.position.y+rndY,target.position.z+rndZ);
-							_direction = pos - myTransform.position;
+							rayDirection = pos - myTransform.position;
 						}
 						
 						freeVector = true;
 						direction_position = pos;
-						direction = _direction;
+						direction = rayDirection;
 						nextCheckMoveTime = Time.time+1;
 						return;
 					}
@@ -401,7 +401,7 @@ public class AIMainClass : MonoBehaviour
 					// there is no gameObject
 					freeVector = true;
 					direction_position = pos;
-					direction = _direction;
+					direction = rayDirection;
 					return;
 				}
 	        }
@@ -409,7 +409,7 @@ public class AIMainClass : MonoBehaviour
 			{
 				freeVector = true;
 				direction_position = pos;
-				direction = _direction;
+				direction = rayDirection;
 				return;
 			}
 		}

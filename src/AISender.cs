@@ -142,12 +142,12 @@ public class AISender : MonoBehaviour
 		local_cpu = true;
 	}
 	
-	private void LocoAIRemote(Hashtable _hd_ai)
+	private void LocoAIRemote(Hashtable evData)
 	{
 		if(soilder.gameObject.active)
 		{
-			bool _btemp = (bool)_hd_ai["fire"];
-			aimc.AIRemoteFireMachineGun(_btemp);
+			bool remoteFire = (bool)evData["fire"];
+			aimc.AIRemoteFireMachineGun(remoteFire);
 		}
 	}
 	

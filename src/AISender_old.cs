@@ -43,21 +43,21 @@ public class AISender_old : MonoBehaviour {
 		
 		// Byte keys 73, 74 and 75 carry name, position and rotation; the receiver must read the
 		// same keys.
-		Hashtable h = new Hashtable();
-		h.Add((byte)73, AIModelName);//имя его AI
-		h.Add((byte)74, AIModelPos);//его позицю
-		h.Add((byte)75, AIModelRot);//его поворот
+		Hashtable evInfo = new Hashtable();
+		evInfo.Add((byte)73, AIModelName);//имя его AI
+		evInfo.Add((byte)74, AIModelPos);//его позицю
+		evInfo.Add((byte)75, AIModelRot);//его поворот
 			
 		// DontRequireReceiver means nothing fails if Player has no Ai handler.
-		Player.SendMessage("Ai", h, SendMessageOptions.DontRequireReceiver);
+		Player.SendMessage("Ai", evInfo, SendMessageOptions.DontRequireReceiver);
 		
 	}
 	
 	
 	public string[] GetAIName(){
-		string[] AIiNames = new string[1];
-		AIiNames[0] = myTransform.name;
-		return AIiNames;
+		string[] AINames = new string[1];
+		AINames[0] = myTransform.name;
+		return AINames;
 	}
 	
 	public GameObject[] GetAIGO()

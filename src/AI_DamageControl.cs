@@ -348,8 +348,8 @@ public class AI_DamageControl : MonoBehaviour
 		// twice.
 		if(remote==false && bool_ShieldNullFromCollision==false)
 		{
-			int _qualityParticle = aimc.mm.SelectBonusType();
-			tBonus = (Transform) Instantiate((Transform)aimc.mm.gp.prefab_bonus_model_ht[_qualityParticle], ParentTransform.position, Quaternion.identity); 
+			int bonusType = aimc.mm.SelectBonusType();
+			tBonus = (Transform) Instantiate((Transform)aimc.mm.gp.prefab_bonus_model_ht[bonusType], ParentTransform.position, Quaternion.identity); 
 		}
 		
 		aimc.target = null;

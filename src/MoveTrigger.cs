@@ -66,16 +66,16 @@ public class MoveTrigger : MonoBehaviour {
 			// Only totals above 1 are paid out and reset.
 			if(i_result_bonusScore > 1){
 				// The total is copied before it is reset so the payout keeps its value.
-				int _res = i_result_bonusScore;
+				int payout = i_result_bonusScore;
 				f_bonusScore = 0f;
 				f_result_bonusScore = 0f;
 				i_result_bonusScore = 0;
 				if(!pmc.dm.dead){
 					BonusScore.font.material.color = Color.green;
-					pmc.PlusBonusScore(_res);
+					pmc.PlusBonusScore(payout);
 					// In mission type 5 the bonus also counts toward the mission score.
 					if (mm.sm.typeMission==5){
-						mm.sm.mission5_curscore += _res;
+						mm.sm.mission5_curscore += payout;
 					}
 					yield return new WaitForSeconds(0.4f);
 				}else{

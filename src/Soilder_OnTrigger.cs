@@ -167,10 +167,10 @@ public class Soilder_OnTrigger : MonoBehaviour {
 	 {
 	    actorName=(string)_hash["actorName"];
 	    playerName=(string)_hash["playerName"];  
-	    int _typeMission=(int)_hash["typeMission"];
-	    bool _bpp=(bool)_hash["bool_parentPlayer"];
-        Transform _tpp=(Transform)_hash["t_parentPlayer"];
-	    string _spp=(string)_hash["s_parentName"];
+	    int typeMission=(int)_hash["typeMission"];
+	    bool hasParentPlayer=(bool)_hash["bool_parentPlayer"];
+        Transform parentPlayerTransform=(Transform)_hash["t_parentPlayer"];
+	    string parentPlayerName=(string)_hash["s_parentName"];
 
 		ais.ai_level_difficult=(int)_hash["diff"];//27.11.20 установка сложности ai 0-лекго 10-легко 20-нормально...
 		if(ais.ai_level_difficult>9){
@@ -183,16 +183,16 @@ public class Soilder_OnTrigger : MonoBehaviour {
 		ais.rmsa.modelx_model=(Transform)up.mm.gp.prefab_am_model_ht[ais.actor_settAircraftModel]; 
 		ais.rmsa.Add_Actor_Am_Model();
 		
-	    ais.bool_parent_player=_bpp;
-	    ais.t_parent_player=_tpp;
+	    ais.bool_parent_player=hasParentPlayer;
+	    ais.t_parent_player=parentPlayerTransform;
 	    
 	    ais.t_cpu_player=ais.t_parent_player; 
-	    ais.parent_player=_spp;
+	    ais.parent_player=parentPlayerName;
 	    ais.cpu_player=ais.parent_player; 
 	     
 		ais.bool_check_parent_player=true; 
 		
-	    ais.type_mission=_typeMission;  
+	    ais.type_mission=typeMission;  
 	    
 	    aimc.aimg.gpDamage=(float)up.mm.gp.bot_damage_machinegun_ht[ais.ai_level_difficult]; //20.11.20
 	    aimc.ai_dc.maxlife=(float)up.mm.gp.bot_health_ht[ais.ai_level_difficult];
@@ -253,8 +253,8 @@ public class Soilder_OnTrigger : MonoBehaviour {
 		bool_send_request_cpu=false; //27.02.19
 		}  
 	 
-	 void SetTargetFromPlayer(bool _bool){//29.04.24 
-	 TargetForPlayer=_bool;
+	 void SetTargetFromPlayer(bool isTarget){//29.04.24 
+	 TargetForPlayer=isTarget;
 	 } 
 	 
 }

@@ -292,14 +292,14 @@ public class _AIMainClassOFF : MonoBehaviour {
     }
     
 	/// <summary>
-	/// Changes moveSpeed by _f1, clamped at zero, then blocks further changes for _f2 seconds.
-	/// Example: speed 0.5 with _f1 = -1 gives 0.
+	/// Changes moveSpeed by speedChange, clamped at zero, then blocks further changes for waitTime
+	/// seconds. Example: speed 0.5 with speedChange = -1 gives 0.
 	/// </summary>
-	IEnumerator SetTimeOutAcc(float _f1, float _f2) {
+	IEnumerator SetTimeOutAcc(float speedChange, float waitTime) {
          boolAcc = false;
-         moveSpeed += _f1;
+         moveSpeed += speedChange;
 	     if(moveSpeed < 0) moveSpeed = 0;
-         yield return new WaitForSeconds(_f2);
+         yield return new WaitForSeconds(waitTime);
          boolAcc = true;
 	}
 	
@@ -429,9 +429,9 @@ public class _AIMainClassOFF : MonoBehaviour {
 			    float change_x = Random.Range(-1*_change_direct, _change_direct);
 			    float change_y = Random.Range(-1*_change_direct, _change_direct);
 			    float change_z = Random.Range(-1*_change_direct, _change_direct);
-			    Vector3 targetIsTarget = new Vector3(target.position.x + change_x, target.position.y + change_y, target.position.z + change_z);
+			    Vector3 aimPoint = new Vector3(target.position.x + change_x, target.position.y + change_y, target.position.z + change_z);
 			    
-			    Vector3 targetDirection = targetIsTarget - myTransform.position;
+			    Vector3 targetDirection = aimPoint - myTransform.position;
 			 
 			    RaycastHit hit = new RaycastHit();
 			    if(Physics.Raycast(myTransform.position, targetDirection, out hit, _range)) {
@@ -441,12 +441,12 @@ public class _AIMainClassOFF : MonoBehaviour {
 						              change_x = Random.Range(-1*_change_direct, _change_direct);
 						              change_y = Random.Range(-1*_change_direct, _change_direct);
 						              change_z = Random.Range(-1*_change_direct, _change_direct);
-						              targetIsTarget = new Vector3(target.position.x + change_x, target.position.y + change_y, target.position.z + change_z);
-						              targetDirection = targetIsTarget - myTransform.position;
+						              aimPoint = new Vector3(target.position.x + change_x, target.position.y + change_y, target.position.z + change_z);
+						              targetDirection = aimPoint - myTransform.position;
 						        }
 					            
 					  	            freeVector = true; 
-							        direction_position = targetIsTarget;
+							        direction_position = aimPoint;
 						            direction = targetDirection;
 						            lastDistance = hit.distance;
 						            break;
@@ -456,14 +456,14 @@ public class _AIMainClassOFF : MonoBehaviour {
 						     lastDistance = hit.distance;
 					     } else {
 							 freeVector = true; 
-							 direction_position = targetIsTarget;
+							 direction_position = aimPoint;
 							 direction = targetDirection;
 							 lastDistance = 50;
 							 break;
 					     }
 				    } else {
 						 freeVector = true; 
-						 direction_position = targetIsTarget;
+						 direction_position = aimPoint;
 						 direction = targetDirection;
 						 lastDistance = hit.distance;
 						 break;
@@ -481,14 +481,14 @@ public class _AIMainClassOFF : MonoBehaviour {
 		AIModelPos = GetPosition(myTransform.position);
 		AIModelRot = GetRotation(myTransform.rotation);
 		
-		Hashtable __hash = new Hashtable();
-		__hash.Add((byte)73, AIModelName);
-		__hash.Add((byte)74, AIModelPos);
-		__hash.Add((byte)75, AIModelRot);
-		__hash.Add((byte)79, fire_machinegun_bool);
-		__hash.Add((byte)80, ai_dc.life);
+		Hashtable evInfo = new Hashtable();
+		evInfo.Add((byte)73, AIModelName);
+		evInfo.Add((byte)74, AIModelPos);
+		evInfo.Add((byte)75, AIModelRot);
+		evInfo.Add((byte)79, fire_machinegun_bool);
+		evInfo.Add((byte)80, ai_dc.life);
 		
-		player.SendMessage("Ai", __hash, SendMessageOptions.DontRequireReceiver);
+		player.SendMessage("Ai", evInfo, SendMessageOptions.DontRequireReceiver);
 		
 	}
 	
@@ -502,9 +502,9 @@ public class _AIMainClassOFF : MonoBehaviour {
 		
 		Debug.Log("UpdateTarget:: " + AIModelName[0] + ", " + SPModelName[0]);
 		
-		Hashtable __hash = new Hashtable();
-		__hash.Add((byte)73, AIModelName);
-		player.SendMessage("TargetCPU", __hash, SendMessageOptions.DontRequireReceiver);
+		Hashtable evInfo = new Hashtable();
+		evInfo.Add((byte)73, AIModelName);
+		player.SendMessage("TargetCPU", evInfo, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public string[] GetSPName() {

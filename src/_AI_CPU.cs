@@ -171,11 +171,11 @@ public class _AI_CPU : MonoBehaviour {
 		AIModelPos = GetPosition(myTransform.position);
 		AIModelRot = GetRotation(myTransform.rotation);
 		
-		Hashtable __hash = new Hashtable();
-		__hash.Add((byte)73, AIModelName);
-		__hash.Add((byte)74, AIModelPos);
-		__hash.Add((byte)75, AIModelRot);
-		player.SendMessage("Ai", __hash, SendMessageOptions.DontRequireReceiver);
+		Hashtable evInfo = new Hashtable();
+		evInfo.Add((byte)73, AIModelName);
+		evInfo.Add((byte)74, AIModelPos);
+		evInfo.Add((byte)75, AIModelRot);
+		player.SendMessage("Ai", evInfo, SendMessageOptions.DontRequireReceiver);
 		
 	}
 	
@@ -188,11 +188,11 @@ public class _AI_CPU : MonoBehaviour {
 		SPModelName = new string[1];
 		SPModelName[0] = s;
 		
-		Hashtable __hash = new Hashtable();
+		Hashtable evInfo = new Hashtable();
 		Debug.Log("SPModelName=" + SPModelName[0]);
-		__hash.Add((byte)73, AIModelName);
-		__hash.Add((byte)76, SPModelName);
-		player.SendMessage("Target", __hash, SendMessageOptions.DontRequireReceiver);
+		evInfo.Add((byte)73, AIModelName);
+		evInfo.Add((byte)76, SPModelName);
+		player.SendMessage("Target", evInfo, SendMessageOptions.DontRequireReceiver);
 		
 	}
 	
@@ -202,10 +202,10 @@ public class _AI_CPU : MonoBehaviour {
 		SPModelName = new string[1];
 		SPModelName[0] = s;
 		
-		Hashtable __hash = new Hashtable();
-		__hash.Add((byte)73, AIModelName);
-		__hash.Add((byte)76, SPModelName);
-		player.SendMessage("TargetCPU", __hash, SendMessageOptions.DontRequireReceiver);
+		Hashtable evInfo = new Hashtable();
+		evInfo.Add((byte)73, AIModelName);
+		evInfo.Add((byte)76, SPModelName);
+		player.SendMessage("TargetCPU", evInfo, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public string[] GetSPName() {

@@ -9,13 +9,13 @@ public class bonus_pickup_bullet : MonoBehaviour {
   
 	private Transform myTransform;
 	private float showtime;
-	private float scale_;
+	private float scale;
     private Hashtable ht = new Hashtable ();
 	
 	void Awake() {
 		myTransform = transform;
 		showtime = 30f;
-		scale_ = 20f;
+		scale = 20f;
 	}
 	
 	void Start () {
@@ -26,25 +26,25 @@ public class bonus_pickup_bullet : MonoBehaviour {
 		// Scale follows the remaining time: 30 s gives 1 + 30/2 = 16, and 1 s gives 1.5.
 		if (showtime>1) {
 			showtime -= Time.deltaTime;
-			scale_ = 1+showtime/2;
+			scale = 1+showtime/2;
 		}
 		else FncDestroy(true);
 	}
 	void FixedUpdate() {
 		// The scale is computed in Update but applied here, so the 20 set in Awake shows until the
 		// first Update.
-		myTransform.localScale = new Vector3(scale_, scale_, scale_);
+		myTransform.localScale = new Vector3(scale, scale, scale);
 	}
 	
 	
-	void OnTriggerEnter(Collider _obj) {
-        if (_obj.tag == "Player") {
+	void OnTriggerEnter(Collider other) {
+        if (other.tag == "Player") {
             ht.Add("mytransform_name",myTransform.name);
             ht.Add("type",3);
             ht.Add("mytransform",myTransform);
             // DontRequireReceiver means nothing happens if the player object has no Bonus_PickUp
             // handler.
-            _obj.transform.SendMessage("Bonus_PickUp",ht,SendMessageOptions.DontRequireReceiver);
+            other.transform.SendMessage("Bonus_PickUp",ht,SendMessageOptions.DontRequireReceiver);
         }
 	}
 	

@@ -9,13 +9,13 @@ public class bonus_pickup_missile : MonoBehaviour {
 
 	private Transform myTransform;
 	private float showtime;
-	private float scale_;
+	private float scale;
     private Hashtable ht = new Hashtable ();
 	
 	void Awake() {
 		myTransform = transform;
 		showtime = 30f;
-		scale_ = 20f;
+		scale = 20f;
 	}
 	
 	void Start () {
@@ -27,22 +27,22 @@ public class bonus_pickup_missile : MonoBehaviour {
 			showtime -= Time.deltaTime;
 			// Scale shrinks from 1 + 30/2 = 16 down to 1.5, and the object is destroyed once
 			// showtime reaches 1.
-			scale_ = 1+showtime/2;
+			scale = 1+showtime/2;
 		}
 		else FncDestroy(true);
 	}
 	void FixedUpdate() {
 		// The visible scale only changes on physics steps, one step behind Update.
-		myTransform.localScale = new Vector3(scale_, scale_, scale_);
+		myTransform.localScale = new Vector3(scale, scale, scale);
 	}
 	
 	
-	void OnTriggerEnter(Collider _obj) {
-        if (_obj.tag == "Player") {
+	void OnTriggerEnter(Collider other) {
+        if (other.tag == "Player") {
             ht.Add("mytransform_name",myTransform.name);
             ht.Add("type",2);
             ht.Add("mytransform",myTransform);
-            _obj.transform.SendMessage("Bonus_PickUp",ht,SendMessageOptions.DontRequireReceiver);
+            other.transform.SendMessage("Bonus_PickUp",ht,SendMessageOptions.DontRequireReceiver);
         }
 	}
 	

@@ -9,7 +9,7 @@ public class bonus_pickup_money : MonoBehaviour {
 
 	private Transform myTransform;
 	private float showtime;
-	private float scale_;
+	private float scale;
 	
 	public float amount;
 	
@@ -18,7 +18,7 @@ public class bonus_pickup_money : MonoBehaviour {
 	void Awake() {
 		myTransform = transform;
 		showtime = 30f;
-		scale_ = 20f;
+		scale = 20f;
 		amount = 50f;
 	}
 	
@@ -29,7 +29,7 @@ public class bonus_pickup_money : MonoBehaviour {
 	void Update () {
 		if (showtime>1) {
 			showtime -= Time.deltaTime;
-			scale_ = 1+showtime/2;
+			scale = 1+showtime/2;
 			// The payout drops by 1 per second, so 50 becomes 40 after 10 s and about 21 when the
 			// pickup expires.
 			amount-= Time.deltaTime;
@@ -37,18 +37,18 @@ public class bonus_pickup_money : MonoBehaviour {
 		else FncDestroy(true);
 	}
 	void FixedUpdate() {
-		myTransform.localScale = new Vector3(scale_, scale_, scale_);
+		myTransform.localScale = new Vector3(scale, scale, scale);
 	}
 	
 	
-	void OnTriggerEnter(Collider _obj) {
-        if (_obj.tag == "Player") {
+	void OnTriggerEnter(Collider other) {
+        if (other.tag == "Player") {
             ht.Add("mytransform_name",myTransform.name);
             ht.Add("type",1);
             ht.Add("mytransform",myTransform);
             // The amount is rounded to an int before sending, so 39.6 pays 40.
             ht.Add("amount",(int)Mathf.Round(amount));
-            _obj.transform.SendMessage("Bonus_PickUp",ht,SendMessageOptions.DontRequireReceiver);
+            other.transform.SendMessage("Bonus_PickUp",ht,SendMessageOptions.DontRequireReceiver);
         }
 
 	}

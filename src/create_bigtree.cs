@@ -10,15 +10,15 @@ public class create_bigtree : MonoBehaviour {
 	void Start () {
 	
 		go = GameObject.FindGameObjectsWithTag("Tree");
-		foreach(GameObject g in go){
-			Debug.Log(g.name+" "+g.transform.position);
-			Vector3 v = g.transform.position;
+		foreach(GameObject treeObject in go){
+			Debug.Log(treeObject.name+" "+treeObject.transform.position);
+			Vector3 treePosition = treeObject.transform.position;
 			// One copy per Tree-tagged object, named bigtree plus the source name.
 			tTree=(Transform)Instantiate(tTreeModel, new Vector3(0,0,0), Quaternion.identity);
 			tTree.parent = parentTransform;
-			tTree.name = "bigtree "+g.name;
+			tTree.name = "bigtree "+treeObject.name;
 			// The source's world position becomes the copy's local position under parentTransform.
-			tTree.localPosition = v;
+			tTree.localPosition = treePosition;
 		}
 	
 	}
