@@ -71,13 +71,12 @@ public class AISender_old : MonoBehaviour {
 	//-------------------------------------
 	public static float[] GetPosition(Vector3 position)
 	{
-		float[] array = new float[]
+		return new float[]
 		{
 			position.x, 	//0
 			position.y, 	//1
 			position.z,		//2
 		};
-		return array;
 	}
 	
 	
@@ -85,14 +84,13 @@ public class AISender_old : MonoBehaviour {
 	public static float[] GetRotation(Quaternion rotation)
 	{
 		// Order is x, y, z, w; a receiver rebuilding the Quaternion must use this order.
-		float[] array = new float[]
+		return new float[]
 		{
 			rotation.x,//0
 			rotation.y,//1
 			rotation.z,//2
 			rotation.w	//3
 		};
-		return array;
 	}
 	
 	

@@ -75,7 +75,7 @@ public class AI_DamageControl : MonoBehaviour
 	
     private void Awake()
     {
-        Soldier = (GameObject)GameObject.FindGameObjectWithTag("Player");
+        Soldier = GameObject.FindGameObjectWithTag("Player");
         ParentTransform = Parent.transform;
 	    // Life always runs from 0 to 100; the health bar width is life/2, so full shield draws a
 	    // 50-pixel bar.
