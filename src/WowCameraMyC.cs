@@ -26,7 +26,7 @@ public class WowCameraMyC : MonoBehaviour {
 	}
 	
 	public void SetCameraFar() {
-		camera.far = pdm.mm.value_sv_camerafar;
+		camera.farClipPlane = pdm.mm.value_sv_camerafar;
 	}
 	
 	void LateUpdate () {

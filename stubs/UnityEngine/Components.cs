@@ -72,7 +72,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
-		public float far { get { return farClipPlane; } set { farClipPlane = value; } }
 
 		public static Camera main
 		{
