@@ -125,7 +125,7 @@ public class PlayerRemote : MonoBehaviour {
 				Hashtable hash = new Hashtable ();
 				hash.Add("actorname",this.Name);
 				loco.SendMessage ("SetActorName", hash);
-				GUIText textPlayerClan = (GUIText)sot.Pdc.GetComponent <GUIText> ();
+				GUIText textPlayerClan = sot.Pdc.GetComponent <GUIText> ();
 				textPlayerClan.text = PlayerNick;
 				this.mm.Show_Info_ChangeStatusPlayer (1, PlayerNick);
 			}
@@ -537,17 +537,14 @@ public class PlayerRemote : MonoBehaviour {
 	
 	
 	public static Vector3 GetPosition(float[] result) {
-		Vector3 position = new Vector3(result[0], result[1], result[2]);
-		return position;
+		return new Vector3(result[0], result[1], result[2]);
 	}
 	
 	public static Quaternion GetRotation(float[] result) {
-		Quaternion rotation = new Quaternion(result[0], result[1], result[2], result[3]);
-		return rotation;
+		return new Quaternion(result[0], result[1], result[2], result[3]);
 	}
 	public static Vector3 GetRotationG(float[] result) {
-		Vector3 rotation = new Vector3(result[0], result[1], result[2]);
-		return rotation;
+		return new Vector3(result[0], result[1], result[2]);
 	}
 
 

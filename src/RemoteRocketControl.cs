@@ -162,8 +162,7 @@ public class RemoteRocketControl : MonoBehaviour {
 	
 	public static Vector3 GetPosition(float[] result)
 	{
-       Vector3 vect = new Vector3(result[0], result[1], result[2]);       
-       return vect;		
+       return new Vector3(result[0], result[1], result[2]);
 	           
 	}
 

@@ -198,8 +198,7 @@ public class _PlayerMainClass : MonoBehaviour
 	
 	public int RandomRange(int _i1, int _i2)
 	{
-		int i1 = UnityEngine.Random.Range(_i1, _i2);
-		return i1;	
+		return UnityEngine.Random.Range(_i1, _i2);
 	}
 	
 	void Update()
@@ -345,8 +344,7 @@ public class _PlayerMainClass : MonoBehaviour
 	public int GetRandomIntRoom(int _maxcount)
 	{
 		// The int upper bound is exclusive, so this returns 1.._maxcount inclusive.
-		int i1 = UnityEngine.Random.Range(1, (_maxcount + 1));
-		return i1;	
+		return UnityEngine.Random.Range(1, (_maxcount + 1));
 	}
 	
 	
@@ -609,7 +607,7 @@ public class _PlayerMainClass : MonoBehaviour
 		Vector2 pivotPoint = vector2_speedometer;
 		Matrix4x4 matrix = GUI.matrix;
 		// Calculating speed as a percentage of top speed
-		float speedFactor = (float)curSpeedNorm / topSpeed;
+		float speedFactor = curSpeedNorm / topSpeed;
 		// Basing needle angle on percentage fraction of top speed angle
 		float angle = Mathf.Lerp(stopAngle, topSpeedAngle, speedFactor);
 		// Rotating Matrix for correct calculation of rotation point
@@ -874,7 +872,7 @@ public class _PlayerMainClass : MonoBehaviour
 		sm.mission1_target_transform.gameObject.active = true;
 		// The random 9-character suffix gives each spawned mission target its own name, since
 		// pickups and kills are later matched by name.
-		sm.mission1_target_transform.name = "SoilderAI(Clone)__ms_" + GenerateHash(9).ToString();
+		sm.mission1_target_transform.name = "SoilderAI(Clone)__ms_" + GenerateHash(9);
 		
 		Hashtable ht = new Hashtable();
 		ht.Add("actorName", sm.mission1_target_transform.gameObject.name.ToString());
@@ -905,7 +903,7 @@ public class _PlayerMainClass : MonoBehaviour
 		                                                   new Vector3(UnityEngine.Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), UnityEngine.Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), UnityEngine.Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max)),
 		                                                   Quaternion.identity);
 		sm.mission4_target_transform.gameObject.active = true;
-		sm.mission4_target_transform.name = "M4(Clone)__ms_" + GenerateHash(9).ToString();
+		sm.mission4_target_transform.name = "M4(Clone)__ms_" + GenerateHash(9);
 		
 		missionTarget = sm.mission4_target_transform.gameObject;
 		sm.mission4_act = 2;
@@ -1018,9 +1016,7 @@ public class _PlayerMainClass : MonoBehaviour
 	
 	public static Vector3 GetPositionSphereToVector(float[] _res)
 	{
-		Vector3 Vector2 = new Vector3(_res[0], _res[1], _res[2]);
-		
-		return Vector2;
+		return new Vector3(_res[0], _res[1], _res[2]);
 	}
 	
 	public void SearchMissionTargetDuel()
@@ -1370,9 +1366,7 @@ public class _PlayerMainClass : MonoBehaviour
 	
 	public static Vector3 GetPosition(float[] result)
 	{
-		Vector3 Vector2 = new Vector3(result[0], result[1], result[2]);
-		
-		return Vector2;
+		return new Vector3(result[0], result[1], result[2]);
 	}
 	
 	private void Plus_MoneyScore_offline(Hashtable _ht)
