@@ -196,9 +196,9 @@ public class _PlayerMainClass : MonoBehaviour
 		vector2_speedometer = new Vector2(dialPos.x + dialTex_width/2f, dialTex_height/2f + Screen.height/24f + Screen.height/5.3f + dialTex_height/4f);
 	}
 	
-	public int RandomRange(int _i1, int _i2)
+	public int RandomRange(int min, int max)
 	{
-		return UnityEngine.Random.Range(_i1, _i2);
+		return UnityEngine.Random.Range(min, max);
 	}
 	
 	void Update()
@@ -318,10 +318,10 @@ public class _PlayerMainClass : MonoBehaviour
 				// Measures frame time as a multiple of 0.002 s, scaled by 0.75: a 0.02 s frame
 				// gives 0.02 / 0.002 * 0.75 = 7.5. The factor only ever grows, so one slow frame
 				// raises the speed step for the rest of the session.
-				float _calc_deltatimeSpeed = Time.deltaTime * 1f / 0.0019999999f * 0.75f;
+				float frameFactor = Time.deltaTime * 1f / 0.0019999999f * 0.75f;
 				
-				if (_calc_deltatimeSpeed > calc_deltatimeSpeed) {
-						calc_deltatimeSpeed = _calc_deltatimeSpeed;
+				if (frameFactor > calc_deltatimeSpeed) {
+						calc_deltatimeSpeed = frameFactor;
 				}
 			}
 
@@ -341,10 +341,10 @@ public class _PlayerMainClass : MonoBehaviour
 
 	}
 
-	public int GetRandomIntRoom(int _maxcount)
+	public int GetRandomIntRoom(int maxCount)
 	{
-		// The int upper bound is exclusive, so this returns 1.._maxcount inclusive.
-		return UnityEngine.Random.Range(1, (_maxcount + 1));
+		// The int upper bound is exclusive, so this returns 1..maxCount inclusive.
+		return UnityEngine.Random.Range(1, (maxCount + 1));
 	}
 	
 	
@@ -353,15 +353,15 @@ public class _PlayerMainClass : MonoBehaviour
 		if (!dm.dead) {
 			rigidbody.AddRelativeForce(0, 0, curSpeed * forwardForce * 1.25f);
 
-			Vector3 a;
-			a = Input.acceleration;
-			Vector3 fixedAcceleration = FixAcceleration(a);      
+			Vector3 rawAcceleration;
+			rawAcceleration = Input.acceleration;
+			Vector3 fixedAcceleration = FixAcceleration(rawAcceleration);      
 			// In landscape the device axes are swapped and amplified by 1.6: new x = -y * 1.6, new
 			// y = old x * 1.6.
 			if (horizontalOrientation) { // device is horizontal         
-				float temp = fixedAcceleration.x * 1.6f;
+				float scaledX = fixedAcceleration.x * 1.6f;
 				fixedAcceleration.x = -fixedAcceleration.y * 1.6f;
-				fixedAcceleration.y = temp;           
+				fixedAcceleration.y = scaledX;           
 			}
 			
 			// When moving backwards the tilt is inverted, so both the lean and the yaw below
@@ -377,8 +377,8 @@ public class _PlayerMainClass : MonoBehaviour
 			// most 70 and 50 degrees for a full unit of tilt.
 			euler.y += fixedAcceleration.x * turnSpeed;
 			euler.x = Mathf.Lerp(euler.x, fixedAcceleration.y  * maxTilt, 0.2f);
-			Quaternion temp1 = Quaternion.Euler(euler);
-			transform.rotation = Quaternion.Lerp(transform.rotation, temp1, sensitivity);
+			Quaternion targetRotation = Quaternion.Euler(euler);
+			transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, sensitivity);
 		}
 		
 		RunTargetEnemy();
@@ -424,20 +424,20 @@ public class _PlayerMainClass : MonoBehaviour
 		curSpeedNorm = curSpeed * 1f * 100f;
 	}
 	
-	IEnumerator SetTimeOutRocket(float _time_value)
+	IEnumerator SetTimeOutRocket(float duration)
 	{
-		yield return new WaitForSeconds(_time_value);
+		yield return new WaitForSeconds(duration);
 		buttonPressedFireRocketTimeout = true;
 		guiTButtonFireRocketHourglass.enabled = false;
 	}
 	
-	public void SetTimeOutRocket_noca(float _time_value)
+	public void SetTimeOutRocket_noca(float duration)
 	{
 		// This is a per-frame countdown driven from Update. The rocket bar width shrinks in
 		// proportion: with a 4 s reload and a full width w, after 1 s the width is 0.75w.
 		timeout_rocket_current -= Time.deltaTime;
 		
-		rocketbar_width_current = timeout_rocket_current * rocketbar_width_default/_time_value;
+		rocketbar_width_current = timeout_rocket_current * rocketbar_width_default/duration;
 			
 		guiTRocketbar.pixelInset = new Rect(Screen.width - Mathf.Round(Screen.height/4.8f) - Mathf.Round(Screen.height/24f) - Mathf.Round(Screen.height/4.8f) - Mathf.Round(Screen.height/24f), Mathf.Round(Screen.height/4f), rocketbar_width_current, 1f);
 		
@@ -450,13 +450,13 @@ public class _PlayerMainClass : MonoBehaviour
 		}
 	}
 	
-	IEnumerator SetTimeOutAcc(float _fp, float _time_value)
+	IEnumerator SetTimeOutAcc(float speedStep, float delay)
 	{
 
-		yield return new WaitForSeconds(_time_value);
+		yield return new WaitForSeconds(delay);
 		// Each press step is scaled by the frame-time factor. With the factor at 7.5, one speed-up
 		// step adds 0.01 * 7.5 = 0.075 and one slow-down step removes 0.05 * 7.5 = 0.375.
-		curSpeed += _fp * calc_deltatimeSpeed;
+		curSpeed += speedStep * calc_deltatimeSpeed;
 		t1 = true;
 		
 		if (curSpeed > mm.att_move_speed_value) {
@@ -477,7 +477,7 @@ public class _PlayerMainClass : MonoBehaviour
 		
 	}
 	
-	IEnumerator SetTimeOutMarket(float fp)
+	IEnumerator SetTimeOutMarket(float delay)
 	{
 		boolMarket = false;
 		mm.visibleMarket = !mm.visibleMarket;
@@ -485,12 +485,12 @@ public class _PlayerMainClass : MonoBehaviour
 		mm.visibleInfo = false;
 		mm.visibleJournal = false;
 		mm.visibleMainConnection = false;
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		boolMarket = true;
 	}
 	
 	
-	IEnumerator SetTimeOutJournal(float fp)
+	IEnumerator SetTimeOutJournal(float delay)
 	{
 		boolJournal = false;
 		mm.visibleJournal = !mm.visibleJournal;
@@ -498,11 +498,11 @@ public class _PlayerMainClass : MonoBehaviour
 		mm.visibleMarket = false;
 		mm.visibleInfo = false;
 		mm.visibleMainConnection = false;
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		boolJournal = true;
 	}
 	
-	IEnumerator SetTimeOutInfo(float fp)
+	IEnumerator SetTimeOutInfo(float delay)
 	{
 		boolInfo = false;
 		mm.visibleInfo = !mm.visibleInfo;
@@ -513,32 +513,32 @@ public class _PlayerMainClass : MonoBehaviour
 		mm.visibleJournal = false;
 		mm.visibleMarket = false;
 		mm.visibleMainConnection = false;
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		boolInfo = true;
 	}
 	
-	public void SetTimeOutSett_ext(float fp)
+	public void SetTimeOutSett_ext(float delay)
 	{
 	}
 	
-	IEnumerator SetTimeOutSett_ext_2(float fp)
+	IEnumerator SetTimeOutSett_ext_2(float delay)
 	{
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 	}
 	
-	IEnumerator SetTimeOut_MainMenu(float fp, int _new_iwin)
+	IEnumerator SetTimeOut_MainMenu(float delay, int newWindow)
 	{
-		// Taps are ignored for fp seconds so one touch cannot toggle the menu twice.
+		// Taps are ignored for delay seconds so one touch cannot toggle the menu twice.
 		bool_MainMenu = false;
 		
 		if (!mm.show_menu) {
 			
 			// Windows 400-499 belong to the journal. The active mission type decides which page
 			// opens. With no mission, an already open journal page is kept.
-			if (_new_iwin >= 400 && _new_iwin < 500) {
+			if (newWindow >= 400 && newWindow < 500) {
 				if (sm.typeMission == 0) {
 					if (mm.iwin < 400 || mm.iwin >= 500) {
-						mm.iwin = _new_iwin;
+						mm.iwin = newWindow;
 					}
 				} else if (sm.typeMission == 1) {
 					mm.iwin = 410;
@@ -549,22 +549,22 @@ public class _PlayerMainClass : MonoBehaviour
 				} else if (sm.typeMission == 5) {
 					mm.iwin = 413;
 				} else if (sm.typeMission == 6) {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				} else if (sm.typeMission == 7) {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				} else if (sm.typeMission == 8) {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				} else if (sm.typeMission == 9) {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				} else if (sm.typeMission == 10) {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				} else if (sm.typeMission == 11) {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				} else {
-					mm.iwin = _new_iwin;
+					mm.iwin = newWindow;
 				}
 			} else {
-				mm.iwin = _new_iwin;
+				mm.iwin = newWindow;
 			}
 	
 			mm.Switch_OnGUI(false);
@@ -577,7 +577,7 @@ public class _PlayerMainClass : MonoBehaviour
 		
 		// Every call flips the menu state; opening sets the window before Switch_OnGUI(false).
 		mm.show_menu = !mm.show_menu;
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(delay);
 		bool_MainMenu = true;
 	}
 
@@ -909,16 +909,16 @@ public class _PlayerMainClass : MonoBehaviour
 		sm.mission4_act = 2;
 	}
 	
-	private void Bonus_PickUp(Hashtable _ht)
+	private void Bonus_PickUp(Hashtable bonusData)
 	{
-		string _targetname = (string)_ht["mytransform_name"];
-		int _type = (int)_ht["type"];
-		Transform _t = (Transform)_ht["mytransform"];
+		string pickupName = (string)bonusData["mytransform_name"];
+		int bonusType = (int)bonusData["type"];
+		Transform pickupTransform = (Transform)bonusData["mytransform"];
 		
 		// Collecting the object whose name matches the current M4 target also counts that mission
 		// as completed.
 		if (sm.mission4_target_transform != null) {
-			if (sm.mission4_target_transform.name == _targetname) {
+			if (sm.mission4_target_transform.name == pickupName) {
 				sm.mission4_completed++;
 				DeSelectMissionTarget();
 				sm.mission4_act = 1;
@@ -929,27 +929,27 @@ public class _PlayerMainClass : MonoBehaviour
 				
 		// Type 1 pays money (the "amount" key, or the default AI bounty), type 2 gives rockets,
 		// type 3 gives bullets. Other types remove nothing, but the pickup sound still plays.
-		switch (_type)
+		switch (bonusType)
 		{
 			case 1:
-				_t.SendMessage("FncDestroy", true, SendMessageOptions.DontRequireReceiver);
-				int _amount;
-				if (_ht.ContainsKey("amount")) {
-					_amount = (int)_ht["amount"];
+				pickupTransform.SendMessage("FncDestroy", true, SendMessageOptions.DontRequireReceiver);
+				int payment;
+				if (bonusData.ContainsKey("amount")) {
+					payment = (int)bonusData["amount"];
 				} else {
-					_amount = mm.gp.value_money_simple_ai;
+					payment = mm.gp.value_money_simple_ai;
 				}
-				Fnc_PlusMoney(_amount);
+				Fnc_PlusMoney(payment);
 					
 				mm.GetPrefAtt(0);
 				break;
 			case 2:
-				_t.SendMessage("FncDestroy", true, SendMessageOptions.DontRequireReceiver);
+				pickupTransform.SendMessage("FncDestroy", true, SendMessageOptions.DontRequireReceiver);
 				Fnc_PlusRoket();
 				mm.GetPrefAtt(0);
 				break;
 			case 3:
-				_t.SendMessage("FncDestroy", true, SendMessageOptions.DontRequireReceiver);
+				pickupTransform.SendMessage("FncDestroy", true, SendMessageOptions.DontRequireReceiver);
 				Fnc_PlusBullet();
 				mm.GetPrefAtt(0);
 				break;
@@ -1004,19 +1004,19 @@ public class _PlayerMainClass : MonoBehaviour
 		}
 	}
 	
-	public static float[] GetPositionSphereToFloat(Vector3 _pos)
+	public static float[] GetPositionSphereToFloat(Vector3 position)
 	{
-		float[] Vector2 = new float[3];
-		Vector2[0] = _pos.x;
-		Vector2[1] = _pos.y;
-		Vector2[2] = _pos.z;
+		float[] values = new float[3];
+		values[0] = position.x;
+		values[1] = position.y;
+		values[2] = position.z;
 		
-		return Vector2;
+		return values;
 	}
 	
-	public static Vector3 GetPositionSphereToVector(float[] _res)
+	public static Vector3 GetPositionSphereToVector(float[] values)
 	{
-		return new Vector3(_res[0], _res[1], _res[2]);
+		return new Vector3(values[0], values[1], values[2]);
 	}
 	
 	public void SearchMissionTargetDuel()
@@ -1269,24 +1269,24 @@ public class _PlayerMainClass : MonoBehaviour
 		// The userMoney field can fall behind, because Fnc_PlusMoney writes PlayerPrefs directly.
 		// Reloading first keeps the sum based on the stored value.
 		GetGamePrefs();
-		string[] _param = (string[])h[(byte)78];
+		string[] names = (string[])h[(byte)78];
 		// A kill report that repeats the last victim name is ignored, so the same kill delivered
 		// twice pays once. Key 78 holds strings (index 1 is the victim name, index 2 is "Pl" or
 		// "Ai"); key 77 holds ints (index 0 is the money).
-		if (lastAttname != _param[1]) {
+		if (lastAttname != names[1]) {
 			
-			int[] _scoreplus = (int[])h[(byte)77];
-			userMoney += _scoreplus[0];
+			int[] amounts = (int[])h[(byte)77];
+			userMoney += amounts[0];
 			PlayerPrefs.SetInt("userMoney", userMoney);
 			PlayerPrefs.SetInt("userRatingScore", PlayerPrefs.GetInt("userRatingScore") + 1);
 			UpdatePlayerRating();
 			SendMessage("SetRating", PlayerPrefs.GetString("userRating"), SendMessageOptions.DontRequireReceiver);
 			
 			mm.GetPrefAtt(0);
-			lastAttname = _param[1];
-			if (_param[2] == "Pl") {
+			lastAttname = names[1];
+			if (names[2] == "Pl") {
 				PlayerPrefs.SetInt("userFragPl", PlayerPrefs.GetInt("userFragPl") + 1);
-			} else if (_param[2] == "Ai") {
+			} else if (names[2] == "Ai") {
 				PlayerPrefs.SetInt("userFragAi", PlayerPrefs.GetInt("userFragAi") + 1);
 			}
 
@@ -1357,16 +1357,16 @@ public class _PlayerMainClass : MonoBehaviour
 		// Only kills of players ("Pl") drop a bonus. It is placed at the three floats sent under
 		// "position".
 		if ((string)_ht["modeplayer"] == "Pl") {
-			int _i1 = mm.SelectBonusType();
+			int bonusType = mm.SelectBonusType();
 			// The array needs at least three entries: x, y and z.
-			Vector3 _pos_transform = GetPosition((float[])_ht["position"]);
-			tBonus = (Transform)Instantiate((Transform)mm.gp.prefab_bonus_model_ht[_i1], _pos_transform, Quaternion.identity);
+			Vector3 bonusPosition = GetPosition((float[])_ht["position"]);
+			tBonus = (Transform)Instantiate((Transform)mm.gp.prefab_bonus_model_ht[bonusType], bonusPosition, Quaternion.identity);
 		}
 	}
 	
-	public static Vector3 GetPosition(float[] result)
+	public static Vector3 GetPosition(float[] values)
 	{
-		return new Vector3(result[0], result[1], result[2]);
+		return new Vector3(values[0], values[1], values[2]);
 	}
 	
 	private void Plus_MoneyScore_offline(Hashtable _ht)
@@ -1402,19 +1402,19 @@ public class _PlayerMainClass : MonoBehaviour
 	private void SetScorePlusPM(Hashtable h)
 	{
 		GetGamePrefs();
-		int[] _i1 = new int[1];
+		int[] amounts = new int[1];
 		// Repacks a message keyed 0..3 into the byte-keyed 77/78 layout that ScorePlus reads:
 		// money goes under 77, and the three strings go under 78.
-		_i1[0] = int.Parse(h[0].ToString());
-		string[] _s1 = new string[3];
-		_s1[0] = h[1].ToString();
-		_s1[1] = h[2].ToString();
-		_s1[2] = h[3].ToString();
-		Hashtable _ht1 = new Hashtable();
-		_ht1.Add((byte)77, _i1);
-		_ht1.Add((byte)78, _s1);
+		amounts[0] = int.Parse(h[0].ToString());
+		string[] names = new string[3];
+		names[0] = h[1].ToString();
+		names[1] = h[2].ToString();
+		names[2] = h[3].ToString();
+		Hashtable report = new Hashtable();
+		report.Add((byte)77, amounts);
+		report.Add((byte)78, names);
 		
-		SendMessage("SetScorePlusLO", _ht1, SendMessageOptions.DontRequireReceiver);
+		SendMessage("SetScorePlusLO", report, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	
@@ -1422,22 +1422,22 @@ public class _PlayerMainClass : MonoBehaviour
 	private void ScorePlusOFF(Hashtable h)
 	{
 		GetGamePrefs();
-		string _s1 = (string)h[1];
+		string receiver = (string)h[1];
 		// Only reports addressed to this player's private hash are applied.
-		if (userHashPrivate == _s1) {
+		if (userHashPrivate == receiver) {
 			
 			Debug.Log("FROM ScorePlusOFF");
 			
-			int _i1 = (int)h[0];
+			int money = (int)h[0];
 			
-			string _s2 = (string)h[2];
-			string _s3 = (string)h[3];
+			string victimName = (string)h[2];
+			string victimKind = (string)h[3];
 			
-			userMoney += _i1;
+			userMoney += money;
 			
-			if (_s3 == "Ai") {
+			if (victimKind == "Ai") {
 				PlayerPrefs.SetInt("userFragAi", PlayerPrefs.GetInt("userFragAi") + 1);
-			} else if (_s3 == "Pl") {
+			} else if (victimKind == "Pl") {
 				PlayerPrefs.SetInt("userFragPl", PlayerPrefs.GetInt("userFragPl") + 1);
 			}
 			
@@ -1448,7 +1448,7 @@ public class _PlayerMainClass : MonoBehaviour
 			mm.GetPrefAtt(0);
 					
 			if (missionTarget != null) {
-				if (sot != null && _s2 == sot.actorName) {
+				if (sot != null && victimName == sot.actorName) {
 					DeSelectMissionTarget();
 				} else {
 					DeSelectTarget();
@@ -1461,39 +1461,39 @@ public class _PlayerMainClass : MonoBehaviour
 	
     private void UpdatePlayerRating()
 	{
-		int _int_scoreold = PlayerPrefs.GetInt("userRatingScore");
-		string _userRating = string.Empty;
+		int ratingScore = PlayerPrefs.GetInt("userRatingScore");
+		string rating = string.Empty;
 		
 		// Rank bands by score: 0-3, 4-249, 250-699, 700-1499, 1500-2999, 3000-4999, 5000-9998, and
 		// 9999 or more. Negative scores fall back to the lowest rank. For example, 260 gives
 		// Rating_3.
-		if ( _int_scoreold >= 9999 ) {
-			_userRating = mm.lg._Rating_8;
-		} else if ( _int_scoreold <= 9998 && _int_scoreold >= 5000 ) {
-			_userRating = mm.lg._Rating_7;
-		} else if ( _int_scoreold <= 4999 && _int_scoreold >= 3000 ) {
-			_userRating = mm.lg._Rating_6;
+		if ( ratingScore >= 9999 ) {
+			rating = mm.lg._Rating_8;
+		} else if ( ratingScore <= 9998 && ratingScore >= 5000 ) {
+			rating = mm.lg._Rating_7;
+		} else if ( ratingScore <= 4999 && ratingScore >= 3000 ) {
+			rating = mm.lg._Rating_6;
 		 
-		} else if ( _int_scoreold <= 2999 && _int_scoreold >= 1500 ) {
-			_userRating = mm.lg._Rating_5;
+		} else if ( ratingScore <= 2999 && ratingScore >= 1500 ) {
+			rating = mm.lg._Rating_5;
 		 
-		} else if ( _int_scoreold <= 1499 && _int_scoreold >= 700 ) {
-			_userRating = mm.lg._Rating_4;
+		} else if ( ratingScore <= 1499 && ratingScore >= 700 ) {
+			rating = mm.lg._Rating_4;
 		 
-		} else if ( _int_scoreold <= 699 && _int_scoreold >= 250 ) {
-			_userRating = mm.lg._Rating_3;
+		} else if ( ratingScore <= 699 && ratingScore >= 250 ) {
+			rating = mm.lg._Rating_3;
 		 
-		} else if ( _int_scoreold <= 249 && _int_scoreold >= 4 ) {
-			_userRating = mm.lg._Rating_2;
+		} else if ( ratingScore <= 249 && ratingScore >= 4 ) {
+			rating = mm.lg._Rating_2;
 		 
-		} else if ( _int_scoreold <= 3 && _int_scoreold >= 0 ) {
-			_userRating = mm.lg._Rating_1;
+		} else if ( ratingScore <= 3 && ratingScore >= 0 ) {
+			rating = mm.lg._Rating_1;
 			
 		} else {
-			_userRating = mm.lg._Rating_1;
+			rating = mm.lg._Rating_1;
 		}
 		
-		PlayerPrefs.SetString("userRating", _userRating);
+		PlayerPrefs.SetString("userRating", rating);
 	}
 	
 	public void PlusBonusScore(int _bonusscore)
@@ -1563,77 +1563,77 @@ public class _PlayerMainClass : MonoBehaviour
 	}
 	
 	private string resultHash;
-	private string GenerateHash(int _length_string)
+	private string GenerateHash(int hashLength)
 	{			
-		string[] str_hash1 = new string[61];
-		str_hash1[0] = "a";
-		str_hash1[1] = "b";
-		str_hash1[2] = "c";
-		str_hash1[3] = "d";
-		str_hash1[4] = "e";
-		str_hash1[5] = "f";
-		str_hash1[6] = "g";
-		str_hash1[7] = "h";
-		str_hash1[8] = "i";
-		str_hash1[9] = "j";
-		str_hash1[10] = "k";
-		str_hash1[11] = "l";
-		str_hash1[12] = "m";
-		str_hash1[13] = "n";
-		str_hash1[14] = "o";
-		str_hash1[15] = "p";
-		str_hash1[16] = "q";
-		str_hash1[17] = "r";
-		str_hash1[18] = "s";
-		str_hash1[19] = "t";
-		str_hash1[20] = "u";
-		str_hash1[21] = "v";
-		str_hash1[22] = "w";
-		str_hash1[23] = "x";
-		str_hash1[24] = "y";
-		str_hash1[25] = "z";
-		str_hash1[26] = "A";
-		str_hash1[27] = "B";
-		str_hash1[28] = "C";
-		str_hash1[29] = "D";
-		str_hash1[30] = "E";
-		str_hash1[31] = "F";
-		str_hash1[32] = "G";
-		str_hash1[33] = "H";
-		str_hash1[34] = "I";
-		str_hash1[35] = "J";
-		str_hash1[36] = "K";
-		str_hash1[37] = "L";
-		str_hash1[38] = "M";
-		str_hash1[39] = "N";
-		str_hash1[40] = "O";
-		str_hash1[41] = "P";
-		str_hash1[42] = "Q";
-		str_hash1[43] = "R";
-		str_hash1[44] = "S";
-		str_hash1[45] = "T";
-		str_hash1[46] = "U";
-		str_hash1[47] = "V";
-		str_hash1[48] = "W";
-		str_hash1[49] = "X";
-		str_hash1[50] = "Y";
-		str_hash1[51] = "Z";
-		str_hash1[52] = "1";
-		str_hash1[53] = "2";
-		str_hash1[54] = "3";
-		str_hash1[55] = "4";
-		str_hash1[56] = "5";
-		str_hash1[57] = "6";
-		str_hash1[58] = "7";
-		str_hash1[59] = "8";
-		str_hash1[60] = "9";
+		string[] hashChars = new string[61];
+		hashChars[0] = "a";
+		hashChars[1] = "b";
+		hashChars[2] = "c";
+		hashChars[3] = "d";
+		hashChars[4] = "e";
+		hashChars[5] = "f";
+		hashChars[6] = "g";
+		hashChars[7] = "h";
+		hashChars[8] = "i";
+		hashChars[9] = "j";
+		hashChars[10] = "k";
+		hashChars[11] = "l";
+		hashChars[12] = "m";
+		hashChars[13] = "n";
+		hashChars[14] = "o";
+		hashChars[15] = "p";
+		hashChars[16] = "q";
+		hashChars[17] = "r";
+		hashChars[18] = "s";
+		hashChars[19] = "t";
+		hashChars[20] = "u";
+		hashChars[21] = "v";
+		hashChars[22] = "w";
+		hashChars[23] = "x";
+		hashChars[24] = "y";
+		hashChars[25] = "z";
+		hashChars[26] = "A";
+		hashChars[27] = "B";
+		hashChars[28] = "C";
+		hashChars[29] = "D";
+		hashChars[30] = "E";
+		hashChars[31] = "F";
+		hashChars[32] = "G";
+		hashChars[33] = "H";
+		hashChars[34] = "I";
+		hashChars[35] = "J";
+		hashChars[36] = "K";
+		hashChars[37] = "L";
+		hashChars[38] = "M";
+		hashChars[39] = "N";
+		hashChars[40] = "O";
+		hashChars[41] = "P";
+		hashChars[42] = "Q";
+		hashChars[43] = "R";
+		hashChars[44] = "S";
+		hashChars[45] = "T";
+		hashChars[46] = "U";
+		hashChars[47] = "V";
+		hashChars[48] = "W";
+		hashChars[49] = "X";
+		hashChars[50] = "Y";
+		hashChars[51] = "Z";
+		hashChars[52] = "1";
+		hashChars[53] = "2";
+		hashChars[54] = "3";
+		hashChars[55] = "4";
+		hashChars[56] = "5";
+		hashChars[57] = "6";
+		hashChars[58] = "7";
+		hashChars[59] = "8";
+		hashChars[60] = "9";
 		
 		// The alphabet has 61 symbols: a-z, A-Z and 1-9, with no 0. Random.Range with int
 		// arguments excludes the upper bound, so indexes are 0..60. A length of 0 or 1 still
 		// returns one character.
-		resultHash = str_hash1[UnityEngine.Random.Range(0, 61)];
-		while (resultHash.Length < _length_string) {
-			resultHash += str_hash1[UnityEngine.Random.Range(0, 61)];
+		resultHash = hashChars[UnityEngine.Random.Range(0, 61)];
+		while (resultHash.Length < hashLength) {
+			resultHash += hashChars[UnityEngine.Random.Range(0, 61)];
 		}
 		return resultHash;
 	}
