@@ -278,7 +278,7 @@ public class Player_DamageControl : MonoBehaviour
 			}
 		}
 	}
-    IEnumerator SetNewCycle(float fp)
+    IEnumerator SetNewCycle(float waittime)
     {
 
         // Cleared first so FixedUpdate does not start a new coroutine every physics step while
@@ -286,37 +286,37 @@ public class Player_DamageControl : MonoBehaviour
         bool_set_spawn_pos = false;
         // The integer overload excludes the upper bound, so this gives 0 to 4 and 4 falls to the
         // default case.
-        int _random = Random.Range(0, 5);
+        int side = Random.Range(0, 5);
 
-        Vector3 _vector3 = new Vector3(0, 0, 0);
-        switch (_random)
+        Vector3 spawnPosition = new Vector3(0, 0, 0);
+        switch (side)
         {
 
             case 0:
-                _vector3 = new Vector3(mm.value_coord_room_x_min, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
+                spawnPosition = new Vector3(mm.value_coord_room_x_min, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
                 break;
 
             case 1:
-                _vector3 = new Vector3(mm.value_coord_room_x_max, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
+                spawnPosition = new Vector3(mm.value_coord_room_x_max, Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), Random.Range(mm.value_coord_room_z_min, mm.value_coord_room_z_max));
                 break;
 
             case 2:
-                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_min);
+                spawnPosition = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_min);
                 break;
 
             case 3:
-                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_max);
+                spawnPosition = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_max);
                 break;
 
             default:
-                _vector3 = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_max);
+                spawnPosition = new Vector3(Random.Range(mm.value_coord_room_x_min, mm.value_coord_room_x_max), Random.Range(mm.value_coord_room_y_min, mm.value_coord_room_y_max), mm.value_coord_room_z_max);
                 break;
 
         }
 
-        Soldier.transform.position = _vector3;
+        Soldier.transform.position = spawnPosition;
 
-        yield return new WaitForSeconds(fp);
+        yield return new WaitForSeconds(waittime);
 
         // The check runs only after the wait, so the free-place marker has time to register any
         // overlap at the new position before the spawn is accepted.
@@ -393,32 +393,32 @@ public class Player_DamageControl : MonoBehaviour
 
 	public void HitSoldier(Hashtable _ht_hit)
 	{
-        string _s = "";
-        float _dm = 0;
+        string attackerName = "";
+        float hitDamage = 0;
         // The hit table uses integer keys 0 and 1. The casts throw if the attacker name is not a
         // string or the damage is not a boxed float.
-        _s = (string)_ht_hit[0];
-        _dm = (float)_ht_hit[1];
+        attackerName = (string)_ht_hit[0];
+        hitDamage = (float)_ht_hit[1];
 
 		if (online)
 		{
-			up.DownShield(ActorNr,_dm);
+			up.DownShield(ActorNr,hitDamage);
 		}
 
        // The local craft flips the sign so AddjustCurrentHealth, which adds, subtracts the hit.
        // The server call above still gets the positive damage.
-       if (local) { _dm *= -1; }
+       if (local) { hitDamage *= -1; }
 
 		if(local)
 		{
 			if(!dead)
 			{
-				AddjustCurrentHealth(_dm);
+				AddjustCurrentHealth(hitDamage);
 			}
 			// Destroyed if no health left
 			if (life <= 0f && !dead)
 			{
-				AtackerName = _s;
+				AtackerName = attackerName;
 				DisplayKillYou = true;
 				dead = true;
 				deadGO.active=true;
@@ -459,7 +459,7 @@ public class Player_DamageControl : MonoBehaviour
 		life = health;
 	}
 
-	IEnumerator StartDeadME(float waittime, int _is)
+	IEnumerator StartDeadME(float waittime, int cause)
 	{
         // Re-entry guard. Several hits or a hit plus a collision in one death would otherwise run
         // the death sequence twice. Start sets it for the local craft, so no death can run before
@@ -467,12 +467,12 @@ public class Player_DamageControl : MonoBehaviour
         if (!dead_proc)
         {
             dead_proc = true;
-            Quaternion rrotation = Quaternion.identity;
-            rrotation.eulerAngles = new Vector3(0, Random.Range(0, 359));
-            Soldier.transform.rotation = rrotation;
+            Quaternion randomYaw = Quaternion.identity;
+            randomYaw.eulerAngles = new Vector3(0, Random.Range(0, 359));
+            Soldier.transform.rotation = randomYaw;
             mm.iwin = 0;
-            int _tm = mm.sm.CurrentMissionActive();
-            if (_tm != 0)
+            int activeMission = mm.sm.CurrentMissionActive();
+            if (activeMission != 0)
             {
                 if (pmc.sm.typeMission == 2 || pmc.sm.typeMission == 3)
                 {
@@ -484,13 +484,13 @@ public class Player_DamageControl : MonoBehaviour
                     else
                     {
                         mm.sm.AbortMissions(2);
-                        mm.MissionTextMain_go(15, 1, mm.lg._MissionAborted, _tm);
+                        mm.MissionTextMain_go(15, 1, mm.lg._MissionAborted, activeMission);
                     }
                 }
                 else
                 {
                     mm.sm.AbortMissions(2);
-                    mm.MissionTextMain_go(15, 1, mm.lg._MissionAborted, _tm);
+                    mm.MissionTextMain_go(15, 1, mm.lg._MissionAborted, activeMission);
                 }
             }
 
@@ -505,7 +505,7 @@ public class Player_DamageControl : MonoBehaviour
 
             // 1 means killed by another craft, 2 means a collision with no attacker. Each case
             // adds to its own death counter.
-            if (_is == 1)
+            if (cause == 1)
             {
                 if (pmc.sm.typeMission == 2 || pmc.sm.typeMission == 3)
                 {
@@ -528,7 +528,7 @@ public class Player_DamageControl : MonoBehaviour
                 }
                 PlayerPrefs.SetInt("userDead", PlayerPrefs.GetInt("userDead") + 1);
             }
-            else if (_is == 2)
+            else if (cause == 2)
             {
                 PlayerPrefs.SetInt("userSuiDead", PlayerPrefs.GetInt("userSuiDead") + 1);
             }
@@ -645,19 +645,19 @@ public class Player_DamageControl : MonoBehaviour
 	}
     
     /// <summary>
-    /// Sequence: wait, show the first box for _f2, wait again, show the second box for _f2, then
+    /// Sequence: wait, show the first box for duration, wait again, show the second box for duration, then
     /// hide all.
     /// </summary>
-    IEnumerator InfoWindow_AdjAcc(float _f1, float _f2)
+    IEnumerator InfoWindow_AdjAcc(float pause, float duration)
     {
-        yield return new WaitForSeconds(_f1);
+        yield return new WaitForSeconds(pause);
         bool_adj = true;
         bool_adjacc = true;
-        yield return new WaitForSeconds(_f2);
+        yield return new WaitForSeconds(duration);
         bool_adjacc = false;
-        yield return new WaitForSeconds(_f1);
+        yield return new WaitForSeconds(pause);
         bool_adjmis = true;
-        yield return new WaitForSeconds(_f2);
+        yield return new WaitForSeconds(duration);
         bool_adjmis = false;
         bool_adj = false;
     }
