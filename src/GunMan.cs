@@ -66,9 +66,9 @@ public class GunMan : MonoBehaviour {
 		this.MachineGun.SendMessage("SetRotationMachineGunActor",v,SendMessageOptions.DontRequireReceiver);
 	}
 	
-	public void SetEqAmmoRocket ( int _eqAmmoRocket) {
+	public void SetEqAmmoRocket ( int delta) {
 		
-		this.eqAmmoRocket = this.eqAmmoRocket + _eqAmmoRocket;
+		this.eqAmmoRocket = this.eqAmmoRocket + delta;
 		
 		// A negative amount can push the total below zero, since only the upper cap is applied.
 		if(this.eqAmmoRocket <= mm.att_rocket_maxammo){

@@ -117,10 +117,10 @@ public class PlayerLocal : MonoBehaviour {
 	}
 
 
-	public void Fire(Hashtable _hastable) {
+	public void Fire(Hashtable fireData) {
 		bool bfire = false;
 		Hashtable hashTableFire = new Hashtable();
-		bfire = (bool)_hastable [2];
+		bfire = (bool)fireData [2];
 		hashTableFire.Add((byte)53, bfire);
 		if (bfire != oldFire) {
 			this.oldFire = bfire;
@@ -237,10 +237,10 @@ public class PlayerLocal : MonoBehaviour {
 		this.GameInstance.OpRaiseEvent (125, _evData, true,0);
 	}
 
-	private void SetRating(string _Rating)
+	private void SetRating(string rating)
 	{
 		Hashtable _evData = new Hashtable();
-		_evData.Add("T", _Rating);
+		_evData.Add("T", rating);
 		_evData.Add("playerLocal", this.Name);
 		this.GameInstance.OpRaiseEvent(118, _evData, true, 0);
 	}

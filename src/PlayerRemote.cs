@@ -387,8 +387,8 @@ public class PlayerRemote : MonoBehaviour {
 		string[] s_killerScore = (string[])evData [(byte)78];
 
 		if (this.localName == s_killerScore [0]) {
-			GameObject them = GameObject.FindGameObjectWithTag ("Player");
-			them.SendMessage ("ScorePlus", evData, SendMessageOptions.DontRequireReceiver);
+			GameObject playerObject = GameObject.FindGameObjectWithTag ("Player");
+			playerObject.SendMessage ("ScorePlus", evData, SendMessageOptions.DontRequireReceiver);
 		}
 	
 	}
@@ -492,13 +492,13 @@ public class PlayerRemote : MonoBehaviour {
 		if (this.Name == (string) evData ["playerStart"] && this.setShow == true ) {
 
 			string s_roket_hash_name = (string) evData ["roketHashName"];
-			GameObject tempGO = this.gm.RocketControlLoco;
-			Transform temGOtrammsform = tempGO.transform.FindChild ("Rocket");
-			temGOtrammsform.name = s_roket_hash_name;
-			tempGO.SetActiveRecursively (true);
+			GameObject rocketLauncher = this.gm.RocketControlLoco;
+			Transform rocketTransform = rocketLauncher.transform.FindChild ("Rocket");
+			rocketTransform.name = s_roket_hash_name;
+			rocketLauncher.SetActiveRecursively (true);
 			// The launched rocket leaves the launcher; GunMan builds the next one.
 			this.gm.RocketControlLoco = null;
-			hashRocket.Add (s_roket_hash_name, temGOtrammsform);
+			hashRocket.Add (s_roket_hash_name, rocketTransform);
 			StartCoroutine(this.RemoveHashRocket (10f, s_roket_hash_name));
 		}
 		
@@ -508,9 +508,9 @@ public class PlayerRemote : MonoBehaviour {
 
 
 
-	public IEnumerator RemoveHashRocket(float _timeout , string __roket_hash_name) {
-		yield return new WaitForSeconds(_timeout);
-		this.hashRocket.Remove (__roket_hash_name);
+	public IEnumerator RemoveHashRocket(float timeout , string rocketHashName) {
+		yield return new WaitForSeconds(timeout);
+		this.hashRocket.Remove (rocketHashName);
 	}
 	
 	
@@ -536,15 +536,15 @@ public class PlayerRemote : MonoBehaviour {
 
 	
 	
-	public static Vector3 GetPosition(float[] result) {
-		return new Vector3(result[0], result[1], result[2]);
+	public static Vector3 GetPosition(float[] values) {
+		return new Vector3(values[0], values[1], values[2]);
 	}
 	
-	public static Quaternion GetRotation(float[] result) {
-		return new Quaternion(result[0], result[1], result[2], result[3]);
+	public static Quaternion GetRotation(float[] values) {
+		return new Quaternion(values[0], values[1], values[2], values[3]);
 	}
-	public static Vector3 GetRotationG(float[] result) {
-		return new Vector3(result[0], result[1], result[2]);
+	public static Vector3 GetRotationG(float[] values) {
+		return new Vector3(values[0], values[1], values[2]);
 	}
 
 

@@ -92,10 +92,10 @@ public class RemoteRocketControl : MonoBehaviour {
 	private void SetRoketTarget(Hashtable evData){
 		// evData must hold a bool under roketExplosion. When that is true, roketPos needs at least
 		// three floats for x, y and z.
-		bool _bool_roketExplosion = (bool)evData["roketExplosion"];
-		if(_bool_roketExplosion){
-			float[] value = (float[])evData["roketPos"];
-			myTransform.position = GetPosition(value);
+		bool exploded = (bool)evData["roketExplosion"];
+		if(exploded){
+			float[] explosionPos = (float[])evData["roketPos"];
+			myTransform.position = GetPosition(explosionPos);
 			Explode();
 		}else{
 			goTargetHashName = GameObject.FindGameObjectsWithTag("HashName");
@@ -147,22 +147,22 @@ public class RemoteRocketControl : MonoBehaviour {
 	
 	void Explode(){		
 
-		GameObject o ;
+		GameObject explosionEffect ;
 		
 		if(rcl.mm.bool_sfx){
-			o = Instantiate(explosion, myTransform.position, Quaternion.identity) as GameObject;
+			explosionEffect = Instantiate(explosion, myTransform.position, Quaternion.identity) as GameObject;
 		}else{
-			o = Instantiate(explosion_offSFX, myTransform.position, Quaternion.identity) as GameObject;
+			explosionEffect = Instantiate(explosion_offSFX, myTransform.position, Quaternion.identity) as GameObject;
 		}
 		// The effect is removed after 4 s. Destroying loco removes the moving rocket root.
-		Destroy (o, 4f);
+		Destroy (explosionEffect, 4f);
 		Destroy(loco.gameObject);
 		
 	}
 	
-	public static Vector3 GetPosition(float[] result)
+	public static Vector3 GetPosition(float[] values)
 	{
-       return new Vector3(result[0], result[1], result[2]);
+       return new Vector3(values[0], values[1], values[2]);
 	           
 	}
 

@@ -83,8 +83,8 @@ public AudioClip shootSound;
     void FixedUpdate() {
         // Moves 80 units per second; FixedUpdate's deltaTime is the fixed step, so at 0.02 s the
         // rocket advances 1.6 units per step.
-        Vector3 atas = myTransform.forward * 80f * 1f * Time.deltaTime;
-        rigidbody.MovePosition(myTransform.position + atas);
+        Vector3 movement = myTransform.forward * 80f * 1f * Time.deltaTime;
+        rigidbody.MovePosition(myTransform.position + movement);
 		if(canattack){
 			if(selectedTarget != null){
 				direction = selectedTarget.position - myTransform.position;

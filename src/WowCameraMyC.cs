@@ -35,9 +35,9 @@ public class WowCameraMyC : MonoBehaviour {
 		// While the script camera is off, only a fixed local rotation is set and the position is
 		// left alone.
 		if(!pdm.enabled_script_camera) {
-			Quaternion _quatrotab = Quaternion.identity;
-			_quatrotab.eulerAngles = new Vector3(30.3f, 291.25f, 3.9f);
-			transform.localRotation = _quatrotab;
+			Quaternion fixedRotation = Quaternion.identity;
+			fixedRotation.eulerAngles = new Vector3(30.3f, 291.25f, 3.9f);
+			transform.localRotation = fixedRotation;
 			return;
 		}
 		
