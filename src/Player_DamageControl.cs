@@ -427,12 +427,12 @@ public class Player_DamageControl : MonoBehaviour
 		}
 	}
 
-	public void HitSoldierCollision(int dm)
+	public void HitSoldierCollision(int damage)
 	{
 		if(local)
 		{
 
-			AddjustCurrentHealth(-dm);
+			AddjustCurrentHealth(-damage);
 			
 			// Destroyed if no health left
 			if (life <= 0f)

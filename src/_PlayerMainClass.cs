@@ -642,9 +642,9 @@ public class _PlayerMainClass : MonoBehaviour
 	}
 	
 	
-	void HitSoldierCollision_toDamageControl(int _value)
+	void HitSoldierCollision_toDamageControl(int damage)
 	{
-		dm.HitSoldierCollision(_value);
+		dm.HitSoldierCollision(damage);
 	}
 	
 	void OnTriggerEnter(Collider other)
@@ -1237,7 +1237,7 @@ public class _PlayerMainClass : MonoBehaviour
 		ma.target = null;
 	}
 	
-	public void FinishMissionDuel(int _int)
+	public void FinishMissionDuel(int outcome)
 	{
 		sm.timerdown = 0f;
 		
@@ -1247,7 +1247,7 @@ public class _PlayerMainClass : MonoBehaviour
 			sm.mission2_act = 0;
 		}
 		
-		sm.DeselectMissionDuelClear(_int);
+		sm.DeselectMissionDuelClear(outcome);
 	}
 	
 	public void SetActorServer(Transform t)
