@@ -319,12 +319,12 @@ public partial class MainManager : MonoBehaviour{
 	
 	/// <summary>
 	/// Bumps camerapos_z by 0.04 toward the pressed side (1 is left/down, 2 is right/up) and holds
-	/// bool_Slider true for 0.1 s. Any other _i only sets the flag.
+	/// bool_Slider true for 0.1 s. Any other _direction only sets the flag.
 	/// </summary>
-	IEnumerator SetTimeOutSlider(int _i)
+	IEnumerator SetTimeOutSlider(int _direction)
 	{
 		bool_Slider = true;
-		switch(_i)
+		switch(_direction)
 		{
 			case 1:
 				camerapos_z -=0.04f;
@@ -431,28 +431,28 @@ public partial class MainManager : MonoBehaviour{
 	}
     
     /// <summary>
-    /// Draws the row label, then one full star for each whole step in _f. A remainder of at least
-    /// half a step adds a half star. For example, _f = 3.6 and step = 1 give 3.5 stars. _step must
-    /// be above 0, or the loop never ends. Row _hss sets the vertical offset.
+    /// Draws the row label, then one full star for each whole step in _value. A remainder of at least
+    /// half a step adds a half star. For example, _value = 3.6 and step = 1 give 3.5 stars. _step must
+    /// be above 0, or the loop never ends. Row _row sets the vertical offset.
     /// </summary>
-    void OnGUI_DrawStar(float _f, int _hss,float _step, string _str_name){
+    void OnGUI_DrawStar(float _value, int _row,float _step, string _str_name){
 	    int i = 0;
-	    GUI.Label(new Rect(Screen.width/3*2-Screen.width/2.4f+Screen.width/21,Screen.height/10+Screen.height/24+Screen.height/40+starside_l*(_hss),Screen.width/2.4f,Screen.height/17.2f),_str_name,mgs.ao_domcasualn20_attname);
-		while (_f >= 0) 
+	    GUI.Label(new Rect(Screen.width/3*2-Screen.width/2.4f+Screen.width/21,Screen.height/10+Screen.height/24+Screen.height/40+starside_l*(_row),Screen.width/2.4f,Screen.height/17.2f),_str_name,mgs.ao_domcasualn20_attname);
+		while (_value >= 0) 
 		{
-			if(_f >= _step )
+			if(_value >= _step )
 			{
-				GUI.DrawTexture (new Rect (Screen.width/3*2+starside_l*(i)+Screen.width/21, Screen.height/10+Screen.height/24+Screen.height/24+starside_l*(_hss)- starside_l/3 , starside_l,starside_l ), star_texture2d);
+				GUI.DrawTexture (new Rect (Screen.width/3*2+starside_l*(i)+Screen.width/21, Screen.height/10+Screen.height/24+Screen.height/24+starside_l*(_row)- starside_l/3 , starside_l,starside_l ), star_texture2d);
 				i += 1;
 				
 			}
-			else if(_f >= _step/2)
+			else if(_value >= _step/2)
 			{
-				GUI.DrawTexture (new Rect (Screen.width/3*2+starside_l*(i)+Screen.width/21, Screen.height/10+Screen.height/24+Screen.height/24+starside_l*(_hss)- starside_l/3 , starside_l,starside_l ), star_half_texture2d);
+				GUI.DrawTexture (new Rect (Screen.width/3*2+starside_l*(i)+Screen.width/21, Screen.height/10+Screen.height/24+Screen.height/24+starside_l*(_row)- starside_l/3 , starside_l,starside_l ), star_half_texture2d);
 				i += 1;
 			}
-			// A negative _f skips the loop entirely and draws no stars.
-			_f-=_step;
+			// A negative _value skips the loop entirely and draws no stars.
+			_value-=_step;
 		}
     }
 	
@@ -501,13 +501,13 @@ public partial class MainManager : MonoBehaviour{
 	}
 	
 	/// <summary>
-	/// Adds _int to the money (negative values subtract), saves it, and recolours the price of the
+	/// Adds _amount to the money (negative values subtract), saves it, and recolours the price of the
 	/// viewed aircraft. Needs _settAircraftModel to be a valid index, not -1.
 	/// </summary>
-	public void Update_userMoney(int _int)
+	public void Update_userMoney(int _amount)
 	{
-		Debug.Log("Update Money + "+_int);
-		userMoney += _int;
+		Debug.Log("Update Money + "+_amount);
+		userMoney += _amount;
 		PlayerPrefs.SetInt("userMoney",userMoney);
 		
 			usermoney.font.material.color = Color.yellow;

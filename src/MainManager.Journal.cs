@@ -330,38 +330,38 @@ public partial class MainManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Draws six stars for one mission. _int_miss selects the column: each column is offset by the
+    /// Draws six stars for one mission. _column selects the column: each column is offset by the
     /// button width plus _temp_width_in, and each star by starside.
     /// </summary>
-    public void Fnc_MissionsMain_Draw_Star(float _base_x, float _base_y, int _umc, int _int_miss, float _temp_width_in, Hashtable _ht)
+    public void Fnc_MissionsMain_Draw_Star(float _base_x, float _base_y, int _completed, int _column, float _temp_width_in, Hashtable _thresholds)
     {
         for (int index = 1; index <= 6; index++)
         {
-            // Each threshold is taken relative to _ht[0], so a full star at position index needs
-            // _umc >= _ht[index] - _ht[0]. Keys 0 to 6 must hold boxed ints; a missing key or
+            // Each threshold is taken relative to _thresholds[0], so a full star at position index needs
+            // _completed >= _thresholds[index] - _thresholds[0]. Keys 0 to 6 must hold boxed ints; a missing key or
             // another boxed type makes the (int) unboxing throw, and the whole window stops
             // drawing for that frame.
-            int diff = _umc - ((int)_ht[index] - (int)_ht[0]);
+            int diff = _completed - ((int)_thresholds[index] - (int)_thresholds[0]);
             // Base stars
             if (diff >= 0)
             {
-                GUI.DrawTexture(new Rect(_base_x + (_width_btn_num + _temp_width_in) * _int_miss + starside * (index - 1), _base_y, starside, starside), star_texture2d);
+                GUI.DrawTexture(new Rect(_base_x + (_width_btn_num + _temp_width_in) * _column + starside * (index - 1), _base_y, starside, starside), star_texture2d);
             }
             else
             {
-                // The half-star test uses the midpoint of the absolute values _ht[index-1] and
-                // _ht[index], without subtracting _ht[0]. Example with _ht[0]=0, _ht[1]=10,
-                // _ht[2]=20 and _umc=15: star 1 is full (15-10 >= 0); star 2 is not full (15-20 <
+                // The half-star test uses the midpoint of the absolute values _thresholds[index-1] and
+                // _thresholds[index], without subtracting _thresholds[0]. Example with _thresholds[0]=0, _thresholds[1]=10,
+                // _thresholds[2]=20 and _completed=15: star 1 is full (15-10 >= 0); star 2 is not full (15-20 <
                 // 0) but is half because 15 >= (10+20)/2 = 15. Integer division rounds the
                 // midpoint down.
-                diff = ((int)_ht[index] + (int)_ht[index - 1]) / 2;
-                if (_umc >= diff)
+                diff = ((int)_thresholds[index] + (int)_thresholds[index - 1]) / 2;
+                if (_completed >= diff)
                 {
-                    GUI.DrawTexture(new Rect(_base_x + (_width_btn_num + _temp_width_in) * _int_miss + starside * (index - 1), _base_y, starside, starside), star_half_texture2d);
+                    GUI.DrawTexture(new Rect(_base_x + (_width_btn_num + _temp_width_in) * _column + starside * (index - 1), _base_y, starside, starside), star_half_texture2d);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(_base_x + (_width_btn_num + _temp_width_in) * _int_miss + starside * (index - 1), _base_y, starside, starside), star_empty_texture2d);
+                    GUI.DrawTexture(new Rect(_base_x + (_width_btn_num + _temp_width_in) * _column + starside * (index - 1), _base_y, starside, starside), star_empty_texture2d);
                 }
             }
         }
@@ -372,13 +372,13 @@ public partial class MainManager : MonoBehaviour
     /// the count in miss_mx_level_difficult. It stops at the first threshold not reached, so the
     /// result is 0 to 6. Example above gives 1; reaching every threshold gives 6.
     /// </summary>
-    public void Calc_Miss_MX_Diff(int _umc, Hashtable _ht)
+    public void Calc_Miss_MX_Diff(int _completed, Hashtable _thresholds)
     {
         for (int index = 1; index <= 6; index++)
         {
             // Uses the same relative threshold as the drawers, so the count matches the number of
-            // full stars shown for the same _umc and table.
-            int diff = _umc - ((int)_ht[index] - (int)_ht[0]);
+            // full stars shown for the same _completed and table.
+            int diff = _completed - ((int)_thresholds[index] - (int)_thresholds[0]);
             if (diff >= 0)
             {
                 miss_mx_level_difficult = index;
@@ -396,11 +396,11 @@ public partial class MainManager : MonoBehaviour
     /// difficulty label. The method also sets ai_level_difficult as a side effect, so it must run
     /// every frame before anything that reads that value.
     /// </summary>
-    public void Fnc_MissionInfo_Draw_Star(float _base_x, float _base_y, int _umc, Hashtable _ht)
+    public void Fnc_MissionInfo_Draw_Star(float _base_x, float _base_y, int _completed, Hashtable _thresholds)
     {
         for (int index = 1; index <= 6; index++)
         {
-            int diff = _umc - ((int)_ht[index] - (int)_ht[0]);
+            int diff = _completed - ((int)_thresholds[index] - (int)_thresholds[0]);
             // Base stars
             if (diff >= 0)
             {
@@ -414,8 +414,8 @@ public partial class MainManager : MonoBehaviour
             }
             else
             {
-                diff = ((int)_ht[index] + (int)_ht[index - 1]) / 2;
-                if (_umc >= diff)
+                diff = ((int)_thresholds[index] + (int)_thresholds[index - 1]) / 2;
+                if (_completed >= diff)
                 {
                     GUI.DrawTexture(new Rect(_base_x + width_btn / 2 + _hgt / 2 + starside * (index + 0), _base_y + _hgt * 3, starside, starside), star_half_texture2d);
                     ai_level_difficult = (index - 1) * 2 + 1;
@@ -431,13 +431,13 @@ public partial class MainManager : MonoBehaviour
     public void OnGUI_Journal_Mission_Killer()
     {
         string _temp;
-        // The count is clamped to _ht[6] only for the "x of max" title text. The star drawing
+        // The count is clamped to gp.miss_killer_desc_ht[6] only for the "x of max" title text. The star drawing
         // below still receives the unclamped userMissionCompletedKiller, so values past the last
         // threshold still show all six stars.
-        int _q1_c_c = userMissionCompletedKiller;
-        if (_q1_c_c > (int)gp.miss_killer_desc_ht[6])
+        int _completedShown = userMissionCompletedKiller;
+        if (_completedShown > (int)gp.miss_killer_desc_ht[6])
         {
-            _q1_c_c = (int)gp.miss_killer_desc_ht[6];
+            _completedShown = (int)gp.miss_killer_desc_ht[6];
         }
 
         float _width = width_btn + width_btn * 0.1f;
@@ -455,7 +455,7 @@ public partial class MainManager : MonoBehaviour
 
         float _base_x = _rect.width / 2 - width_btn / 2;
         float _base_y = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + _hgt;
-        _temp = lg._Mission + " " + lg._Mission_Name_Killer + " (" + _q1_c_c + " " + lg._Mission_str_of + " " + gp.miss_killer_desc_ht[6] + ")";
+        _temp = lg._Mission + " " + lg._Mission_Name_Killer + " (" + _completedShown + " " + lg._Mission_str_of + " " + gp.miss_killer_desc_ht[6] + ")";
 
         GUI.Label(new Rect(_base_x, _base_y, width_btn, _hgt), _temp, mgs.ao_str_ingame_missstring_title);
 
@@ -625,19 +625,19 @@ public partial class MainManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The journal window of mission _tm, laid out as OnGUI_Journal_Mission_Killer: title with the
+    /// The journal window of mission _missionType, laid out as OnGUI_Journal_Mission_Killer: title with the
     /// count, description, stars, status with the label/value pairs of _rows while _accepted, and
     /// the accept, decline, selection and hide buttons. Returns true when decline is pressed.
     /// </summary>
-    private bool OnGUI_Journal_Mission(int _tm, string _name, string _description, int _completed, Hashtable _ht,
+    private bool OnGUI_Journal_Mission(int _missionType, string _name, string _description, int _completed, Hashtable _thresholds,
                                        bool _accepted, string[] _rows, bool _declinable, string _accept)
     {
         bool _decline = false;
         string _temp;
-        int _q1_c_c = _completed;
-        if (_q1_c_c > (int)_ht[6])
+        int _completedShown = _completed;
+        if (_completedShown > (int)_thresholds[6])
         {
-            _q1_c_c = (int)_ht[6];
+            _completedShown = (int)_thresholds[6];
         }
 
         float _width = width_btn + width_btn * 0.1f;
@@ -652,7 +652,7 @@ public partial class MainManager : MonoBehaviour
 
         float _base_x = _rect.width / 2 - width_btn / 2;
         float _base_y = height_btn * 0.1f + height_btn / 2 + height_btn_in + height_btn_in + _hgt;
-        _temp = lg._Mission + " " + _name + " (" + _q1_c_c + " " + lg._Mission_str_of + " " + _ht[6] + ")";
+        _temp = lg._Mission + " " + _name + " (" + _completedShown + " " + lg._Mission_str_of + " " + _thresholds[6] + ")";
 
         GUI.Label(new Rect(_base_x, _base_y, width_btn, _hgt), _temp, mgs.ao_str_ingame_missstring_title);
 
@@ -663,9 +663,9 @@ public partial class MainManager : MonoBehaviour
         _temp = lg._Miss_TheDifficultyOfTheMission;
         GUI.Label(new Rect(_base_x + 0,
                             _base_y + _hgt * 3, width_btn / 2 - _hgt / 2, starside), _temp, mgs.ao_str_ingame_missstring_s_right);
-        Fnc_MissionInfo_Draw_Star(_base_x, _base_y, _completed, _ht);
+        Fnc_MissionInfo_Draw_Star(_base_x, _base_y, _completed, _thresholds);
 
-        _temp = Fnc_GetNoteMissionEnd(_tm); if (_temp.Length > 0) { GUI.Label(new Rect(_base_x + 0, _base_y + _hgt * 3 + starside + _hgt + _hgt + _hgt + _hgt * 0, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_s); }
+        _temp = Fnc_GetNoteMissionEnd(_missionType); if (_temp.Length > 0) { GUI.Label(new Rect(_base_x + 0, _base_y + _hgt * 3 + starside + _hgt + _hgt + _hgt + _hgt * 0, width_btn, _hgt * 2), _temp, mgs.ao_str_ingame_missstring_s); }
 
         _temp = lg._Miss_TheCurrentStatusOfTheMission + ": ";
         GUI.Label(new Rect(_base_x + 0,
@@ -697,8 +697,8 @@ public partial class MainManager : MonoBehaviour
                 iwin = 0;
                 show_menu = false;
                 Switch_OnGUI(true);
-                Calc_Miss_MX_Diff(_completed, _ht);
-                sm.Fnc_Switch_typeMission(_tm);
+                Calc_Miss_MX_Diff(_completed, _thresholds);
+                sm.Fnc_Switch_typeMission(_missionType);
                 MissionTextMain_go(3.0f, 2, lg._MissionBegan, 0);
             }
         }
@@ -739,60 +739,60 @@ public partial class MainManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the warning that starting mission _tm would end the currently active one. It returns
-    /// an empty string when no mission is active or when _tm is the active mission, and callers
+    /// Returns the warning that starting mission _missionType would end the currently active one. It returns
+    /// an empty string when no mission is active or when _missionType is the active mission, and callers
     /// skip the label on empty.
     /// </summary>
-    private string Fnc_GetNoteMissionEnd(int _tm)
+    private string Fnc_GetNoteMissionEnd(int _missionType)
     {
-        string _temp = string.Empty;
+        string _note = string.Empty;
         if (sm.typeMission == 1)
         {
 
-            if (_tm != 1)
+            if (_missionType != 1)
             {
-                _temp = lg._Miss_YouHaveTheUnfinishedMissions;
-                _temp += ".\n";
-                _temp += lg._Miss_IfYouStartTheNewMission;
-                _temp += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_Killer + "\" " + lg._Miss_str_willbeterminated;
+                _note = lg._Miss_YouHaveTheUnfinishedMissions;
+                _note += ".\n";
+                _note += lg._Miss_IfYouStartTheNewMission;
+                _note += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_Killer + "\" " + lg._Miss_str_willbeterminated;
             }
         }
         else if (sm.typeMission == 2 && sm.mission2_act == 2 || sm.typeMission == 3 && sm.mission2_act == 2)
         {
-            if (_tm != 2 && _tm != 3)
+            if (_missionType != 2 && _missionType != 3)
             {
-                _temp = lg._Miss_YouHaveTheUnfinishedMissions;
-                _temp += ".\n";
-                _temp += lg._Miss_IfYouStartTheNewMission;
-                _temp += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_Duel + "\" " + lg._Miss_str_willbeterminated;
+                _note = lg._Miss_YouHaveTheUnfinishedMissions;
+                _note += ".\n";
+                _note += lg._Miss_IfYouStartTheNewMission;
+                _note += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_Duel + "\" " + lg._Miss_str_willbeterminated;
             }
         }
         else
         {
             if (sm.typeMission == 4)
             {
-                if (_tm != 4)
+                if (_missionType != 4)
                 {
-                    _temp = lg._Miss_YouHaveTheUnfinishedMissions;
-                    _temp += ".\n";
-                    _temp += lg._Miss_IfYouStartTheNewMission;
-                    _temp += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_M4 + "\" " + lg._Miss_str_willbeterminated;
+                    _note = lg._Miss_YouHaveTheUnfinishedMissions;
+                    _note += ".\n";
+                    _note += lg._Miss_IfYouStartTheNewMission;
+                    _note += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_M4 + "\" " + lg._Miss_str_willbeterminated;
                 }
             }
             else
             {
                 if (sm.typeMission == 5)
                 {
-                    if (_tm != 5)
+                    if (_missionType != 5)
                     {
-                        _temp = lg._Miss_YouHaveTheUnfinishedMissions;
-                        _temp += ".\n";
-                        _temp += lg._Miss_IfYouStartTheNewMission;
-                        _temp += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_M5 + "\" " + lg._Miss_str_willbeterminated;
+                        _note = lg._Miss_YouHaveTheUnfinishedMissions;
+                        _note += ".\n";
+                        _note += lg._Miss_IfYouStartTheNewMission;
+                        _note += " " + lg._Mission.ToLower() + " \"" + lg._Mission_Name_M5 + "\" " + lg._Miss_str_willbeterminated;
                     }
                 }
             }
         }
-        return _temp;
+        return _note;
     }
 }

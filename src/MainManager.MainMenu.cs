@@ -14,14 +14,14 @@ public partial class MainManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Nothing happens when _bool is false. With _sw 0 the camera's audio source is removed; with
+	/// Nothing happens when _apply is false. With _state 0 the camera's audio source is removed; with
 	/// any other value, one is added if missing and the scene music loops on it.
 	/// </summary>
-	public void ManageAudioMusicInScene(bool _bool, int _sw)
+	public void ManageAudioMusicInScene(bool _apply, int _state)
 	{
-		if (_bool == true)
+		if (_apply == true)
 		{
-			if (_sw == 0)
+			if (_state == 0)
 			{
 				if (GameObject.FindGameObjectWithTag("MainCamera").GetComponentInChildren<AudioSource>() != null)
 				{
@@ -44,15 +44,15 @@ public partial class MainManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Nothing happens when _bool is false. With _sw 0 the effect flags on this object, the player
+	/// Nothing happens when _apply is false. With _state 0 the effect flags on this object, the player
 	/// and the weapon are all cleared, and the player's audio is disabled. Any other value turns
 	/// them all back on.
 	/// </summary>
-	public void ManageAudioSFXInScene(bool _bool, int _sw)
+	public void ManageAudioSFXInScene(bool _apply, int _state)
 	{
-		if (_bool == true)
+		if (_apply == true)
 		{
-			if (_sw == 0)
+			if (_state == 0)
 			{
 				bool_sfx = false;
 				pmc.bool_sfx = false;
@@ -81,9 +81,9 @@ public partial class MainManager : MonoBehaviour
 	/// direction sees them flipped on its next step and breaks out. Only the newest fade keeps
 	/// going.
 	/// </summary>
-	public void Blackout_ext(bool _bool)
+	public void Blackout_ext(bool inverse)
 	{
-		if (_bool == true)
+		if (inverse == true)
 		{
 			bool_show_light = true;
 			bool_hide_light = false;
@@ -92,7 +92,7 @@ public partial class MainManager : MonoBehaviour
 			bool_show_light = false;
 			bool_hide_light = true;
 		}
-		StartCoroutine(Blackout(_bool));
+		StartCoroutine(Blackout(inverse));
 	}
 	
 	/// <summary>
@@ -217,28 +217,28 @@ public partial class MainManager : MonoBehaviour
 	}
 	
 	// Show and hide text from bottom.
-	public IEnumerator SC_MissionTextMain_go(float _timeout, int _int , string _str)
+	public IEnumerator SC_MissionTextMain_go(float _timeout, int _style , string _text)
 	{
 		int _shown = missionTextMain_shown;
 		if (MissionTextMain != null)
 		{
 			MissionTextMain.gameObject.active = true;
-			switch (_int) 
+			switch (_style) 
 			{
 			case 1:
 				MissionTextMain.font.material.color = Color.red;
 				missiontextmain_meshrender.material.color = Color.red;
-				MissionTextMain.text = _str.ToString();
+				MissionTextMain.text = _text.ToString();
 				break;
 			case 2:
 				MissionTextMain.font.material.color = Color.green;
 				missiontextmain_meshrender.material.color = Color.green;
-				MissionTextMain.text = _str.ToString();
+				MissionTextMain.text = _text.ToString();
 				break;
 			case 3:
 				MissionTextMain.font.material.color = Color.red;
 				missiontextmain_meshrender.material.color = Color.red;
-				MissionTextMain.text = _str.ToString();
+				MissionTextMain.text = _text.ToString();
 				break;
 			// Case 4 shows the widget but keeps the previous text and colour. Any value outside 1
 			// to 5 acts the same way.
@@ -247,7 +247,7 @@ public partial class MainManager : MonoBehaviour
 			case 5:
 				MissionTextMain.font.material.color = Color.red;
 				missiontextmain_meshrender.material.color = Color.red;
-				MissionTextMain.text = _str.ToString();
+				MissionTextMain.text = _text.ToString();
 				break;
 			}
 
@@ -268,12 +268,12 @@ public partial class MainManager : MonoBehaviour
 	private int missionTextMain_shown;
 
 	// Make widget visible or invisible.
-	public void MissionTextMain_go(float _timeout, int _int, string _str, int _tm)
+	public void MissionTextMain_go(float _timeout, int _style, string _text, int _tm)
 	{
 		// _tm is not used. Each call starts its own coroutine; only the newest one's timer hides
 		// the text.
 		missionTextMain_shown++;
-		StartCoroutine(SC_MissionTextMain_go(_timeout, _int, _str));
+		StartCoroutine(SC_MissionTextMain_go(_timeout, _style, _text));
 	}
 
 	void Update ()
@@ -344,20 +344,20 @@ public partial class MainManager : MonoBehaviour
 	private void OnGUI_InfoStatusPlayer()
 	{
 			// Установка отступов между сообщениями.
-			int ii = ht_info_statusplayer.Count;
-			// ii counts down from the entry count, so the first key drawn sits highest. Each line
+			int row = ht_info_statusplayer.Count;
+			// row counts down from the entry count, so the first key drawn sits highest. Each line
 			// moves up by Screen.width / 48 rounded. For example, a width of 960 gives 20 px, so
 			// three entries sit 60, 40 and 20 px above the base y.
-			foreach (string Key in ht_info_statusplayer.Keys)
+			foreach (string nick in ht_info_statusplayer.Keys)
 			{
-				if (ht_info_statusplayer[Key].ToString() == "join")
+				if (ht_info_statusplayer[nick].ToString() == "join")
 				{
-					GUI.Label (new Rect (rect_ht_infostatusplayer_x, rect_ht_infostatusplayer_y - Mathf.Round(Screen.width / 48f) * ii, rect_ht_infostatusplayer_w, rect_ht_infostatusplayer_h), Key + " " + lg._JoinTheGame.ToLower(), mgs.ao_str_ingame_playerinfststring_s_white_left);
-				} else if (ht_info_statusplayer[Key].ToString() == "leave")
+					GUI.Label (new Rect (rect_ht_infostatusplayer_x, rect_ht_infostatusplayer_y - Mathf.Round(Screen.width / 48f) * row, rect_ht_infostatusplayer_w, rect_ht_infostatusplayer_h), nick + " " + lg._JoinTheGame.ToLower(), mgs.ao_str_ingame_playerinfststring_s_white_left);
+				} else if (ht_info_statusplayer[nick].ToString() == "leave")
 				{
-                    GUI.Label(new Rect(rect_ht_infostatusplayer_x, rect_ht_infostatusplayer_y - Mathf.Round(Screen.width / 48f) * ii, rect_ht_infostatusplayer_w, rect_ht_infostatusplayer_h), Key + " " + lg._LeaveTheGame.ToLower(), mgs.ao_str_ingame_playerinfststring_s_yellow_left);
+                    GUI.Label(new Rect(rect_ht_infostatusplayer_x, rect_ht_infostatusplayer_y - Mathf.Round(Screen.width / 48f) * row, rect_ht_infostatusplayer_w, rect_ht_infostatusplayer_h), nick + " " + lg._LeaveTheGame.ToLower(), mgs.ao_str_ingame_playerinfststring_s_yellow_left);
 				}
-			ii--;
+			row--;
 		}
 	}
 
@@ -388,19 +388,19 @@ public partial class MainManager : MonoBehaviour
 		}
 	}
 	// Switch on/off following objects.
-	public void Switch_OnGUI(bool _bool)
+	public void Switch_OnGUI(bool _on)
 	{
 		// Showing the GUI also turns on the player's rc component and the in-game camera GUI;
 		// hiding turns them off.
-		bool_gui = _bool;
-		pmc.bool_ongui = _bool;
-		pmc.rc.enabled = _bool;
-		go_camera_guiingame.SetActiveRecursively(_bool);
-		this.ScreenGUI.SetActiveRecursively(_bool);
+		bool_gui = _on;
+		pmc.bool_ongui = _on;
+		pmc.rc.enabled = _on;
+		go_camera_guiingame.SetActiveRecursively(_on);
+		this.ScreenGUI.SetActiveRecursively(_on);
 		// The text widgets are moved back to their configured spots on every switch.
 		RightText.transform.localPosition = new Vector3(gp.value_cameragui_rt_x,gp.value_cameragui_rt_y,gp.value_cameragui_rt_z);
 		MissionTextMain.transform.localPosition = new Vector3(gp.value_cameragui_mtm_x, gp.value_cameragui_mtm_y, gp.value_cameragui_mtm_z);
-		if (_bool == true)
+		if (_on == true)
 		{
 			// The first time the GUI is shown, the adjustment info window opens once.
 			if (pdm.firstadjacc == true)
@@ -481,9 +481,9 @@ public partial class MainManager : MonoBehaviour
 		iwin = _iwin;
 	}
 
-	private IEnumerator SetTimeOutExit(float fp)
+	private IEnumerator SetTimeOutExit(float _delay)
 	{
-		yield return new WaitForSeconds(fp);
+		yield return new WaitForSeconds(_delay);
 		Application.LoadLevel(1);
 	}
 

@@ -207,9 +207,9 @@ public partial class MainManager : MonoBehaviour {
 	/// Mode 1 leaves the room at once. Mode 2 is called every frame while a join is pending: it
 	/// counts join_timevalue down, then reads the client state once.
 	/// </summary>
-	void CheckJoinStatus(int _int)
+	void CheckJoinStatus(int _mode)
 	{
-		if(_int == 1)
+		if(_mode == 1)
 		{
 			join_inprocess=false;
 			join_timevalue = 0;
@@ -218,7 +218,7 @@ public partial class MainManager : MonoBehaviour {
 			up.GameInstance.CurrentRoom = null;
 			
 		}
-		else if(_int==2 && join_inprocess)
+		else if(_mode==2 && join_inprocess)
 		{
 			if(join_timevalue>0)
 			{

@@ -852,17 +852,17 @@ public partial class MainManager : MonoBehaviour {
     }
 
     //SetResolutionGame
-    private void SetResolutionGame(int _width, int _height, bool _bool) {
+    private void SetResolutionGame(int _width, int _height, bool _apply) {
         // Every resolution request goes through a 1 second coroutine. Calls made close together
         // each start their own coroutine, and each one ends with a full resize of the menus.
-        StartCoroutine(SetTimeOut_Resolution(1f, _width, _height, _bool));
+        StartCoroutine(SetTimeOut_Resolution(1f, _width, _height, _apply));
     }
 
     //SetTimeOut_Resolution
-    IEnumerator SetTimeOut_Resolution(float _time, int _width, int _height, bool _bool) {
+    IEnumerator SetTimeOut_Resolution(float _time, int _width, int _height, bool _apply) {
         // With false, the resolution is left unchanged and only the menus are resized. This is how
         // ManageVideoSett refreshes sizes without switching screen mode.
-        if (_bool == true) {
+        if (_apply == true) {
             // Always sets full screen. Reading the values back from PlayerPrefs keeps the fields
             // equal to what was saved.
             Screen.SetResolution(_width, _height, true);
