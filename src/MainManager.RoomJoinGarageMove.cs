@@ -34,23 +34,23 @@ public partial class MainManager : MonoBehaviour {
 				// The room value is a semicolon-separated record, read here as index 3 for max
 				// players and index 4 for current players; int.Parse throws if either field is
 				// missing or not numeric.
-				string[] data_number = datainfo.Split(";"[0]);
+				string[] _fields = datainfo.Split(";"[0]);
 			
-				int value_temp1 = int.Parse(data_number[4]);
-				int value_temp2 = int.Parse(data_number[3]);
+				int _playerCount = int.Parse(_fields[4]);
+				int _maxPlayers = int.Parse(_fields[3]);
 				
 				// The shown maximum is capped at value_maxplayers_room, so a room created with the
 				// larger value_hugemaxplayers_room never shows more than that cap.
-				if(value_temp2>=value_maxplayers_room)
+				if(_maxPlayers>=value_maxplayers_room)
 				{
-					value_temp2 = value_maxplayers_room;
+					_maxPlayers = value_maxplayers_room;
 				}
 				
 				
-				value_current_all_rooms_playerCount+=value_temp1;
+				value_current_all_rooms_playerCount+=_playerCount;
 				// Only rooms with at least one player count toward the room total, while the
 				// player total adds every matching room, including empty ones.
-				if(value_temp1>0)
+				if(_playerCount>0)
 				{
 					value_current_all_rooms+=1;
 				}
@@ -59,8 +59,8 @@ public partial class MainManager : MonoBehaviour {
 				// out_mess to 2 so its own counts are shown.
 				if(game_cl.Key.ToString().ToLower()==nameRoomU_temp_lower)
 				{
-					value_current_PlayerCount=value_temp1;
-					value_current_MaxPlayers=value_temp2;
+					value_current_PlayerCount=_playerCount;
+					value_current_MaxPlayers=_maxPlayers;
 					out_mess=2;
 				}
 			}

@@ -52,17 +52,17 @@ public partial class MainManager : MonoBehaviour
 			_bool_ERoom_maxpl_error = false;
 			foreach (DictionaryEntry de in GameList)
 			{
-				string s_de = de.Value.ToString();
+				string _roomInfo = de.Value.ToString();
 				// Each room value is a ';'-separated record. Field 3 is compared against the
 				// player cap and field 4 against zero and that cap, so both must parse as ints or
 				// int.Parse throws mid-GUI.
-				string[] array_s = s_de.Split(";"[0]);
-				int _int_ofs = int.Parse(array_s[4]);
-				int _int_mpl = int.Parse(array_s[3]);
+				string[] _fields = _roomInfo.Split(";"[0]);
+				int _playerCount = int.Parse(_fields[4]);
+				int _maxPlayers = int.Parse(_fields[3]);
 				// Clamps field 3 to value_maxplayers_room, so a room advertising a larger limit is
 				// still treated as full at the local cap.
-				if (_int_mpl >= value_maxplayers_room)
-					_int_mpl = value_maxplayers_room;
+				if (_maxPlayers >= value_maxplayers_room)
+					_maxPlayers = value_maxplayers_room;
 				
 				
 				// Room names are matched case-insensitively. nameRoomU_temp_lower is always built
@@ -71,7 +71,7 @@ public partial class MainManager : MonoBehaviour
 				{
 					// A room counts as joinable only if field 4 is above zero and below the
 					// clamped limit. A zero value is neither joinable nor full.
-					if ((_int_ofs>0)  &&  (_int_ofs< _int_mpl))
+					if ((_playerCount>0)  &&  (_playerCount< _maxPlayers))
 					{
 						_bool_ERoom = true;
 						nameRoomU_temp_exist = de.Key.ToString();
@@ -79,7 +79,7 @@ public partial class MainManager : MonoBehaviour
 					
 					
 					// _bool_ERoom_maxpl_error
-					else if ((_int_ofs>0)  &&  (_int_ofs >= _int_mpl))
+					else if ((_playerCount>0)  &&  (_playerCount >= _maxPlayers))
 					{
 						_bool_ERoom_maxpl_error = true;
 					}
@@ -347,36 +347,36 @@ public partial class MainManager : MonoBehaviour
 						
 						
 						// array_rooms
-						int j_ra = -1;
-						// Collects every room whose field 4 is above zero. j_ra ends as the last
+						int _lastRoom = -1;
+						// Collects every room whose field 4 is above zero. _lastRoom ends as the last
 						// filled index, or -1 when there is none. array_rooms must hold at least
 						// as many entries as such rooms.
 						foreach (DictionaryEntry de in GameList)
 						{
-							string s_de = de.Value.ToString();
-							string[] array_s = s_de.Split(";"[0]);
-							int _int_ofs = int.Parse(array_s[4]);
-							if (_int_ofs>0)
+							string _roomInfo = de.Value.ToString();
+							string[] _fields = _roomInfo.Split(";"[0]);
+							int _playerCount = int.Parse(_fields[4]);
+							if (_playerCount>0)
 							{
-								j_ra++;
-								array_rooms[j_ra] = de.Key.ToString();
+								_lastRoom++;
+								array_rooms[_lastRoom] = de.Key.ToString();
 							}
 						}
 						
-						int i_ra = 0;
-						if (j_ra >= 0)
+						int _pickedRoom = 0;
+						if (_lastRoom >= 0)
 						{
-							// The upper bound is passed as the count j_ra+1, so the draw is meant
-							// to cover indices 0 through j_ra.
-							i_ra = pmc.RandomRange(0, j_ra+1);
+							// The upper bound is passed as the count _lastRoom+1, so the draw is meant
+							// to cover indices 0 through _lastRoom.
+							_pickedRoom = pmc.RandomRange(0, _lastRoom+1);
 							// Names longer than the user-room prefix are user rooms, and the
 							// prefix is stripped for display. With nameRoom "x", "x_userroom_abc"
 							// (14 chars) minus "x_userroom_" (11) leaves "abc". "x_room0001" is
 							// only 10 chars, so it falls to the general-room branch.
-							if (nameRoomU.Length < array_rooms[i_ra].ToString().Length)
+							if (nameRoomU.Length < array_rooms[_pickedRoom].ToString().Length)
 							{
 								nameRoomU = nameRoom + "_userroom_";
-								nameRoomU_temp = array_rooms[i_ra].ToString().Substring(nameRoomU.Length, array_rooms[i_ra].ToString().Length-nameRoomU.Length).ToString();
+								nameRoomU_temp = array_rooms[_pickedRoom].ToString().Substring(nameRoomU.Length, array_rooms[_pickedRoom].ToString().Length-nameRoomU.Length).ToString();
 								nameRoomU_temp_lower = (nameRoomU + nameRoomU_temp).ToString().ToLower();
 							}
 							else
@@ -399,27 +399,27 @@ public partial class MainManager : MonoBehaviour
 					
 					
 					// array_rooms
-					int j_ra = -1;
+					int _lastRoom = -1;
 					foreach (DictionaryEntry de in GameList)
 					{
-						string s_de = de.Value.ToString();
-						string[] array_s = s_de.Split(";"[0]);
-						int _int_ofs = int.Parse(array_s[4]);
-						if (_int_ofs>0)
+						string _roomInfo = de.Value.ToString();
+						string[] _fields = _roomInfo.Split(";"[0]);
+						int _playerCount = int.Parse(_fields[4]);
+						if (_playerCount>0)
 						{
-							j_ra++;
-							array_rooms[j_ra] = de.Key.ToString();
+							_lastRoom++;
+							array_rooms[_lastRoom] = de.Key.ToString();
 						}
 					}
 					
-					int i_ra = 0;
-					if (j_ra >= 0)
+					int _pickedRoom = 0;
+					if (_lastRoom >= 0)
 					{
-						i_ra = pmc.RandomRange(0, j_ra+1);
-						if (nameRoomU.Length < array_rooms[i_ra].ToString().Length)
+						_pickedRoom = pmc.RandomRange(0, _lastRoom+1);
+						if (nameRoomU.Length < array_rooms[_pickedRoom].ToString().Length)
 						{
 							nameRoomU = nameRoom + "_userroom_";
-							nameRoomU_temp = array_rooms[i_ra].ToString().Substring(nameRoomU.Length, array_rooms[i_ra].ToString().Length-nameRoomU.Length).ToString();
+							nameRoomU_temp = array_rooms[_pickedRoom].ToString().Substring(nameRoomU.Length, array_rooms[_pickedRoom].ToString().Length-nameRoomU.Length).ToString();
 							nameRoomU_temp_lower = (nameRoomU + nameRoomU_temp).ToString().ToLower();
 						}
 						else

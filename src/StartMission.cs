@@ -953,7 +953,7 @@ public class StartMission : MonoBehaviour
 		}
 	}
 
-	public IEnumerator SetTimeOut_switch_actX(float _timeout, int _inact, int _act, int _typemission, bool _bool, int _old_typeMission, int _xtypeact)
+	public IEnumerator SetTimeOut_switch_actX(float _timeout, int _inact, int _act, int _typemission, bool _clearTimer, int _old_typeMission, int _xtypeact)
 	{
 		// Raising the exception flag first makes FixedUpdate hide all markers and skip its mission
 		// logic until the wait ends. It is set before the first yield, so a Deselect call made
@@ -977,7 +977,7 @@ public class StartMission : MonoBehaviour
 		// started this coroutine. A mission chosen during the wait is left untouched.
 		if ((typeMission == 1 || typeMission == 4 || typeMission == 5) && typeMission == _old_typeMission)
 		{
-			if (_bool)
+			if (_clearTimer)
 			{
 				timerdown = 0f;
 			}
@@ -1006,14 +1006,14 @@ public class StartMission : MonoBehaviour
 		bool_switch_actX = true;
 	}
 
-	public IEnumerator SetTimeOut_switch_act1(float _timeout, int _inact, int _act, int _typemission, bool _bool, int _old_typeMission)
+	public IEnumerator SetTimeOut_switch_act1(float _timeout, int _inact, int _act, int _typemission, bool _clearTimer, int _old_typeMission)
 	{
 		bool_mission_act_exception = true;
 		mission1_act = _inact;
 		yield return new WaitForSeconds(_timeout);
 		if (typeMission == 1 && typeMission == _old_typeMission)
 		{
-			if (_bool)
+			if (_clearTimer)
 			{
 				timerdown = 0f;
 			}
@@ -1027,11 +1027,11 @@ public class StartMission : MonoBehaviour
 		bool_switch_act1 = true;
 	}
 
-	public IEnumerator SetTimeOut_switch_act2(float _timeout, int _inact, int _act, int _typemission, bool _bool, int _old_typeMission)
+	public IEnumerator SetTimeOut_switch_act2(float _timeout, int _inact, int _act, int _typemission, bool _clearDuel, int _old_typeMission)
 	{
 		bool_mission_act_exception = true;
 		// Both wrappers always pass true, so the duel target fields are cleared before the wait.
-		if (_bool)
+		if (_clearDuel)
 		{
 			DeselectMissionDuelClear(-1);
 		}
@@ -1056,9 +1056,9 @@ public class StartMission : MonoBehaviour
 		bool_switch_act2 = true;
 	}
 
-	public IEnumerator Mission_AdvInfo_timershow(float _timeout, string _str)
+	public IEnumerator Mission_AdvInfo_timershow(float _timeout, string _text)
 	{
-		mission_advinfo_string = _str;
+		mission_advinfo_string = _text;
 		yield return new WaitForSeconds(_timeout);
 		mission_advinfo_string = string.Empty;
 	}
@@ -1167,7 +1167,7 @@ public class StartMission : MonoBehaviour
 		}
 	}
 
-	public void SetTimeOut_switch_act1_ext(float _timeout, int _inact, int _act, int _typemission, bool _bool)
+	public void SetTimeOut_switch_act1_ext(float _timeout, int _inact, int _act, int _typemission, bool _clearTimer)
 	{
 		if (bool_switch_act1)
 		{
@@ -1178,7 +1178,7 @@ public class StartMission : MonoBehaviour
 		}
 	}
 
-	public void SetTimeOut_switch_act2_ext(float _timeout, int _inact, int _act, int _typemission, bool _bool)
+	public void SetTimeOut_switch_act2_ext(float _timeout, int _inact, int _act, int _typemission, bool _clearDuel)
 	{
 		if (bool_switch_act2)
 		{
@@ -1224,7 +1224,7 @@ public class StartMission : MonoBehaviour
 		typeMission = 0;
 	}
 
-	public void DeselectMissionKiller(int _int)
+	public void DeselectMissionKiller(int _message)
 	{
 		timerdown = 0f;
 		// The target AI is removed only online. Its entry is dropped from hashGO by name before
@@ -1255,12 +1255,12 @@ public class StartMission : MonoBehaviour
 		mission1_target_transform = null;
 		mission1_completed = 0;
 		mission1_completed_max = 0;
-		Fnc_Set_MissionTextName(_int);
+		Fnc_Set_MissionTextName(_message);
 	}
 
-	public void Fnc_Set_MissionTextName(int _int)
+	public void Fnc_Set_MissionTextName(int _message)
 	{
-		switch (_int)
+		switch (_message)
 		{
 		case 0:
 			mm.MissionTextMain_go(5f, 1, mm.lg._MissionAborted, 0);
@@ -1279,7 +1279,7 @@ public class StartMission : MonoBehaviour
 		}
 	}
 
-	public void DeselectMission_M4(int _int)
+	public void DeselectMission_M4(int _message)
 	{
 		timerdown = 0f;
 		if (mission4_target_transform != null)
@@ -1296,10 +1296,10 @@ public class StartMission : MonoBehaviour
 		mission4_completed = 0;
 		mission4_completed_max = 0;
 		mission4_target_transform = null;
-		Fnc_Set_MissionTextName(_int);
+		Fnc_Set_MissionTextName(_message);
 	}
 
-	public void DeselectMission_M5(int _int)
+	public void DeselectMission_M5(int _message)
 	{
 		timerdown = 0f;
 		if (!bool_mission_act_exception)
@@ -1309,7 +1309,7 @@ public class StartMission : MonoBehaviour
 		}
 		mission5_curscore = 0;
 		mission5_maxscore = 0;
-		Fnc_Set_MissionTextName(_int);
+		Fnc_Set_MissionTextName(_message);
 	}
 
 	private void SendSetMissionTarget_Killer_online()
@@ -1330,7 +1330,7 @@ public class StartMission : MonoBehaviour
 	/// <summary>
 	/// Clears the duel target and resets the search timer so the next search starts fresh.
 	/// </summary>
-	public void DeselectMissionDuelClear(int _int)
+	public void DeselectMissionDuelClear(int _message)
 	{
 		mission2_target_name = null;
 		mission2_target_nick = null;
@@ -1339,9 +1339,9 @@ public class StartMission : MonoBehaviour
 		pmc.infoTimerLeft = 0f;
 		timerSearchMission = timerSearchMissionDefault;
 		// -1 clears the duel state without showing any mission text.
-		if (_int != -1)
+		if (_message != -1)
 		{
-			Fnc_Set_MissionTextName(_int);
+			Fnc_Set_MissionTextName(_message);
 		}
 	}
 
@@ -1355,7 +1355,7 @@ public class StartMission : MonoBehaviour
 		pmc.MissionTargetDuelStartDeselect(_fromPlayer, _toPlayer, _mode);
 	}
 
-	public void AbortMissions(int _int)
+	public void AbortMissions(int _reason)
 	{
 		if (typeMission == 1)
 		{
@@ -1365,13 +1365,13 @@ public class StartMission : MonoBehaviour
 		{
 			// The mode sent to the other player tells apart an abort from switching missions (1,
 			// mode 2) and any other abort with 2 (mode 6). Other values send nothing.
-			if (_int == 1)
+			if (_reason == 1)
 			{
 				DeselectMissionDuelClear_net(mm.up.userHashPrivate, mission2_target_name, 2);
 				DeselectMissionDuelClear(0);
 				mission2_act = 0;
 			}
-			else if (_int == 2)
+			else if (_reason == 2)
 			{
 				DeselectMissionDuelClear_net(mm.up.userHashPrivate, mission2_target_name, 6);
 				DeselectMissionDuelClear(0);
@@ -1390,16 +1390,16 @@ public class StartMission : MonoBehaviour
 		DeselectMission();
 	}
 
-	public void Fnc_Switch_typeMission(int _tm)
+	public void Fnc_Switch_typeMission(int _missionType)
 	{
 		// Aborting first resets mission2_act to 0 when the old mission was a duel. A value of 1
 		// therefore survives only when a duel request arrived while no duel was running.
 		AbortMissions(1);
-		if (_tm == 1)
+		if (_missionType == 1)
 		{
-			typeMission = _tm;
+			typeMission = _missionType;
 		}
-		else if (_tm == 2)
+		else if (_missionType == 2)
 		{
 			if (mission2_act == 1)
 			{
@@ -1412,14 +1412,14 @@ public class StartMission : MonoBehaviour
 				typeMission = 2;
 			}
 		}
-		else if (_tm == 4)
+		else if (_missionType == 4)
 		{
-			typeMission = _tm;
+			typeMission = _missionType;
 		}
-		else if (_tm == 5)
+		else if (_missionType == 5)
 		{
 			mission5_act = 1;
-			typeMission = _tm;
+			typeMission = _missionType;
 		}
 	}
 
