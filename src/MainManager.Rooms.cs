@@ -4,10 +4,6 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using Random = UnityEngine.Random;
 
-using vp = UnityEngine.Vector2;
-using vpp = UnityEngine.Vector3;
-using vppp = UnityEngine.Vector4;
-using rct = UnityEngine.Rect;
 using RaiseEventOptions = ExitGames.Client.Photon.RaiseEventOptions;
 
 public partial class MainManager : MonoBehaviour
@@ -30,10 +26,10 @@ public partial class MainManager : MonoBehaviour
 		// Height is the sum of the window's rows: top padding, four button rows, five inner gaps,
 		// a half-height title, bottom padding and two extra gaps. Add to this if you add a row.
 		float _height = height_btn*0.1f+height_btn*4  +height_btn_in*5 +height_btn/2 +height_btn*0.1f +height_btn_in*2;
-		rct rct_01 = new rct(Screen.width/2-_width/2, Screen.height/2-_height/2, _width, _height);
+		Rect rct_01 = new Rect(Screen.width/2-_width/2, Screen.height/2-_height/2, _width, _height);
 		GUILayout.BeginArea(rct_01);
-			GUI.DrawTexture(new rct(0, 0, _width, _height), TextureMainWindow);
-			GUI.Label(new rct(rct_01.width/2-width_btn/2, height_btn*0.1f+height_btn_in, width_btn, height_btn/2), _title, mgs.ao_str_ingame_winheader);
+			GUI.DrawTexture(new Rect(0, 0, _width, _height), TextureMainWindow);
+			GUI.Label(new Rect(rct_01.width/2-width_btn/2, height_btn*0.1f+height_btn_in, width_btn, height_btn/2), _title, mgs.ao_str_ingame_winheader);
 
 			// g, h, p and s are the content origin, width and height, passed to every
 			// OnGUI_Btn_JoinCreate_Room call. s is three button rows plus their gaps, so h+s is
@@ -137,41 +133,41 @@ public partial class MainManager : MonoBehaviour
 					{
 						if (_bool_ERoom_maxpl_error)
 						{
-							GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
-							GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+							GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 						}
 						else
 						{
-							GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
 						}
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 					}
 				}
 				else if (bool_joined && bool_joined_lobby==false)
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				else if ((bool_joined==false) && (bool_joined_lobby))
 				{
 					if (_bool_ERoom_maxpl_error)
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
 					}
 				}
 				else
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 			}
 			// second
@@ -185,46 +181,46 @@ public partial class MainManager : MonoBehaviour
 						{
 							if (_bool_ERoom_maxpl_error)
 							{
-								GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-								GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+								GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+								GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 							}
 							else
 							{
-								GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+								GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
 							}
 						}
 						else
 						{
-							GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_Room+" "+lg._Settings_Rooms_str_NotFound , mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_Room+" "+lg._Settings_Rooms_str_NotFound , mgs.ao_tf_middle_nopic);
 						}
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 					}
 				}
 				else if (bool_joined && bool_joined_lobby==false)
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				else if ((bool_joined==false) && (bool_joined_lobby))
 				{
 					if (_bool_ERoom_maxpl_error)
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
 					}
 				}
 				else
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 			}
 			// third
@@ -239,51 +235,51 @@ public partial class MainManager : MonoBehaviour
 							// The text field is limited to 16 characters. Whatever it returns
 							// replaces nameRoomU_temp on this pass.
 							nameRoomU_temp =
-							GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
-							GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+							GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 						}
 						else
 						{
 							nameRoomU_temp =
-							GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+							GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 						}
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 					}
 				}
 				else if (bool_joined && bool_joined_lobby==false)
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				else if ((bool_joined==false) && (bool_joined_lobby))
 				{
 					if (_bool_ERoom_maxpl_error)
 					{
 						nameRoomU_temp =
-						GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+						GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 					}
 					else
 					{
 						nameRoomU_temp =
-						GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+						GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 					}
 				}
 				else
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				
 				
 				// The name stays editable only where the branches above show it as a field.
 				if (bool_joined_lobby && (up.GameInstance.CurrentRoom == null || !bool_joined))
 				nameRoomU_temp =
-				GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+				GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 				// Keeps only Latin letters, the characters in lg._Rus_Regexp, digits, space and
 				// the listed symbols. Anything pasted or typed outside that set is removed before
 				// it reaches a room name.
@@ -310,13 +306,13 @@ public partial class MainManager : MonoBehaviour
 			{
 				if (int_rooms != 1)
 				{
-					if (GUI.Button(new rct(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
+					if (GUI.Button(new Rect(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
 					{
 						int_rooms = 1;
 						PlaySFXSelect();
 					}
 				}
-				else if (GUI.Button(new rct(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
+				else if (GUI.Button(new Rect(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
 				{
 					int_rooms = 1;
 					PlaySFXSelect();
@@ -324,7 +320,7 @@ public partial class MainManager : MonoBehaviour
 			}
 			else
 			{
-				GUI.Button(new rct(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
+				GUI.Button(new Rect(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
 			}
 
 
@@ -335,7 +331,7 @@ public partial class MainManager : MonoBehaviour
 			{
 				if (int_rooms != 2)
 				{
-					if (GUI.Button(new rct(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
+					if (GUI.Button(new Rect(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
 					{
 						int_rooms = 2;
 						PlaySFXSelect();
@@ -388,7 +384,7 @@ public partial class MainManager : MonoBehaviour
 						}
 					}
 				}
-				else if (GUI.Button(new rct(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
+				else if (GUI.Button(new Rect(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
 				{
 					int_rooms = 2;
 					PlaySFXSelect();
@@ -433,7 +429,7 @@ public partial class MainManager : MonoBehaviour
 			}
 			else
 			{
-				GUI.Button(new rct(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
+				GUI.Button(new Rect(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
 			}
 
 
@@ -444,7 +440,7 @@ public partial class MainManager : MonoBehaviour
 			{
 				if (int_rooms != 3)
 				{
-					if (GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic))
+					if (GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic))
 					{
 						int_rooms = 3;
 						PlaySFXSelect();
@@ -454,7 +450,7 @@ public partial class MainManager : MonoBehaviour
 						nameRoomU_temp_lower = (nameRoomU + nameRoomU_temp).ToString().ToLower();
 					}
 				}
-				else if (GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_active))
+				else if (GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_active))
 				{
 					int_rooms = 3;
 					PlaySFXSelect();
@@ -466,7 +462,7 @@ public partial class MainManager : MonoBehaviour
 			}
 			else
 			{
-				GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_unactive);
+				GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_unactive);
 			}
 			
 			
@@ -592,7 +588,7 @@ public partial class MainManager : MonoBehaviour
 						{
 							OnGUI_Btn_JoinCreate_Room(5, (nameRoomU+nameRoomU_temp).ToString(), (lg._Settings_Rooms_str_Create+" "+lg._Settings_Rooms_str_TheGame).ToLower(), g, h, p, s);
 							
-							if (GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h+height_btn+height_btn_in, width_btn/3, height_btn), (lg._Settings_Rooms_str_EnterTheName+"\n"+lg._Settings_Rooms_str_OfTheGameRoom).ToLower(), mgs.ao_btn_middle_nopic))
+							if (GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h+height_btn+height_btn_in, width_btn/3, height_btn), (lg._Settings_Rooms_str_EnterTheName+"\n"+lg._Settings_Rooms_str_OfTheGameRoom).ToLower(), mgs.ao_btn_middle_nopic))
 							{
 								GUI.FocusControl("nameRoomU_temp");
 								PlaySFXSelect();
@@ -622,13 +618,13 @@ public partial class MainManager : MonoBehaviour
 				
 			// Back and Hide both clear iwin but pass different delays (500 and 0) to
 			// SetTimeOut_iwin. Hide also closes the menu and switches the OnGUI mode.
-			if (GUI.Button(new rct(g, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
+			if (GUI.Button(new Rect(g, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
 			{
 				PlaySFXSelect();
 				iwin = 0;
 				StartCoroutine(SetTimeOut_iwin(500));
 			}
-			if (GUI.Button(new rct(g+width_btn/2+height_btn_in/2, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+			if (GUI.Button(new Rect(g+width_btn/2+height_btn_in/2, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
 			{
 				PlaySFXSelect();
 				iwin = 0;
