@@ -230,21 +230,14 @@ public partial class MainManager : MonoBehaviour{
 	   	{
 	   		// The model index starts at 0, so the tech level shown starts at 1.
 	   		GUI.Label(new Rect(Screen.width/3*2-Screen.width/8,Screen.height/10+5,Screen.width/4,Screen.height/17.2f),lg._TechLevel+": "+(_settAircraftModel+1).ToString(),mgs.ao_domcasualn20_attname);
-		    float am_value_speed = _am_value_speed_barwidth;
-			float am_value_shield = _am_value_shield_barwidth;
-			float am_value_ammo = _am_value_ammo_barwidth;
-			float am_value_repair = _am_value_repair_barwidth;
-			float am_value_rocketdamage = _am_value_rocketdamage_barwidth;
-			float am_value_machinegundamage = _am_value_machinegundamage_barwidth;
-			float am_value_rocketreload = _am_value_rocketreload_barwidth;
 			
-			OnGUI_DrawStar(am_value_speed,0,gp.am_value_speed_step,lg._Att_Move_Speed);
-			OnGUI_DrawStar(am_value_shield,1,gp.am_value_shield_step,lg._Att_Shield);
-			OnGUI_DrawStar(am_value_ammo,2,gp.am_value_ammo_step,lg._Att_Gunnery_Ammo);
-			OnGUI_DrawStar(am_value_repair,3,gp.am_value_repair_step,lg._Att_Shield_Repair);
-			OnGUI_DrawStar(am_value_rocketdamage,5,gp.am_value_rocketdamage_step,lg._Att_Rocket_Damage);
-			OnGUI_DrawStar(am_value_machinegundamage,4,gp.am_value_machinegundamage_step,lg._Att_Gunnery_Damage);
-			OnGUI_DrawStar(am_value_rocketreload,6,gp.am_value_rocketreload_step,lg._Att_Rocket_Reload);
+			OnGUI_DrawStar(_am_value_speed_barwidth,0,gp.am_value_speed_step,lg._Att_Move_Speed);
+			OnGUI_DrawStar(_am_value_shield_barwidth,1,gp.am_value_shield_step,lg._Att_Shield);
+			OnGUI_DrawStar(_am_value_ammo_barwidth,2,gp.am_value_ammo_step,lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(_am_value_repair_barwidth,3,gp.am_value_repair_step,lg._Att_Shield_Repair);
+			OnGUI_DrawStar(_am_value_rocketdamage_barwidth,5,gp.am_value_rocketdamage_step,lg._Att_Rocket_Damage);
+			OnGUI_DrawStar(_am_value_machinegundamage_barwidth,4,gp.am_value_machinegundamage_step,lg._Att_Gunnery_Damage);
+			OnGUI_DrawStar(_am_value_rocketreload_barwidth,6,gp.am_value_rocketreload_step,lg._Att_Rocket_Reload);
 	   	}		
 		// The action buttons only exist while the camera is at rest, so a purchase always refers
 		// to the aircraft that has settled in view.
@@ -460,21 +453,14 @@ public partial class MainManager : MonoBehaviour{
     	if(_settAircraftModel != -1)
 	   	{
 		    GUI.Label(new Rect(Screen.width/3*2-Screen.width/8,Screen.height/10+5,Screen.width/4,Screen.height/17.2f),lg._TechLevel+": "+(_settAircraftModel+1).ToString(),mgs.ao_domcasualn20_attname);
-		    float am_value_speed = _am_value_speed_barwidth;
-			float am_value_shield = _am_value_shield_barwidth;
-			float am_value_ammo = _am_value_ammo_barwidth;
-			float am_value_repair = _am_value_repair_barwidth;
-			float am_value_rocketdamage = _am_value_rocketdamage_barwidth;
-			float am_value_machinegundamage = _am_value_machinegundamage_barwidth;
-			float am_value_rocketreload = _am_value_rocketreload_barwidth;
 			
-			OnGUI_DrawStar(am_value_speed,0,gp.am_value_speed_step, lg._Att_Move_Speed);
-			OnGUI_DrawStar(am_value_shield,1,gp.am_value_shield_step,lg._Att_Shield);
-			OnGUI_DrawStar(am_value_ammo,2,gp.am_value_ammo_step,lg._Att_Gunnery_Ammo);
-			OnGUI_DrawStar(am_value_repair,3,gp.am_value_repair_step,lg._Att_Shield_Repair);
-			OnGUI_DrawStar(am_value_rocketdamage,5,gp.am_value_rocketdamage_step,lg._Att_Rocket_Damage);
-			OnGUI_DrawStar(am_value_machinegundamage,4,gp.am_value_machinegundamage_step,lg._Att_Gunnery_Damage);
-			OnGUI_DrawStar(am_value_rocketreload,6,gp.am_value_rocketreload_step,lg._Att_Rocket_Reload);
+			OnGUI_DrawStar(_am_value_speed_barwidth,0,gp.am_value_speed_step, lg._Att_Move_Speed);
+			OnGUI_DrawStar(_am_value_shield_barwidth,1,gp.am_value_shield_step,lg._Att_Shield);
+			OnGUI_DrawStar(_am_value_ammo_barwidth,2,gp.am_value_ammo_step,lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(_am_value_repair_barwidth,3,gp.am_value_repair_step,lg._Att_Shield_Repair);
+			OnGUI_DrawStar(_am_value_rocketdamage_barwidth,5,gp.am_value_rocketdamage_step,lg._Att_Rocket_Damage);
+			OnGUI_DrawStar(_am_value_machinegundamage_barwidth,4,gp.am_value_machinegundamage_step,lg._Att_Gunnery_Damage);
+			OnGUI_DrawStar(_am_value_rocketreload_barwidth,6,gp.am_value_rocketreload_step,lg._Att_Rocket_Reload);
 	   	}
 	    // The close button is hidden while window 704 is up, so that window's own back button is
 	    // the only way out.

@@ -680,21 +680,14 @@ public partial class MainManager : MonoBehaviour {
 		{
 			GUI.Label(new Rect(Screen.width/3*2-Screen.width/8, Screen.height/10+5, Screen.width / 4, Screen.height/17.2f), lg._TechLevel+": "+(_settAircraftModel+1).ToString(), mgs.ao_domcasualn20_attname);
 			
-			float now_am_speed = _am_value_speed_barwidth;
-			float now_am_shield = _am_value_shield_barwidth;
-			float now_am_ammo = _am_value_ammo_barwidth;
-			float now_am_repair = _am_value_repair_barwidth;
-			float now_am_rd = _am_value_rocketdamage_barwidth;
-			float now_am_md = _am_value_machinegundamage_barwidth;
-			float now_am_rr = _am_value_rocketreload_barwidth;
 		
-			OnGUI_DrawStar(now_am_speed, 0, gp.am_value_speed_step, lg._Att_Move_Speed);
-			OnGUI_DrawStar(now_am_shield, 1, gp.am_value_shield_step, lg._Att_Shield);
-			OnGUI_DrawStar(now_am_ammo, 2, gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
-			OnGUI_DrawStar(now_am_repair, 3, gp.am_value_repair_step, lg._Att_Shield_Repair);
-			OnGUI_DrawStar(now_am_rd, 5, gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
-			OnGUI_DrawStar(now_am_md, 4, gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
-			OnGUI_DrawStar(now_am_rr, 6, gp.am_value_rocketreload_step, lg._Att_Rocket_Reload);
+			OnGUI_DrawStar(_am_value_speed_barwidth, 0, gp.am_value_speed_step, lg._Att_Move_Speed);
+			OnGUI_DrawStar(_am_value_shield_barwidth, 1, gp.am_value_shield_step, lg._Att_Shield);
+			OnGUI_DrawStar(_am_value_ammo_barwidth, 2, gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(_am_value_repair_barwidth, 3, gp.am_value_repair_step, lg._Att_Shield_Repair);
+			OnGUI_DrawStar(_am_value_rocketdamage_barwidth, 5, gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
+			OnGUI_DrawStar(_am_value_machinegundamage_barwidth, 4, gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
+			OnGUI_DrawStar(_am_value_rocketreload_barwidth, 6, gp.am_value_rocketreload_step, lg._Att_Rocket_Reload);
 		}
 		
 		if(!bool_Slider&&!bool_slider_left&&!bool_slider_right)

@@ -190,13 +190,13 @@ public partial class StartMenu : MonoBehaviour
 	/// </summary>
 	void InGarageMove (int _directmove)
 	{
-		float _deltaDansely = 0.3f;
+		float _step = 0.3f;
 
 		if (_igm > 0) {
 			_igm = _igm - Time.deltaTime;
 		} else {
 			if (_directmove == 1) {
-				float _z_goto = camera_t.position.z - _deltaDansely;
+				float _z_goto = camera_t.position.z - _step;
 				if (_z_goto < (float)z_ht_3 [0]) {
 					_z_goto = (float)z_ht_3 [0];
 				}
@@ -205,7 +205,7 @@ public partial class StartMenu : MonoBehaviour
 				// again in a later frame. Releasing the button therefore stops movement.
 				bool_slider_left = false;
 			} else if (_directmove == 2) {
-				float _z_goto = camera_t.position.z + _deltaDansely;
+				float _z_goto = camera_t.position.z + _step;
 				if (_z_goto > (float)z_ht_3 [9]) {
 					_z_goto = (float)z_ht_3 [9];
 				}
@@ -259,14 +259,14 @@ public partial class StartMenu : MonoBehaviour
 	/// </summary>
 	void OnGUI_Menu_Garage_2 ()
 	{
-		float _deltaDansely = 0.2f;
+		float _edgeMargin = 0.2f;
 
 		camerapos_z_value_step = 0.04f;
 
 		// The left arrow is live only while the camera is more than 0.2 from the first slot.
 		// Otherwise an empty button still refreshes _igm_break, so holding at the end does not
 		// start snapping.
-		if (camera_t.position.z - _deltaDansely > (float)z_ht_3 [0]) {
+		if (camera_t.position.z - _edgeMargin > (float)z_ht_3 [0]) {
 			if (GUI.RepeatButton (new Rect (0, Screen.height / 3, Screen.height / 8, Screen.height / 3), string.Empty, mgs.ao_btn_goleft)) {
 				bool_Slider = true;
 				bool_slider_left = true;
@@ -279,7 +279,7 @@ public partial class StartMenu : MonoBehaviour
 			}
 		}
 		
-		if (camera_t.position.z + _deltaDansely < (float)z_ht_3 [9]) {
+		if (camera_t.position.z + _edgeMargin < (float)z_ht_3 [9]) {
 			if (GUI.RepeatButton (new Rect (Screen.width - Screen.height / 8, Screen.height / 3, Screen.height / 8, Screen.height / 3), string.Empty, mgs.ao_btn_goright)) {
 				bool_Slider = true;
 				bool_slider_left = false;
@@ -384,20 +384,13 @@ public partial class StartMenu : MonoBehaviour
 			// Slot indexes start at 0 but the tech level shown starts at 1.
 			GUI.Label (new Rect (Screen.width / 3 * 2 - Screen.width / 8, Screen.height / 10 + 5, Screen.width / 4, Screen.height / 17.2f), lg._TechLevel + ": " + (_settAircraftModel + 1).ToString (), mgs.ao_domcasualn20_attname);
 			
-			float _aam_value_speed_step = _am_value_speed_barwidth;
-			float _aam_value_shield_step = _am_value_shield_barwidth;
-			float _aam_value_ammo_step = _am_value_ammo_barwidth;
-			float _aam_value_repair_step = _am_value_repair_barwidth;
-			float _aam_value_rocketdamage_step = _am_value_rocketdamage_barwidth;
-			float _aam_value_machinegundamage_step = _am_value_machinegundamage_barwidth;
-			float _aam_value_rocketreload_step = _am_value_rocketreload_barwidth;
-			OnGUI_DrawStar (_aam_value_speed_step, 0, mm.gp.am_value_speed_step, lg._Att_Move_Speed);
-			OnGUI_DrawStar (_aam_value_shield_step, 1, mm.gp.am_value_shield_step, lg._Att_Shield);
-			OnGUI_DrawStar (_aam_value_ammo_step, 2, mm.gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
-			OnGUI_DrawStar (_aam_value_repair_step, 3, mm.gp.am_value_repair_step, lg._Att_Shield_Repair);
-			OnGUI_DrawStar (_aam_value_rocketdamage_step, 5, mm.gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
-			OnGUI_DrawStar (_aam_value_machinegundamage_step, 4, mm.gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
-			OnGUI_DrawStar (_aam_value_rocketreload_step, 6, mm.gp.am_value_rocketreload_step, lg._Att_Rocket_Reload);
+			OnGUI_DrawStar (_am_value_speed_barwidth, 0, mm.gp.am_value_speed_step, lg._Att_Move_Speed);
+			OnGUI_DrawStar (_am_value_shield_barwidth, 1, mm.gp.am_value_shield_step, lg._Att_Shield);
+			OnGUI_DrawStar (_am_value_ammo_barwidth, 2, mm.gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar (_am_value_repair_barwidth, 3, mm.gp.am_value_repair_step, lg._Att_Shield_Repair);
+			OnGUI_DrawStar (_am_value_rocketdamage_barwidth, 5, mm.gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
+			OnGUI_DrawStar (_am_value_machinegundamage_barwidth, 4, mm.gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
+			OnGUI_DrawStar (_am_value_rocketreload_barwidth, 6, mm.gp.am_value_rocketreload_step, lg._Att_Rocket_Reload);
 		}
 		
 		// Take or buy is offered only when the camera has come to rest. It is active only if the
