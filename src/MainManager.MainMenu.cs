@@ -496,15 +496,15 @@ public partial class MainManager : MonoBehaviour
 
 	public void OnGUI_Menu_Shop()
 	{
-		float multiplier_width = width_btn + width_btn * 0.1f;
+		float _width = width_btn + width_btn * 0.1f;
 		// This total height must match the sum of the rows placed below, or the exit button will
 		// fall outside the area.
-		float multiplier_height = height_btn * 0.1f + height_btn/2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + height_btn  + height_btn_in + height_btn * 0.1f + _hgt * 3;
+		float _height = height_btn * 0.1f + height_btn/2 + height_btn_in + height_btn_in + height_btn * 3 + height_btn_in * 2 + height_btn_in + height_btn_in + height_btn  + height_btn_in + height_btn * 0.1f + _hgt * 3;
 		
-		Rect rt = new Rect(Screen.width/2 - multiplier_width/2, Screen.height/2-multiplier_height/2, multiplier_width, multiplier_height);
+		Rect rt = new Rect(Screen.width/2 - _width/2, Screen.height/2-_height/2, _width, _height);
 		GUILayout.BeginArea(rt);
 		
-		GUI.DrawTexture(new Rect(0,0 , multiplier_width, multiplier_height), TextureMainWindow);
+		GUI.DrawTexture(new Rect(0,0 , _width, _height), TextureMainWindow);
 		
         //ДЛЯ УДОБСТВА
         //Фон меню из автовывода
@@ -669,15 +669,15 @@ public partial class MainManager : MonoBehaviour
 	// Switch off/on menu.
 	public void OnGUI_Quit()
 	{
-		float multiplier_width = width_btn + width_btn*0.1f;
+		float _width = width_btn + width_btn*0.1f;
 		// The area rect uses a shorter height than the background texture, so only the header and
 		// one button row take input.
-		float multiplier_height = height_btn*0.1f + height_btn*3 + height_btn_in*4 + height_btn/2 + height_btn*0.1f;
+		float _height = height_btn*0.1f + height_btn*3 + height_btn_in*4 + height_btn/2 + height_btn*0.1f;
 		
-		Rect rt = new Rect(Screen.width/2 - multiplier_width/2, Screen.height/2-multiplier_height/2, multiplier_width, height_btn* 0.1f + height_btn_in + height_btn/2 + height_btn_in + height_btn + height_btn_in);
+		Rect rt = new Rect(Screen.width/2 - _width/2, Screen.height/2-_height/2, _width, height_btn* 0.1f + height_btn_in + height_btn/2 + height_btn_in + height_btn + height_btn_in);
 		GUILayout.BeginArea(rt);
 		
-		GUI.DrawTexture(new Rect(0,0 , multiplier_width, multiplier_height), TextureMainWindow);
+		GUI.DrawTexture(new Rect(0,0 , _width, _height), TextureMainWindow);
 		
 		GUI.Label(new Rect(
 			rt.width/2-width_btn/2,

@@ -11,30 +11,30 @@ public partial class MainManager : MonoBehaviour
         // The container is the button width plus 10%; its height adds a 10% top pad, three button
         // rows, four inner gaps, a half-row gap above the bottom pair and a 10% bottom pad. With
         // height_btn 100 and height_btn_in 10 that is 10+300+40+50+10 = 410.
-        float container_w = width_btn + width_btn * 0.1f, container_y;
-        container_y = height_btn* 0.1f + height_btn* 3 + height_btn_in * 4 + height_btn/2 + height_btn * 0.1f;
+        float container_w = width_btn + width_btn * 0.1f, container_h;
+        container_h = height_btn* 0.1f + height_btn* 3 + height_btn_in * 4 + height_btn/2 + height_btn * 0.1f;
 
         // The area is centred on screen; all rects inside are relative to its top-left corner.
-        Rect StartMenuCoord = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_y / 2, container_w, container_y);
-        GUILayout.BeginArea(StartMenuCoord);
+        Rect windowRect = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_h / 2, container_w, container_h);
+        GUILayout.BeginArea(windowRect);
         // All buttons are drawn after the background so they sit on top of it.
-        GUI.DrawTexture(new Rect(0, 0, container_w, container_y), TextureMainWindow);
+        GUI.DrawTexture(new Rect(0, 0, container_w, container_h), TextureMainWindow);
 
         // Print GUI buttons
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Settings.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(510)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Settings.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(510)); }
 
         // Check if user is online or not
         if (online)
         {
             // Room choice is reachable only while online; offline the same button is drawn with
             // the inactive style and its result is ignored.
-            if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._ServerChooseRoom.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(612)); }
+            if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._ServerChooseRoom.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(612)); }
         } else
-            GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._ServerChooseRoom.ToLower(), mgs.ao_btn_startmenu_unactive);
+            GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._ServerChooseRoom.ToLower(), mgs.ao_btn_startmenu_unactive);
 
         // The bottom row holds two half-width buttons split by one inner gap, placed a half-row
         // below the second button.
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn/2, width_btn / 2 - height_btn_in /2, height_btn), lg._Quit.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn/2, width_btn / 2 - height_btn_in /2, height_btn), lg._Quit.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             // iwin is cleared first so no screen draws while the coroutine waits before switching
@@ -43,7 +43,7 @@ public partial class MainManager : MonoBehaviour
             StartCoroutine(SetTimeOut_iwin(1)); //Exit Game
         }
         // hidden button 2/2
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2 + width_btn/2 + height_btn_in/2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2 + width_btn/2 + height_btn_in/2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
@@ -66,23 +66,23 @@ public partial class MainManager : MonoBehaviour
 
     void OnGUI_Menu_Settings_AudioVideoHeader()
     {
-        float container_w = width_btn + width_btn * 0.1f, container_y;
-        container_y = height_btn * 0.1f + height_btn * 3 + height_btn_in * 4 + height_btn / 2 + height_btn * 0.1f;
-        Rect StartMenuCoord = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_y / 2, container_w, container_y);
-        GUILayout.BeginArea(StartMenuCoord);
-        GUI.DrawTexture(new Rect(0, 0, container_w, container_y), TextureMainWindow);
+        float container_w = width_btn + width_btn * 0.1f, container_h;
+        container_h = height_btn * 0.1f + height_btn * 3 + height_btn_in * 4 + height_btn / 2 + height_btn * 0.1f;
+        Rect windowRect = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_h / 2, container_w, container_h);
+        GUILayout.BeginArea(windowRect);
+        GUI.DrawTexture(new Rect(0, 0, container_w, container_h), TextureMainWindow);
 
         // Print GUI buttons
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Audio.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(511)); }
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Video.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(512)); }
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Audio.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(511)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Video.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(512)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
             StartCoroutine(SetTimeOut_iwin(500));
         }
         // hidden button 2/2
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
@@ -101,16 +101,16 @@ public partial class MainManager : MonoBehaviour
 
     void OnGUI_Menu_Settings_Audio()
     {
-        float container_w = width_btn + width_btn * 0.1f, container_y;
-        container_y = height_btn * 0.1f + height_btn * 3 + height_btn_in * 4 + height_btn / 2 + height_btn * 0.1f;
-        Rect StartMenuCoord = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_y / 2, container_w, container_y);
-        GUILayout.BeginArea(StartMenuCoord);
-        GUI.DrawTexture(new Rect(0, 0, container_w, container_y), TextureMainWindow);
+        float container_w = width_btn + width_btn * 0.1f, container_h;
+        container_h = height_btn * 0.1f + height_btn * 3 + height_btn_in * 4 + height_btn / 2 + height_btn * 0.1f;
+        Rect windowRect = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_h / 2, container_w, container_h);
+        GUILayout.BeginArea(windowRect);
+        GUI.DrawTexture(new Rect(0, 0, container_w, container_h), TextureMainWindow);
 
         // The value is read before the button is handled, so on the frame of a click the icon
         // below still shows the old state; the new one appears on the next OnGUI pass.
         int iReadAudioMusic = PlayerPrefs.GetInt("settAudioMusicInt");
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Audio_music.ToLower(), mgs.ao_btn_startmenu))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Audio_music.ToLower(), mgs.ao_btn_startmenu))
         {
             PlaySFXSelect();
             // 1? make changes
@@ -151,7 +151,7 @@ public partial class MainManager : MonoBehaviour
         // Read before the button, like the music flag, so the icon below lags the click by one
         // OnGUI pass.
         int iReadAudio = PlayerPrefs.GetInt("settAudioSFXInt");
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Audio_sfx.ToLower(), mgs.ao_btn_startmenu))
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Audio_sfx.ToLower(), mgs.ao_btn_startmenu))
                 {
                     PlaySFXSelect();
                     // 1? make changes
@@ -191,14 +191,14 @@ public partial class MainManager : MonoBehaviour
                 }
         
 
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
             StartCoroutine(SetTimeOut_iwin(510));
         }
         // hidden button 2/2
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
@@ -217,26 +217,26 @@ public partial class MainManager : MonoBehaviour
 
     void OnGUI_Menu_Settings_Video()
     {
-        float container_w = width_btn + width_btn * 0.1f, container_y;
+        float container_w = width_btn + width_btn * 0.1f, container_h;
         // The video screens are one row and one gap taller than the main screen to fit three
         // option rows; with height_btn 100 and height_btn_in 10 the height is 10+400+50+50+10 =
         // 520.
-        container_y = height_btn * 0.1f + height_btn * 4 + height_btn_in * 5 + height_btn / 2 + height_btn * 0.1f;
-        Rect StartMenuCoord = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_y / 2, container_w, container_y);
-        GUILayout.BeginArea(StartMenuCoord);
-        GUI.DrawTexture(new Rect(0, 0, container_w, container_y), TextureMainWindow);
+        container_h = height_btn * 0.1f + height_btn * 4 + height_btn_in * 5 + height_btn / 2 + height_btn * 0.1f;
+        Rect windowRect = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_h / 2, container_w, container_h);
+        GUILayout.BeginArea(windowRect);
+        GUI.DrawTexture(new Rect(0, 0, container_w, container_h), TextureMainWindow);
 
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Resolution.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Distance.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Resolution.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Distance.ToLower(), mgs.ao_btn_startmenu)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
         // Back sits below three rows here, not two, to match the taller container.
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in +height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in +height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
             StartCoroutine(SetTimeOut_iwin(510));
         }
         // hidden button 2/2
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
@@ -254,24 +254,24 @@ public partial class MainManager : MonoBehaviour
     }
     void OnGUI_Menu_Settings_Video_Resolution()
     {
-        float container_w = width_btn + width_btn * 0.1f, container_y;
-        container_y = height_btn * 0.1f + height_btn * 4 + height_btn_in * 5 + height_btn / 2 + height_btn * 0.1f;
-        Rect StartMenuCoord = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_y / 2, container_w, container_y);
-        GUILayout.BeginArea(StartMenuCoord);
-        GUI.DrawTexture(new Rect(0, 0, container_w, container_y), TextureMainWindow);
+        float container_w = width_btn + width_btn * 0.1f, container_h;
+        container_h = height_btn * 0.1f + height_btn * 4 + height_btn_in * 5 + height_btn / 2 + height_btn * 0.1f;
+        Rect windowRect = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_h / 2, container_w, container_h);
+        GUILayout.BeginArea(windowRect);
+        GUI.DrawTexture(new Rect(0, 0, container_w, container_h), TextureMainWindow);
 
         // Checkif low resolution is less than default, to avoid expection if player has a really old monitor
         if (sett_video_resolution_width_default > sett_video_resolution_width_low && sett_video_resolution_height_default > sett_video_resolution_height_low)
         {
             // Each resolution click reopens screen 514 so the tick icons are redrawn from the
             // updated current width and height.
-            if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Video_low.ToLower(), mgs.ao_btn_startmenu)) { SetResolutionGame(sett_video_resolution_width_low, sett_video_resolution_height_low, true); GetPrefAtt(0); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
+            if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Video_low.ToLower(), mgs.ao_btn_startmenu)) { SetResolutionGame(sett_video_resolution_width_low, sett_video_resolution_height_low, true); GetPrefAtt(0); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
             if (sett_video_resolution_width_current == sett_video_resolution_width_low && sett_video_resolution_height_current == sett_video_resolution_height_low)
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_ok);
             else
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
 
-            if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Video_normal.ToLower(), mgs.ao_btn_startmenu)) { SetResolutionGame(sett_video_resolution_width_default, sett_video_resolution_height_default, true); GetPrefAtt(0); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
+            if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Video_normal.ToLower(), mgs.ao_btn_startmenu)) { SetResolutionGame(sett_video_resolution_width_default, sett_video_resolution_height_default, true); GetPrefAtt(0); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
             if (sett_video_resolution_width_current == sett_video_resolution_width_default && sett_video_resolution_height_current == sett_video_resolution_height_default)
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_ok);
             else
@@ -279,19 +279,19 @@ public partial class MainManager : MonoBehaviour
         }
         else // Only the default resolution can be chosen
         {
-            GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Video_low.ToLower(), mgs.ao_btn_startmenu_unactive);
+            GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_Video_low.ToLower(), mgs.ao_btn_startmenu_unactive);
 
-            if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Video_normal.ToLower(), mgs.ao_btn_startmenu)) { SetResolutionGame(sett_video_resolution_width_default, sett_video_resolution_height_default, true); GetPrefAtt(0); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
+            if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_Video_normal.ToLower(), mgs.ao_btn_startmenu)) { SetResolutionGame(sett_video_resolution_width_default, sett_video_resolution_height_default, true); GetPrefAtt(0); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(514)); }
             if (sett_video_resolution_width_current == sett_video_resolution_width_default && sett_video_resolution_height_current == sett_video_resolution_height_default)
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_ok);
             else
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
         }
         
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(512)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(512)); }
         
         // hidden button 2/2
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
@@ -309,11 +309,11 @@ public partial class MainManager : MonoBehaviour
     
     void OnGUI_Menu_Settings_Video_Distance()
     {
-        float container_w = width_btn + width_btn * 0.1f, container_y;
-        container_y = height_btn * 0.1f + height_btn * 4 + height_btn_in * 5 + height_btn / 2 + height_btn * 0.1f;
-        Rect StartMenuCoord = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_y / 2, container_w, container_y);
-        GUILayout.BeginArea(StartMenuCoord);
-        GUI.DrawTexture(new Rect(0, 0, container_w, container_y), TextureMainWindow);
+        float container_w = width_btn + width_btn * 0.1f, container_h;
+        container_h = height_btn * 0.1f + height_btn * 4 + height_btn_in * 5 + height_btn / 2 + height_btn * 0.1f;
+        Rect windowRect = new Rect(Screen.width / 2 - container_w / 2, Screen.height / 2 - container_h / 2, container_w, container_h);
+        GUILayout.BeginArea(windowRect);
+        GUI.DrawTexture(new Rect(0, 0, container_w, container_h), TextureMainWindow);
 
         // Only 1, 2 and 3 have a case; any other stored value, including 0 from a missing key,
         // draws no draw-distance buttons at all, leaving only Back and the hidden button on this
@@ -325,34 +325,34 @@ public partial class MainManager : MonoBehaviour
                 // The pref is written and GetPrefAtt(0) runs before ManageVideoSett, because
                 // settVideoInt passed in is the session copy that GetPrefAtt refreshes; swapping
                 // the order would pass the old level.
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_LowDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 1); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_NormalDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 2); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in  + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_HighDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 3); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_LowDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 1); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_NormalDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 2); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in  + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_HighDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 3); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_ok);
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
                 break;
             case 2:
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_LowDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 1); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_NormalDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 2); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_HighDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 3); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_LowDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 1); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_NormalDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 2); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_HighDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 3); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_ok);
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
                 break;
             case 3:
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_LowDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 1); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_NormalDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 2); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
-                if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_HighDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 3); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in, width_btn, height_btn), lg._Sett_LowDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 1); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_NormalDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 2); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
+                if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in, width_btn, height_btn), lg._Sett_HighDrawDistance.ToLower(), mgs.ao_btn_startmenu)) { PlayerPrefs.SetInt("settVideoInt", 3); GetPrefAtt(0); ManageVideoSett(user_nameRoom, settVideoInt); PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(513)); }
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_cancel);
                 GUI.DrawTexture(new Rect(width_btn - Screen.width / 52f, (height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in) + height_btn / 2 - (height_btn / 3.2f) / 2, height_btn / 3.2f, height_btn / 3.2f), ico_ok);
                 break;
         }
 
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(512)); }
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic)) { PlaySFXSelect(); iwin = 0; StartCoroutine(SetTimeOut_iwin(512)); }
         // hidden button 2/2
-        if (GUI.Button(new Rect(StartMenuCoord.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+        if (GUI.Button(new Rect(windowRect.width / 2 - width_btn / 2 + width_btn / 2 + height_btn_in / 2, height_btn * 0.1f + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn + height_btn_in + height_btn / 2, width_btn / 2 - height_btn_in / 2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
         {
             PlaySFXSelect();
             iwin = 0;
