@@ -280,9 +280,9 @@ public partial class MainManager : MonoBehaviour
 	{
 		if (startLobby == false)
 		{
-			mu = Input.GetKeyDown(KeyCode.Escape);
+			escapePressed = Input.GetKeyDown(KeyCode.Escape);
 			// Pressed ESC.
-			if (mu == true)
+			if (escapePressed == true)
 			{
 				// Show main menu in ingame.
 				show_menu = true;

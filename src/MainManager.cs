@@ -26,7 +26,7 @@ public partial class MainManager : MonoBehaviour {
     //
     public bool visibleInfo;// visible window gui info
     //MUSIC
-    private bool mu;
+    private bool escapePressed;
     //
     public bool ShowMainConect;
     public static bool showMenu;
