@@ -9,10 +9,10 @@ public class Miss_M4 : MonoBehaviour {
 	void Start () {
 	}
 	
-	void OnTriggerEnter(Collider _obj){
-		if(_obj.tag == "Player"){
+	void OnTriggerEnter(Collider _other){
+		if(_other.tag == "Player"){
 			// The pickup's own name is sent so the player can tell which object was touched.
-			_obj.transform.SendMessage("Miss_M4_PickUp", myTransform.name, SendMessageOptions.DontRequireReceiver);
+			_other.transform.SendMessage("Miss_M4_PickUp", myTransform.name, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	private void FncDestroy(bool _bool){
