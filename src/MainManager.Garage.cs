@@ -428,9 +428,9 @@ public partial class MainManager : MonoBehaviour{
     /// half a step adds a half star. For example, _value = 3.6 and step = 1 give 3.5 stars. _step must
     /// be above 0, or the loop never ends. Row _row sets the vertical offset.
     /// </summary>
-    void OnGUI_DrawStar(float _value, int _row,float _step, string _str_name){
+    void OnGUI_DrawStar(float _value, int _row,float _step, string _label){
 	    int i = 0;
-	    GUI.Label(new Rect(Screen.width/3*2-Screen.width/2.4f+Screen.width/21,Screen.height/10+Screen.height/24+Screen.height/40+starside_l*(_row),Screen.width/2.4f,Screen.height/17.2f),_str_name,mgs.ao_domcasualn20_attname);
+	    GUI.Label(new Rect(Screen.width/3*2-Screen.width/2.4f+Screen.width/21,Screen.height/10+Screen.height/24+Screen.height/40+starside_l*(_row),Screen.width/2.4f,Screen.height/17.2f),_label,mgs.ao_domcasualn20_attname);
 		while (_value >= 0) 
 		{
 			if(_value >= _step )

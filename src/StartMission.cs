@@ -953,22 +953,22 @@ public class StartMission : MonoBehaviour
 		}
 	}
 
-	public IEnumerator SetTimeOut_switch_actX(float _timeout, int _inact, int _act, int _typemission, bool _clearTimer, int _old_typeMission, int _xtypeact)
+	public IEnumerator SetTimeOut_switch_actX(float _timeout, int _inact, int _act, int _typemission, bool _clearTimer, int _old_typeMission, int _actMission)
 	{
 		// Raising the exception flag first makes FixedUpdate hide all markers and skip its mission
 		// logic until the wait ends. It is set before the first yield, so a Deselect call made
 		// right after StartCoroutine already sees it and leaves typeMission and the act field
 		// alone.
 		bool_mission_act_exception = true;
-		if (_xtypeact == 1)
+		if (_actMission == 1)
 		{
 			mission1_act = _inact;
 		}
-		else if (_xtypeact == 4)
+		else if (_actMission == 4)
 		{
 			mission4_act = _inact;
 		}
-		else if (_xtypeact == 5)
+		else if (_actMission == 5)
 		{
 			mission5_act = _inact;
 		}
@@ -984,21 +984,21 @@ public class StartMission : MonoBehaviour
 			typeMission = _typemission;
 		}
 		// The act is moved to _act only if nothing changed it from _inact during the wait.
-		if (_xtypeact == 1)
+		if (_actMission == 1)
 		{
 			if (mission1_act == _inact)
 			{
 				mission1_act = _act;
 			}
 		}
-		else if (_xtypeact == 4)
+		else if (_actMission == 4)
 		{
 			if (mission4_act == _inact)
 			{
 				mission4_act = _act;
 			}
 		}
-		else if (_xtypeact == 5 && mission5_act == _inact)
+		else if (_actMission == 5 && mission5_act == _inact)
 		{
 			mission5_act = _act;
 		}
