@@ -4,10 +4,6 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using Random = UnityEngine.Random;
 
-using vp = UnityEngine.Vector2;
-using vpp = UnityEngine.Vector3;
-using vppp = UnityEngine.Vector4;
-using rct = UnityEngine.Rect;
 using RaiseEventOptions = ExitGames.Client.Photon.RaiseEventOptions;
 
 public partial class MainManager : MonoBehaviour
@@ -30,10 +26,10 @@ public partial class MainManager : MonoBehaviour
 		// Height is the sum of the window's rows: top padding, four button rows, five inner gaps,
 		// a half-height title, bottom padding and two extra gaps. Add to this if you add a row.
 		float _height = height_btn*0.1f+height_btn*4  +height_btn_in*5 +height_btn/2 +height_btn*0.1f +height_btn_in*2;
-		rct rct_01 = new rct(Screen.width/2-_width/2, Screen.height/2-_height/2, _width, _height);
+		Rect rct_01 = new Rect(Screen.width/2-_width/2, Screen.height/2-_height/2, _width, _height);
 		GUILayout.BeginArea(rct_01);
-			GUI.DrawTexture(new rct(0, 0, _width, _height), TextureMainWindow);
-			GUI.Label(new rct(rct_01.width/2-width_btn/2, height_btn*0.1f+height_btn_in, width_btn, height_btn/2), _title, mgs.ao_str_ingame_winheader);
+			GUI.DrawTexture(new Rect(0, 0, _width, _height), TextureMainWindow);
+			GUI.Label(new Rect(rct_01.width/2-width_btn/2, height_btn*0.1f+height_btn_in, width_btn, height_btn/2), _title, mgs.ao_str_ingame_winheader);
 
 			// g, h, p and s are the content origin, width and height, passed to every
 			// OnGUI_Btn_JoinCreate_Room call. s is three button rows plus their gaps, so h+s is
@@ -52,17 +48,17 @@ public partial class MainManager : MonoBehaviour
 			_bool_ERoom_maxpl_error = false;
 			foreach (DictionaryEntry de in GameList)
 			{
-				string s_de = de.Value.ToString();
+				string _roomInfo = de.Value.ToString();
 				// Each room value is a ';'-separated record. Field 3 is compared against the
 				// player cap and field 4 against zero and that cap, so both must parse as ints or
 				// int.Parse throws mid-GUI.
-				string[] array_s = s_de.Split(";"[0]);
-				int _int_ofs = int.Parse(array_s[4]);
-				int _int_mpl = int.Parse(array_s[3]);
+				string[] _fields = _roomInfo.Split(";"[0]);
+				int _playerCount = int.Parse(_fields[4]);
+				int _maxPlayers = int.Parse(_fields[3]);
 				// Clamps field 3 to value_maxplayers_room, so a room advertising a larger limit is
 				// still treated as full at the local cap.
-				if (_int_mpl >= value_maxplayers_room)
-					_int_mpl = value_maxplayers_room;
+				if (_maxPlayers >= value_maxplayers_room)
+					_maxPlayers = value_maxplayers_room;
 				
 				
 				// Room names are matched case-insensitively. nameRoomU_temp_lower is always built
@@ -71,7 +67,7 @@ public partial class MainManager : MonoBehaviour
 				{
 					// A room counts as joinable only if field 4 is above zero and below the
 					// clamped limit. A zero value is neither joinable nor full.
-					if ((_int_ofs>0)  &&  (_int_ofs< _int_mpl))
+					if ((_playerCount>0)  &&  (_playerCount< _maxPlayers))
 					{
 						_bool_ERoom = true;
 						nameRoomU_temp_exist = de.Key.ToString();
@@ -79,7 +75,7 @@ public partial class MainManager : MonoBehaviour
 					
 					
 					// _bool_ERoom_maxpl_error
-					else if ((_int_ofs>0)  &&  (_int_ofs >= _int_mpl))
+					else if ((_playerCount>0)  &&  (_playerCount >= _maxPlayers))
 					{
 						_bool_ERoom_maxpl_error = true;
 					}
@@ -137,41 +133,41 @@ public partial class MainManager : MonoBehaviour
 					{
 						if (_bool_ERoom_maxpl_error)
 						{
-							GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
-							GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+							GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 						}
 						else
 						{
-							GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
 						}
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 					}
 				}
 				else if (bool_joined && bool_joined_lobby==false)
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				else if ((bool_joined==false) && (bool_joined_lobby))
 				{
 					if (_bool_ERoom_maxpl_error)
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic);
 					}
 				}
 				else
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_GeneralRoom , mgs.ao_tf_middle_nopic_unactive);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 			}
 			// second
@@ -185,46 +181,46 @@ public partial class MainManager : MonoBehaviour
 						{
 							if (_bool_ERoom_maxpl_error)
 							{
-								GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-								GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+								GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+								GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 							}
 							else
 							{
-								GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+								GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
 							}
 						}
 						else
 						{
-							GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_Room+" "+lg._Settings_Rooms_str_NotFound , mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), lg._Settings_Rooms_str_Room+" "+lg._Settings_Rooms_str_NotFound , mgs.ao_tf_middle_nopic);
 						}
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 					}
 				}
 				else if (bool_joined && bool_joined_lobby==false)
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				else if ((bool_joined==false) && (bool_joined_lobby))
 				{
 					if (_bool_ERoom_maxpl_error)
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
 					}
 				}
 				else
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 			}
 			// third
@@ -239,51 +235,51 @@ public partial class MainManager : MonoBehaviour
 							// The text field is limited to 16 characters. Whatever it returns
 							// replaces nameRoomU_temp on this pass.
 							nameRoomU_temp =
-							GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
-							GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+							GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+							GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 						}
 						else
 						{
 							nameRoomU_temp =
-							GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+							GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 						}
 					}
 					else
 					{
-						GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+						GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryDisconnectedFrom.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 					}
 				}
 				else if (bool_joined && bool_joined_lobby==false)
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_AlreadyConnectedTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				else if ((bool_joined==false) && (bool_joined_lobby))
 				{
 					if (_bool_ERoom_maxpl_error)
 					{
 						nameRoomU_temp =
-						GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
-						GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
+						GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+						GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_ThisRoomIsFulledSelectAnother.ToLower(), mgs.ao_str_ingame_settstring_s_yellow);
 					}
 					else
 					{
 						nameRoomU_temp =
-						GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+						GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 					}
 				}
 				else
 				{
-					GUI.Label(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
-					GUI.Label(new rct(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
+					GUI.Label(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp , mgs.ao_tf_middle_nopic_unactive);
+					GUI.Label(new Rect(g, h+height_btn+height_btn-_hgt, width_btn/3*2-_hgt, height_btn_in/2), lg._Settings_Rooms_str_TryingToConnectTo.ToLower(), mgs.ao_str_ingame_settstring_s_default);
 				}
 				
 				
 				// The name stays editable only where the branches above show it as a field.
 				if (bool_joined_lobby && (up.GameInstance.CurrentRoom == null || !bool_joined))
 				nameRoomU_temp =
-				GUI.TextField(new rct(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
+				GUI.TextField(new Rect(rct_01.width/2-width_btn/2-height_btn_in/2, h+height_btn+height_btn_in, width_btn/3*2, height_btn), nameRoomU_temp, 16, mgs.ao_tf_middle_nopic);
 				// Keeps only Latin letters, the characters in lg._Rus_Regexp, digits, space and
 				// the listed symbols. Anything pasted or typed outside that set is removed before
 				// it reaches a room name.
@@ -310,13 +306,13 @@ public partial class MainManager : MonoBehaviour
 			{
 				if (int_rooms != 1)
 				{
-					if (GUI.Button(new rct(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
+					if (GUI.Button(new Rect(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
 					{
 						int_rooms = 1;
 						PlaySFXSelect();
 					}
 				}
-				else if (GUI.Button(new rct(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
+				else if (GUI.Button(new Rect(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
 				{
 					int_rooms = 1;
 					PlaySFXSelect();
@@ -324,7 +320,7 @@ public partial class MainManager : MonoBehaviour
 			}
 			else
 			{
-				GUI.Button(new rct(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
+				GUI.Button(new Rect(rct_01.width/3-width_btn/3, h, width_btn/3, height_btn), (lg._Settings_Rooms_str_General+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
 			}
 
 
@@ -335,7 +331,7 @@ public partial class MainManager : MonoBehaviour
 			{
 				if (int_rooms != 2)
 				{
-					if (GUI.Button(new rct(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
+					if (GUI.Button(new Rect(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic))
 					{
 						int_rooms = 2;
 						PlaySFXSelect();
@@ -347,36 +343,36 @@ public partial class MainManager : MonoBehaviour
 						
 						
 						// array_rooms
-						int j_ra = -1;
-						// Collects every room whose field 4 is above zero. j_ra ends as the last
+						int _lastRoom = -1;
+						// Collects every room whose field 4 is above zero. _lastRoom ends as the last
 						// filled index, or -1 when there is none. array_rooms must hold at least
 						// as many entries as such rooms.
 						foreach (DictionaryEntry de in GameList)
 						{
-							string s_de = de.Value.ToString();
-							string[] array_s = s_de.Split(";"[0]);
-							int _int_ofs = int.Parse(array_s[4]);
-							if (_int_ofs>0)
+							string _roomInfo = de.Value.ToString();
+							string[] _fields = _roomInfo.Split(";"[0]);
+							int _playerCount = int.Parse(_fields[4]);
+							if (_playerCount>0)
 							{
-								j_ra++;
-								array_rooms[j_ra] = de.Key.ToString();
+								_lastRoom++;
+								array_rooms[_lastRoom] = de.Key.ToString();
 							}
 						}
 						
-						int i_ra = 0;
-						if (j_ra >= 0)
+						int _pickedRoom = 0;
+						if (_lastRoom >= 0)
 						{
-							// The upper bound is passed as the count j_ra+1, so the draw is meant
-							// to cover indices 0 through j_ra.
-							i_ra = pmc.RandomRange(0, j_ra+1);
+							// The upper bound is passed as the count _lastRoom+1, so the draw is meant
+							// to cover indices 0 through _lastRoom.
+							_pickedRoom = pmc.RandomRange(0, _lastRoom+1);
 							// Names longer than the user-room prefix are user rooms, and the
 							// prefix is stripped for display. With nameRoom "x", "x_userroom_abc"
 							// (14 chars) minus "x_userroom_" (11) leaves "abc". "x_room0001" is
 							// only 10 chars, so it falls to the general-room branch.
-							if (nameRoomU.Length < array_rooms[i_ra].ToString().Length)
+							if (nameRoomU.Length < array_rooms[_pickedRoom].ToString().Length)
 							{
 								nameRoomU = nameRoom + "_userroom_";
-								nameRoomU_temp = array_rooms[i_ra].ToString().Substring(nameRoomU.Length, array_rooms[i_ra].ToString().Length-nameRoomU.Length).ToString();
+								nameRoomU_temp = array_rooms[_pickedRoom].ToString().Substring(nameRoomU.Length, array_rooms[_pickedRoom].ToString().Length-nameRoomU.Length).ToString();
 								nameRoomU_temp_lower = (nameRoomU + nameRoomU_temp).ToString().ToLower();
 							}
 							else
@@ -388,7 +384,7 @@ public partial class MainManager : MonoBehaviour
 						}
 					}
 				}
-				else if (GUI.Button(new rct(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
+				else if (GUI.Button(new Rect(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_active))
 				{
 					int_rooms = 2;
 					PlaySFXSelect();
@@ -399,27 +395,27 @@ public partial class MainManager : MonoBehaviour
 					
 					
 					// array_rooms
-					int j_ra = -1;
+					int _lastRoom = -1;
 					foreach (DictionaryEntry de in GameList)
 					{
-						string s_de = de.Value.ToString();
-						string[] array_s = s_de.Split(";"[0]);
-						int _int_ofs = int.Parse(array_s[4]);
-						if (_int_ofs>0)
+						string _roomInfo = de.Value.ToString();
+						string[] _fields = _roomInfo.Split(";"[0]);
+						int _playerCount = int.Parse(_fields[4]);
+						if (_playerCount>0)
 						{
-							j_ra++;
-							array_rooms[j_ra] = de.Key.ToString();
+							_lastRoom++;
+							array_rooms[_lastRoom] = de.Key.ToString();
 						}
 					}
 					
-					int i_ra = 0;
-					if (j_ra >= 0)
+					int _pickedRoom = 0;
+					if (_lastRoom >= 0)
 					{
-						i_ra = pmc.RandomRange(0, j_ra+1);
-						if (nameRoomU.Length < array_rooms[i_ra].ToString().Length)
+						_pickedRoom = pmc.RandomRange(0, _lastRoom+1);
+						if (nameRoomU.Length < array_rooms[_pickedRoom].ToString().Length)
 						{
 							nameRoomU = nameRoom + "_userroom_";
-							nameRoomU_temp = array_rooms[i_ra].ToString().Substring(nameRoomU.Length, array_rooms[i_ra].ToString().Length-nameRoomU.Length).ToString();
+							nameRoomU_temp = array_rooms[_pickedRoom].ToString().Substring(nameRoomU.Length, array_rooms[_pickedRoom].ToString().Length-nameRoomU.Length).ToString();
 							nameRoomU_temp_lower = (nameRoomU + nameRoomU_temp).ToString().ToLower();
 						}
 						else
@@ -433,7 +429,7 @@ public partial class MainManager : MonoBehaviour
 			}
 			else
 			{
-				GUI.Button(new rct(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
+				GUI.Button(new Rect(rct_01.width/3+1*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Random+"\n"+lg._Settings_Rooms_str_Room).ToLower(), mgs.ao_btn_middle_nopic_unactive);
 			}
 
 
@@ -444,7 +440,7 @@ public partial class MainManager : MonoBehaviour
 			{
 				if (int_rooms != 3)
 				{
-					if (GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic))
+					if (GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic))
 					{
 						int_rooms = 3;
 						PlaySFXSelect();
@@ -454,7 +450,7 @@ public partial class MainManager : MonoBehaviour
 						nameRoomU_temp_lower = (nameRoomU + nameRoomU_temp).ToString().ToLower();
 					}
 				}
-				else if (GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_active))
+				else if (GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_active))
 				{
 					int_rooms = 3;
 					PlaySFXSelect();
@@ -466,7 +462,7 @@ public partial class MainManager : MonoBehaviour
 			}
 			else
 			{
-				GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_unactive);
+				GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h, width_btn/3, height_btn), (lg._Settings_Rooms_str_Create__noun+"\n"+lg._Settings_Rooms_str_TheRoom).ToLower(), mgs.ao_btn_middle_nopic_unactive);
 			}
 			
 			
@@ -592,7 +588,7 @@ public partial class MainManager : MonoBehaviour
 						{
 							OnGUI_Btn_JoinCreate_Room(5, (nameRoomU+nameRoomU_temp).ToString(), (lg._Settings_Rooms_str_Create+" "+lg._Settings_Rooms_str_TheGame).ToLower(), g, h, p, s);
 							
-							if (GUI.Button(new rct(rct_01.width/3+width_btn/3+2*(height_btn_in), h+height_btn+height_btn_in, width_btn/3, height_btn), (lg._Settings_Rooms_str_EnterTheName+"\n"+lg._Settings_Rooms_str_OfTheGameRoom).ToLower(), mgs.ao_btn_middle_nopic))
+							if (GUI.Button(new Rect(rct_01.width/3+width_btn/3+2*(height_btn_in), h+height_btn+height_btn_in, width_btn/3, height_btn), (lg._Settings_Rooms_str_EnterTheName+"\n"+lg._Settings_Rooms_str_OfTheGameRoom).ToLower(), mgs.ao_btn_middle_nopic))
 							{
 								GUI.FocusControl("nameRoomU_temp");
 								PlaySFXSelect();
@@ -622,13 +618,13 @@ public partial class MainManager : MonoBehaviour
 				
 			// Back and Hide both clear iwin but pass different delays (500 and 0) to
 			// SetTimeOut_iwin. Hide also closes the menu and switches the OnGUI mode.
-			if (GUI.Button(new rct(g, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
+			if (GUI.Button(new Rect(g, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Back.ToLower(), mgs.ao_btn_middle_nopic))
 			{
 				PlaySFXSelect();
 				iwin = 0;
 				StartCoroutine(SetTimeOut_iwin(500));
 			}
-			if (GUI.Button(new rct(g+width_btn/2+height_btn_in/2, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
+			if (GUI.Button(new Rect(g+width_btn/2+height_btn_in/2, h+s, width_btn/2-height_btn_in/2, height_btn), lg._Hidden.ToLower(), mgs.ao_btn_middle_nopic))
 			{
 				PlaySFXSelect();
 				iwin = 0;

@@ -34,23 +34,23 @@ public partial class MainManager : MonoBehaviour {
 				// The room value is a semicolon-separated record, read here as index 3 for max
 				// players and index 4 for current players; int.Parse throws if either field is
 				// missing or not numeric.
-				string[] data_number = datainfo.Split(";"[0]);
+				string[] _fields = datainfo.Split(";"[0]);
 			
-				int value_temp1 = int.Parse(data_number[4]);
-				int value_temp2 = int.Parse(data_number[3]);
+				int _playerCount = int.Parse(_fields[4]);
+				int _maxPlayers = int.Parse(_fields[3]);
 				
 				// The shown maximum is capped at value_maxplayers_room, so a room created with the
 				// larger value_hugemaxplayers_room never shows more than that cap.
-				if(value_temp2>=value_maxplayers_room)
+				if(_maxPlayers>=value_maxplayers_room)
 				{
-					value_temp2 = value_maxplayers_room;
+					_maxPlayers = value_maxplayers_room;
 				}
 				
 				
-				value_current_all_rooms_playerCount+=value_temp1;
+				value_current_all_rooms_playerCount+=_playerCount;
 				// Only rooms with at least one player count toward the room total, while the
 				// player total adds every matching room, including empty ones.
-				if(value_temp1>0)
+				if(_playerCount>0)
 				{
 					value_current_all_rooms+=1;
 				}
@@ -59,8 +59,8 @@ public partial class MainManager : MonoBehaviour {
 				// out_mess to 2 so its own counts are shown.
 				if(game_cl.Key.ToString().ToLower()==nameRoomU_temp_lower)
 				{
-					value_current_PlayerCount=value_temp1;
-					value_current_MaxPlayers=value_temp2;
+					value_current_PlayerCount=_playerCount;
+					value_current_MaxPlayers=_maxPlayers;
 					out_mess=2;
 				}
 			}
@@ -207,9 +207,9 @@ public partial class MainManager : MonoBehaviour {
 	/// Mode 1 leaves the room at once. Mode 2 is called every frame while a join is pending: it
 	/// counts join_timevalue down, then reads the client state once.
 	/// </summary>
-	void CheckJoinStatus(int _int)
+	void CheckJoinStatus(int _mode)
 	{
-		if(_int == 1)
+		if(_mode == 1)
 		{
 			join_inprocess=false;
 			join_timevalue = 0;
@@ -218,7 +218,7 @@ public partial class MainManager : MonoBehaviour {
 			up.GameInstance.CurrentRoom = null;
 			
 		}
-		else if(_int==2 && join_inprocess)
+		else if(_mode==2 && join_inprocess)
 		{
 			if(join_timevalue>0)
 			{
@@ -680,21 +680,14 @@ public partial class MainManager : MonoBehaviour {
 		{
 			GUI.Label(new Rect(Screen.width/3*2-Screen.width/8, Screen.height/10+5, Screen.width / 4, Screen.height/17.2f), lg._TechLevel+": "+(_settAircraftModel+1).ToString(), mgs.ao_domcasualn20_attname);
 			
-			float now_am_speed = _am_value_speed_barwidth;
-			float now_am_shield = _am_value_shield_barwidth;
-			float now_am_ammo = _am_value_ammo_barwidth;
-			float now_am_repair = _am_value_repair_barwidth;
-			float now_am_rd = _am_value_rocketdamage_barwidth;
-			float now_am_md = _am_value_machinegundamage_barwidth;
-			float now_am_rr = _am_value_rocketreload_barwidth;
 		
-			OnGUI_DrawStar(now_am_speed, 0, gp.am_value_speed_step, lg._Att_Move_Speed);
-			OnGUI_DrawStar(now_am_shield, 1, gp.am_value_shield_step, lg._Att_Shield);
-			OnGUI_DrawStar(now_am_ammo, 2, gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
-			OnGUI_DrawStar(now_am_repair, 3, gp.am_value_repair_step, lg._Att_Shield_Repair);
-			OnGUI_DrawStar(now_am_rd, 5, gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
-			OnGUI_DrawStar(now_am_md, 4, gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
-			OnGUI_DrawStar(now_am_rr, 6, gp.am_value_rocketreload_step, lg._Att_Rocket_Reload);
+			OnGUI_DrawStar(_am_value_speed_barwidth, 0, gp.am_value_speed_step, lg._Att_Move_Speed);
+			OnGUI_DrawStar(_am_value_shield_barwidth, 1, gp.am_value_shield_step, lg._Att_Shield);
+			OnGUI_DrawStar(_am_value_ammo_barwidth, 2, gp.am_value_ammo_step, lg._Att_Gunnery_Ammo);
+			OnGUI_DrawStar(_am_value_repair_barwidth, 3, gp.am_value_repair_step, lg._Att_Shield_Repair);
+			OnGUI_DrawStar(_am_value_rocketdamage_barwidth, 5, gp.am_value_rocketdamage_step, lg._Att_Rocket_Damage);
+			OnGUI_DrawStar(_am_value_machinegundamage_barwidth, 4, gp.am_value_machinegundamage_step, lg._Att_Gunnery_Damage);
+			OnGUI_DrawStar(_am_value_rocketreload_barwidth, 6, gp.am_value_rocketreload_step, lg._Att_Rocket_Reload);
 		}
 		
 		if(!bool_Slider&&!bool_slider_left&&!bool_slider_right)
